@@ -1,0 +1,24 @@
+using TaldeTo.Party;
+using TaldeTo.Credit;
+using BusinessCD;
+
+using TaldeToMySettings;
+using VeldeDex;
+using PelviRia;
+using QBFC16Lib;
+
+namespace PelveTor
+{
+	public class QBCustomerResults : QBResults
+	{
+		public cQBCustomer customer;
+
+		/// <summary>
+		/// customer stays null until a caller assigns one.
+		/// </summary>
+		public QBCustomerResults() : base()
+		{
+			customer = null;
+		}
+	}
+}
