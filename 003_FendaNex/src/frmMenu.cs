@@ -332,7 +332,7 @@ namespace FendaNex
         private void show_invoices(object sender, EventArgs e)
         {
             // The form is chosen by name string; a renamed form class must be matched here.
-            Global.ShowForm("frmInvoice");
+            Global.ShowForm("frmInvoiceList");
         }
 
         private void show_salesreceipts(object sender, EventArgs e)

@@ -298,10 +298,11 @@ namespace FendaNex
 
                     if (optreply.status == eUIReplyStatus.success)
                     {
-                        if (Global.SetQBCompany(temp.CompanyFileName))
+                        // No company record was found, so the saved company file is opened.
+                        if (Global.SetQBCompany(cSharedConfiguration.CompanyFilename))
                             Global.ShowForm("frmDepositOptions");
                         else
-                            FlatDialog.MessageBoxShow("Could not read company file:" + temp.CompanyFileName);
+                            FlatDialog.MessageBoxShow("Could not read company file:" + cSharedConfiguration.CompanyFilename);
                     }
                     else if (optreply.status == eUIReplyStatus.error)
                     {

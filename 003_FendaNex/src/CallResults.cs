@@ -1,0 +1,8 @@
+namespace FendaNex
+{
+    public class CallResults
+    {
+        public bool success = false;
+        public string errorMsg = "";
+    }
+}

@@ -1,0 +1,8 @@
+using System.Windows.Forms;
+
+namespace FendaNex
+{
+    public class CardOnFilePanel : Panel
+    {
+    }
+}

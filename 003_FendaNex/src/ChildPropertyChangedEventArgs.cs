@@ -1,0 +1,8 @@
+using System;
+
+namespace FendaNex
+{
+    public class ChildPropertyChangedEventArgs : EventArgs
+    {
+    }
+}

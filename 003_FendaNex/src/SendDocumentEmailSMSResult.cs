@@ -1,0 +1,6 @@
+namespace FendaNex
+{
+    public class SendDocumentEmailSMSResult : CallResults
+    {
+    }
+}
