@@ -1,11 +1,5 @@
 using System.Windows.Forms;
-using BasicCreditLibrary;
-using TaldeToLibrary;
-using PelveTorLibrary;
 using VeldeDex;
-using BasicControlsLibrary;
-using SlimCDQBDTransactionLibrary;
-using PelviRiaLibrary;
 
 namespace FendaNex
 {

@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using PelveTorLibrary.TaldeTo;
 
 /*
  * This file holds structures used for messaging between

@@ -1,8 +1,6 @@
 using System;
 using System.Windows.Forms;
 
-using TaldeToLibrary;
-using BasicControlsLibrary;
 
 namespace FendaNex
 {
