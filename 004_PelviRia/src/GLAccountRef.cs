@@ -4,7 +4,6 @@ using System.Net.Http;
 using System.Net.Http.Headers;
 
 using SlimCD;
-using DataCon;
 
 namespace PelviRia {
 	/// <summary>

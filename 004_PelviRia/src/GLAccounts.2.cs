@@ -94,6 +94,8 @@ namespace PelviRia
         None = 0,
         Deposit = 1,            // Deposit UI tab (Cash on Hand, Credit Card, Checks)
         JournalEntry = 2,       // Journal UI tab (Cash on Hand, Sales, Refunds)
+        DEPOSIT = Deposit,
+        INVOICE_ONLY = 3,
     }
 
     /// <summary>
@@ -113,6 +115,11 @@ namespace PelviRia
         TaxLineItem = 5,        // Tax Detail Qunatity Row
         TaxTotalLine = 6,       // Tax Detail Total Row
         CustomerPayment = 7,    // CustomerPayment Record
+        ITEM = LineItem,
+        SalesArea = 8,
+        SalesWhole = 9,
+        SalesTax = 10,
+        SalesWholeTax = 11,
     }
 
     /// <summary>
@@ -170,6 +177,11 @@ namespace PelviRia
         InitialCompanyFileSetupWizard = 30,
         InitialCompanyFileSetupWizard2 = 31,
         WizardComplete = 32,
+        Aitem_Amount_Editable = 33,
+        Aitem_Reference_Number = 34,
+        Aitem_Customer_Payment_Auto_Apply = 35,
+        AutoApply = 36,
+        UserSelectableInvoices = 37,
     }
 
     /// <summary>
@@ -187,6 +199,13 @@ namespace PelviRia
         IncorrectCompanyFile = 4,   // The payment was found in a different company file.
         AlreadyDeposited = 5,       // This payment has already been deposited
         MissingSalesReceipt = 6,    // No sales receipt was found for the reference number provided
+        Actual = 7,
+        Detached = 8,
+        DocNotUsable = 9,
+        MissingDocUseLineItem = 10,
+        MissingPmtUseLineItem = 11,
+        MissingSalesReceiptUseLineItem = 12,
+        PaymentHasAlreadyBeenDeposited = AlreadyDeposited,
     }
 
     /// <summary>
@@ -200,6 +219,8 @@ namespace PelviRia
         Unknown = 0,
         Deposit = 1,
         QuickBooks = 2,
+        Original = 3,
+        ManualEntry = 4,
     }
 
     /// <summary>
@@ -217,7 +238,19 @@ namespace PelviRia
         Cancelled = 7,              // The document has been cancelled
         Voided = 8,                 // The document has been voided
         Refunded = 9,               // The document has been refunded
-        MissingCreditMemo = 10
+        MissingCreditMemo = 10,
+        Created = 11,
+        Active = 12,
+        SessionReady = 13,
+        SessionSent = Sent,
+        SessionCreateFailed = 14,
+        TransactionDeclined = 15,
+        TransactionError = 16,
+        FailedValidation = 17,
+        PaymentDetached = 18,
+        PaymentSuccessfulAndAppliedinQuickBooks = 19,
+        DepositPrepared = 20,
+        DepositVerified = 21,
     }
 
     /// <summary>
@@ -238,6 +271,10 @@ namespace PelviRia
         ReceivePayment = 5,
         JournalRecord = 6,
 
+        AccountsReceivable = ReceivePayment,
+        CustomerPayment = ReceivePayment,
+        Customer_Payment = ReceivePayment,
+        Sales_Sale = SalesReceipt,
     }
 
     /// <summary>
@@ -288,6 +325,7 @@ namespace PelviRia
         /// Payment is applied as an open balance for the customer in the currently selected company file.
         /// </summary>
         Customer,   
+        Prepayment,
     }
 
     /// <summary>
@@ -315,6 +353,9 @@ namespace PelviRia
         /// This status indicates that the payment has been made on your website.
         /// </summary>
         PaidByPaySource,    
+        NotPaid = Unpaid,
+        Paid = PaidBySession,
+        DoNotRedirectWasPaid,
     }
 
     /// <summary>
@@ -384,7 +425,19 @@ namespace PelviRia
         Declined = 4,
         Paid = 5,
         Voided = 6,
-        Refunded = 7
+        Refunded = 7,
+        Expired = 8,
+        Open = 9,
+        Received = 10,
+        Closed = 11,
+        PendingClose = 12,
+        Initialized = 13,
+        Undefined = 14,
+        SessionNONE = None,
+        SessionCreated = Created,
+        SessionSent = Sent,
+        SessionCreateFailed = 15,
+        SessionCancelError = 16,
     }
 
     /// <summary>
@@ -401,6 +454,10 @@ namespace PelviRia
         Standard = 10,
         Detailed = 15,
         Maximum = 20,
+        ERROR = Minimum, ERROR11 = Minimum, Error = Minimum, error = Minimum, Fatality = Minimum, SevError = Minimum, SoftError = Minimum, WARNING = Minimum, ELL_Minimal = Minimum,
+        Information = Standard, info = Standard, SevInfo = Standard, Visual = Standard,
+        DETAIL = Detailed, SevDetail = Detailed, ELL_Detailed = Detailed, DEBUG = Detailed, Debug = Detailed, debug = Detailed, afDEBUG = Detailed, Trace = Detailed, TraceLevel = Detailed,
+        VERBOSE = Maximum, verbose = Maximum, ELL_Verbose = Maximum, HighVerbosity = Maximum, DEBUG_ALL = Maximum, DEBUG_LOWEST_LEVEL = Maximum, LowLevelDebug = Maximum, DataDump = Maximum, extracodedebug = Maximum,
     }
 
     #endregion Enums

@@ -2,7 +2,6 @@ using System.Net.Http;
 using System.Net.Http.Headers;
 
 using SlimCD;
-using DataCon;
 
 
 namespace PelviRia

@@ -53,6 +53,23 @@ namespace RalriRex
         public static int SlimCD_Font_Size = 8;
         public static string SlimCD_SMSMessage = "Click to Pay";
         public static string SlimCD_EmailMessage = "";
+        // TaldeTo_* is the newer name of each SlimCD_* setting: one value under both names.
+        public static string TaldeTo_Username { get { return SlimCD_Username; } set { SlimCD_Username = value; } }
+        public static string TaldeTo_Password { get { return SlimCD_Password; } set { SlimCD_Password = value; } }
+        public static string TaldeTo_Stats_URL { get { return SlimCD_Stats_URL; } set { SlimCD_Stats_URL = value; } }
+        public static string TaldeTo_Trans_URL { get { return SlimCD_Trans_URL; } set { SlimCD_Trans_URL = value; } }
+        public static bool TaldeTo_AutoPaySource { get { return SlimCD_AutoPaySource; } set { SlimCD_AutoPaySource = value; } }
+        public static string TaldeTo_QBServices_URL { get { return SlimCD_QBServices_URL; } set { SlimCD_QBServices_URL = value; } }
+        public static bool TaldeTo_UseClientEmail { get { return SlimCD_UseClientEmail; } set { SlimCD_UseClientEmail = value; } }
+        public static bool TaldeTo_UseHTMLEmail { get { return SlimCD_UseHTMLEmail; } set { SlimCD_UseHTMLEmail = value; } }
+        public static string TaldeTo_EmailMessage { get { return SlimCD_EmailMessage; } set { SlimCD_EmailMessage = value; } }
+        public static bool TaldeTo_RememberMe { get { return SlimCD_RememberMe; } set { SlimCD_RememberMe = value; } }
+        public static string TaldeTo_SMSMessage { get { return SlimCD_SMSMessage; } set { SlimCD_SMSMessage = value; } }
+        public static string TaldeTo_CC_Address { get { return SlimCD_CC_Address; } set { SlimCD_CC_Address = value; } }
+        public static string TaldeTo_ClientID { get { return SlimCD_ClientID; } set { SlimCD_ClientID = value; } }
+        public static bool TaldeTo_SendCC { get { return SlimCD_SendCC; } set { SlimCD_SendCC = value; } }
+        public static string TaldeTo_SiteID { get { return SlimCD_SiteID; } set { SlimCD_SiteID = value; } }
+        public static bool TaldeToDoRequestXmlLogging { get { return SlimCDDoRequestXmlLogging; } set { SlimCDDoRequestXmlLogging = value; } }
         public static bool ChargeInvoices_SendReceipts = false;
         public static bool ChargeInvoices_SendCC = false;
         public static string ChargeInvoices_CC_Address = "";
