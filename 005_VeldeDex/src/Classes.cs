@@ -21,4 +21,5 @@ namespace VeldeDex
     public enum ENumQBJobStatus { Awarded, Closed, InProgress, None, NotAwarded, Pending }
     public enum ENumQBPreferredDeliveryMethod { None, Email, Fax }
     public enum ENumQBSalesTaxCountry { Australia, Canada, UK, US}
+    public enum enumQuickBooksResult { Success = 0 }
 }

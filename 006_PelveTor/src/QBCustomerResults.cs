@@ -1,8 +1,3 @@
-using TaldeTo.Party;
-using TaldeTo.Credit;
-using BusinessCD;
-
-using TaldeToMySettings;
 using VeldeDex;
 using PelviRia;
 using QBFC16Lib;

@@ -1,6 +1,4 @@
 using PelviRia;
-using TaldeTo.HandlerA;
-using TaldeTo.Away;
 
 
 namespace PelveTor

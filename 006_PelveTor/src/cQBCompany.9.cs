@@ -866,7 +866,7 @@ namespace PelveTor
                             Add2Log(enumLogLevel.DEBUG, "Make DepositOnly Invoices Only Returned " + response.StatusCode + " " + response.StatusMessage);
                             // Only responses of this type add to count. The deposit id and date
                             // are taken from the same response.
-                            if (response.Type.GetValue() == (int)ENResponseType.rtDepositQueryRs)
+                            if (response.Type.GetValue() == (int)ENResponseType.rtDepositAddRs)
                             {
                                 if (response.Detail == null)
                                 {

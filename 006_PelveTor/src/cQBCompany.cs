@@ -53,6 +53,7 @@ namespace PelveTor
         /// Load_Company_Info.
         /// </summary>
         public string TaldeToGuid;
+        public string SlimCDGuid { get => TaldeToGuid; set => TaldeToGuid = value; }
         public bool IsSampleCompany;
         public bool IsAccountantCopy;
         public DateTime AccountantDividingDate;
