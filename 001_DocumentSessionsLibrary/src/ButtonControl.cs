@@ -47,8 +47,8 @@ namespace DocumentSessionsLibrary
                 // session and QuickBooks has not yet been updated.
                 if ((paidInQuickBooks == false) && (docsession != null) && (docsession.sessionIdStatus == SessionIdStatus.Paid))
                 {
-                    // Marking paid in QuickBooks is offered only for sales receipts.
-                    reply.MarkPaidInQuickBooksButton = (document.documentType == DocumentType.SalesReceipt);
+                    // Marking paid in QuickBooks is offered only for invoices.
+                    reply.MarkPaidInQuickBooksButton = (document.documentType == DocumentType.Invoice);
                     reply.VoidDocumentRecordButton = true;
                     reply.CustomerCreditButton = true;
                 }
@@ -129,7 +129,7 @@ namespace DocumentSessionsLibrary
                         }
                         reply.CancelSessionButton = false;
 
-                        reply.MarkPaidInQuickBooksButton = (document.documentType == DocumentType.SalesReceipt);
+                        reply.MarkPaidInQuickBooksButton = (document.documentType == DocumentType.Invoice);
                         reply.VoidDocumentRecordButton = true;
                         reply.CustomerCreditButton = true;
                         break;

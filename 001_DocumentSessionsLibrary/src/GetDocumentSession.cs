@@ -120,7 +120,7 @@ namespace DocumentSessionsLibrary
                 mr.documentRecord = getDocRecordReply.documentRecord;
                 return mr;
             }
-            mr.success = true;
+            mr.success = false;
             mr.errorMsg = getDocRecordReply.description;
             mr.documentRecord = null;
             return mr;
@@ -231,10 +231,11 @@ namespace DocumentSessionsLibrary
             //This was put in place locally as now it is an error condition.
             if (!create_new_session)
             {
-                // Sessions whose creation or cancellation failed are never reused; a fresh one is
-                // created instead.
+                // Sessions that were cancelled, or whose creation or cancellation failed, are never
+                // reused; a fresh one is created instead.
                 if (docSession.sessionIdStatus == PelviRia.SessionIdStatus.SessionCreateFailed ||
-                    docSession.sessionIdStatus == PelviRia.SessionIdStatus.SessionCancelError)
+                    docSession.sessionIdStatus == PelviRia.SessionIdStatus.SessionCancelError ||
+                    docSession.sessionIdStatus == PelviRia.SessionIdStatus.Cancelled)
                 {
                     create_new_session = true;
                 }

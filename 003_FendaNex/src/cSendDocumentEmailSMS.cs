@@ -62,17 +62,17 @@ namespace FendaNex
         }
         
         /// <summary>
-        /// With an empty sessionId nothing is sent and results come back untouched. With showDialog
-        /// false, neither the wait dialog nor the reply message box is shown.
+        /// With an empty sessionId nothing is sent and results come back untouched. With
+        /// show_action_call_error false, neither the wait dialog nor the reply message box is shown.
         /// </summary>
-        public CallResults Send(cGlobal Global, Form form, bool showDialog = true)
+        public SendDocumentEmailSMSResult Send(cGlobal Global, Form form, bool show_action_call_error = true)
         {
-            CallResults results = new CallResults();
+            SendDocumentEmailSMSResult results = new SendDocumentEmailSMSResult();
             frmPleaseWaitDialog pleaseWaitForm = null;
 
             if (!string.IsNullOrEmpty(sessionId))
             {
-                if (showDialog)
+                if (show_action_call_error)
                 {
                     pleaseWaitForm = new frmPleaseWaitDialog(form, allow_cancel: false);
 
@@ -169,7 +169,7 @@ namespace FendaNex
 
                 // The wait dialog is closed before any reply message box appears, so it cannot
                 // stay on screen alongside it.
-                if (showDialog && pleaseWaitForm != null)
+                if (show_action_call_error && pleaseWaitForm != null)
                 {
                     pleaseWaitForm.Close();
                 }
@@ -201,7 +201,7 @@ namespace FendaNex
                             msg += Reply.email_result.status + ": " + Reply.email_result.info;
                         }
                     }
-                    if (showDialog)
+                    if (show_action_call_error)
                     {
                         FlatDialog.MessageBoxShow(msg, title);
                     }

@@ -109,7 +109,7 @@ namespace FendaNex
                 else if (Payment.IsConnectionError)
                 {
                     string errormsg = Payment.GetMessage();
-                    FlatDialog.MessageBoxShow(errormsg, "Error", MessageBoxButtons.OK);
+                    FlatDialog.MessageBoxShow(errormsg, "Error");
                     // Only a closeCompany response flags a company change. Other connection errors
                     // just show the message and carry on as unpaid.
                     if (Global.RespondToErrorMessage(errormsg) == cGlobal.ErrorMessageResponse.closeCompany)
@@ -167,7 +167,7 @@ namespace FendaNex
             {
                 if (doc == null)
                 {
-                    FlatDialog.MessageBoxShow("This document cannot be sent!", "Error", MessageBoxButtons.OK);
+                    FlatDialog.MessageBoxShow("This document cannot be sent!", "Error");
                     return;
                 }
                 // Activity-list mode uses the record's own active session rather than fetching
@@ -254,13 +254,13 @@ namespace FendaNex
                     // stored pay source is charged here. The session is only created.
                     session =
                     Global.CallGetDocumentSessionId(Global.QBCompany.SlimCDGuid,
-                                                    "SlimCD_QuickBooks",
+                                                    "TaldeTo_QuickBooks",
                                                     Invoice, Customer, result.phone, Global.GetFirstEmail(result.email), 0, "", "", true, autopaysource);
                 }
                 else
                 {
                     session = Global.GetReceivePaymentSessionId(DocId, Balance, Customer.ToSimplifiedCustomer(), Reference, "",
-                        auto_apply, amt_editable, autopaysource, null, null, "SlimCD_QuickBooks_Payment");
+                        auto_apply, amt_editable, autopaysource, null, null, "TaldeTo_QuickBooks_Payment");
                 }
                 if (session.success)
                 {
@@ -307,13 +307,13 @@ namespace FendaNex
         {
             if (doc == null)
             {
-                FlatDialog.MessageBoxShow("This document cannot be cancelled!", "Error", MessageBoxButtons.OK);
+                FlatDialog.MessageBoxShow("This document cannot be cancelled!", "Error");
                 return;
             }
             if (doc.documentRecordStatus != DocumentRecordStatus.Active &&
                 doc.documentRecordStatus != DocumentRecordStatus.FailedValidation)
             {
-                FlatDialog.MessageBoxShow("This document cannot be cancelled!", "Error", MessageBoxButtons.OK);
+                FlatDialog.MessageBoxShow("This document cannot be cancelled!", "Error");
                 return;
             }
             if (FlatDialog.Confirmation("Do you want to cancel this session?", "Confirm Cancellation"))
@@ -331,7 +331,10 @@ namespace FendaNex
                     Sessions.CancelSessionReply reply = sessions.CancelSession(request, 60);
                     if (reply.response.Trim().ToUpper() == "SUCCESS")
                     {
-                        FlatDialog.MessageBoxShow("Session cancelled!", "Success", MessageBoxButtons.OK);
+                        // The record's session is marked too, so the next session is a new one.
+                        new PelviRia.Document(Global.SlimCD_Trans_URL, Global.SlimCD_Stats_URL, Global.SlimCD_QBServices_URL).MarkDocumentSessionAsCancelled(
+                            cSharedConfiguration.SlimCD_Username, cSharedConfiguration.SlimCD_Password, "QBD", Global.QBCompany.SlimCDGuid, session.SessionId);
+                        FlatDialog.MessageBoxShow("Session cancelled!", "Success");
 
                         if (buttonUsageMode == ButtonUsageMode.InvoiceList)
                         {
@@ -358,7 +361,7 @@ namespace FendaNex
                             SetFormLabelsAndButtons(false, doc.QBCustomerId, doc, session, session.amount);
                     }
                     else
-                        FlatDialog.MessageBoxShow(reply.description, reply.response, MessageBoxButtons.OK);
+                        FlatDialog.MessageBoxShow(reply.description, reply.response);
                 }
                 else
                     FlatDialog.MessageBoxShow("Cannot retrieve sessionid for this invoice", "");
@@ -384,12 +387,12 @@ namespace FendaNex
                     PleaseWait.Refresh();
                     Application.DoEvents();
 
-                    string Comment = "SlimCD_QuickBooks_VPOS";
+                    string Comment = "TaldeTo_QuickBooks_VPOS";
                     // Business types "0" and "1" use the plain session comment, and all others use
                     // the VPOS variant. The same rule appears in PerformPaymentProcess and
                     // btnAcceptPayment_Click.
                     if (Global.Current_Site.businesstype == "0" || Global.Current_Site.businesstype == "1")
-                        Comment = "SlimCD_QuickBooks";
+                        Comment = "TaldeTo_QuickBooks";
 
                     UsePaySourceResults results =
                         Global.MakePaymentByPayPaySource(Invoice.TxnID, Customer, Invoice.RefNumber,
@@ -452,16 +455,16 @@ namespace FendaNex
                     // A multi-invoice session first fetches its invoice list and flag from the
                     // server. The payment is then recorded against the same set of invoices the
                     // session was opened for.
-                    if (docsession != null && docsession.SessionFormName == "SlimCD_QuickBooks_MultiInvoice")
+                    if (docsession != null && docsession.SessionFormName == "TaldeTo_QuickBooks_MultiInvoice")
                     {
                         bool? multiInvoiceFlag = null;
                         List<InvoicePayable> invoices = null;
                         new GetDocumentSession(Global.SlimCD_Trans_URL, Global.SlimCD_Stats_URL,
                             Global.SlimCD_QBServices_URL).GetSessionMultiInvoices(cSharedConfiguration.SlimCD_Username, cSharedConfiguration.SlimCD_Password,
-                                                                docsession.SessionId, ref multiInvoiceFlag, ref invoices);
+                                                                docsession.SessionId, out multiInvoiceFlag, out invoices);
 
                         results = Global.MakeReceivePaymentByPayPaySource(Customer, PaySource.cPanels.PaySourceResult,
-                            DocId, "SlimCD_QuickBooks_MultiInvoice",
+                            DocId, "TaldeTo_QuickBooks_MultiInvoice",
                             (decimal)amount, Reference, comment,
                             autoapply, no_carry_cost, autopaysource, multiInvoiceFlag, invoices, true);
                         PleaseWait.Close();
@@ -469,7 +472,7 @@ namespace FendaNex
                     else
                     {
                         results = Global.MakeReceivePaymentByPayPaySource(Customer, PaySource.cPanels.PaySourceResult,
-                            DocId, "SlimCD_QuickBooks_Payment",
+                            DocId, "TaldeTo_QuickBooks_Payment",
                             (decimal)amount, Reference, comment,
                             autoapply, no_carry_cost, autopaysource, null, null, true);
                         PleaseWait.Close();
@@ -534,7 +537,7 @@ namespace FendaNex
 
 
                 if (buttonUsageMode == ButtonUsageMode.MultiInvoice ||
-                    (docsession != null && docsession.SessionFormName == "SlimCD_QuickBooks_MultiInvoice"))
+                    (docsession != null && docsession.SessionFormName == "TaldeTo_QuickBooks_MultiInvoice"))
                 {
                     bool? multiInvoiceFlag = null;
                     List<InvoicePayable> invoices = null;
@@ -544,11 +547,11 @@ namespace FendaNex
                         new GetDocumentSession(Global.SlimCD_Trans_URL, Global.SlimCD_Stats_URL,
                             Global.SlimCD_QBServices_URL).GetSessionMultiInvoices(
                                 cSharedConfiguration.SlimCD_Username, cSharedConfiguration.SlimCD_Password,
-                                docsession.SessionId, ref multiInvoiceFlag, ref invoices);
+                                docsession.SessionId, out multiInvoiceFlag, out invoices);
                     }
 
                     success = Global.MakeCustomerPayment(ParentForm, doc.QBDocumentId, Customer,
-                        "SlimCD_QuickBooks_MultiInvoice",
+                        "TaldeTo_QuickBooks_MultiInvoice",
                         amount, Reference, comment, autoapply, no_carry_cost, autopaysource,
                         0, "", "", new Action(UpdateLabelCallback), multiInvoiceFlag, invoices);
                 }
@@ -556,9 +559,9 @@ namespace FendaNex
                 {
                     // This is the same business type rule as the comment choice, applied here to
                     // the session form name.
-                    string SessionType = "SlimCD_QuickBooks_Payment_VPOS";
+                    string SessionType = "TaldeTo_QuickBooks_Payment_VPOS";
                     if (Global.Current_Site.businesstype == "0" || Global.Current_Site.businesstype == "1")
-                        SessionType = "SlimCD_QuickBooks_Payment";
+                        SessionType = "TaldeTo_QuickBooks_Payment";
 
                     success = Global.MakeCustomerPayment(ParentForm, doc.QBDocumentId, Customer, SessionType,
                         amount, Reference, comment, autoapply, no_carry_cost, autopaysource,
@@ -583,9 +586,9 @@ namespace FendaNex
         {
             string sessionid = "";
 
-            string Comment = "SlimCD_QuickBooks_VPOS";
+            string Comment = "TaldeTo_QuickBooks_VPOS";
             if (Global.Current_Site.businesstype == "0" || Global.Current_Site.businesstype == "1")
-                Comment = "SlimCD_QuickBooks";
+                Comment = "TaldeTo_QuickBooks";
 
             GetSessionIdResult session =
                 Global.CallGetDocumentSessionId(Global.QBCompany.SlimCDGuid, Comment,
@@ -987,7 +990,7 @@ namespace FendaNex
             {
                 if (doc == null)
                 {
-                    FlatDialog.MessageBoxShow("This document cannot be sent!", "Error", MessageBoxButtons.OK);
+                    FlatDialog.MessageBoxShow("This document cannot be sent!", "Error");
                     return;
                 }
                 docsession = doc.GetActiveDocumentSession();
@@ -1036,13 +1039,13 @@ namespace FendaNex
                 // With no send dialog, the customer's own phone and first email are used.
                 session =
                 Global.CallGetDocumentSessionId(Global.QBCompany.SlimCDGuid,
-                                                "SlimCD_QuickBooks",
+                                                "TaldeTo_QuickBooks",
                                                 Invoice, Customer, Customer.Phone, Global.GetFirstEmail(Customer.Email), 0, "", "", true, autopaysource);
             }
             else
             {
                 session = Global.GetReceivePaymentSessionId(DocId, Balance, Customer.ToSimplifiedCustomer(), Reference, "", auto_apply, amt_editable, autopaysource,
-                    null, null, "SlimCD_QuickBooks_Payment");
+                    null, null, "TaldeTo_QuickBooks_Payment");
             }
             #endregion
 

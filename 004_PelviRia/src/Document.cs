@@ -1543,11 +1543,11 @@ namespace PelviRia
             fields.Add(new KeyValuePair<string, string>("DateCompleted", DateTime.Now.ToShortDateString()));
             fields.Add(new KeyValuePair<string, string>("Amountpaid", amountpaid));
 
-            fields.Add(new KeyValuePair<string, string>("Surcharge ", surcharge));
-            fields.Add(new KeyValuePair<string, string>("Conveniencefee ", conveniencefee));
-            fields.Add(new KeyValuePair<string, string>("Gateid ", gateid));
-            fields.Add(new KeyValuePair<string, string>("CardType ", cardtype));
-            fields.Add(new KeyValuePair<string, string>("CardName ", CardName));
+            fields.Add(new KeyValuePair<string, string>("Surcharge", surcharge));
+            fields.Add(new KeyValuePair<string, string>("Conveniencefee", conveniencefee));
+            fields.Add(new KeyValuePair<string, string>("Gateid", gateid));
+            fields.Add(new KeyValuePair<string, string>("CardType", cardtype));
+            fields.Add(new KeyValuePair<string, string>("CardName", CardName));
 
             // Every payment result sets the postback status to PostNotNeeded, whether it was
             // approved or declined.
@@ -1567,7 +1567,7 @@ namespace PelviRia
             // ToLower before any field from this branch is added.
             if ((approved.ToLower() == "y") || (approved.ToLower() == "b")) {
                 fields.Add(new KeyValuePair<string, string>("SessionIdStatus", SessionIdStatus.Paid.ToString()));
-                fields.Add(new KeyValuePair<string, string>("PaymentStatus ", PaymentStatus.PaidByPaySource.ToString()));
+                fields.Add(new KeyValuePair<string, string>("PaymentStatus", PaymentStatus.PaidByPaySource.ToString()));
                 // The applied-to target and payment type are stored only for approved payments. A
                 // decline leaves the earlier values.
                 fields.Add(new KeyValuePair<string, string>("PaymentAppliedTo", paymentAppliedTo.ToString()));
