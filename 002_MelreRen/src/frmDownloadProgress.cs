@@ -220,6 +220,12 @@ namespace MelreRen
                 }
                 else logging.Add2Log("Extract Folder has been cleaned up and deleted");
             }
+            else
+            {
+                lastError = (e.Error != null) ? e.Error.Message : "Download Cancelled By User";
+                logging.Add2Log("Error during the Download: " + lastError);
+                ShowError("Error During Download", lastError);
+            }
         }
 
         // 1 - Download, 2 - Preparing for Install, 3 - Installing, 4 - Success
@@ -549,6 +555,7 @@ namespace MelreRen
         // https://stackoverflow.com/a/1936970
         public void WaitForAllToExit(Process process)
         {
+            if (Type.GetType("Mono.Runtime") != null) { process.WaitForExit(); return; } // no WMI under Mono: waits for the process itself only
             ManagementObjectSearcher searcher = new ManagementObjectSearcher
                         ("SELECT * " + "FROM Win32_Process WHERE ParentProcessId=" + process.Id);
             ManagementObjectCollection moc = searcher.Get();
