@@ -87,7 +87,7 @@ namespace SlimCD
             public int clientid, siteid, priceid, gateid;
             public Dictionary<string, string> industry_specifics = new Dictionary<string, string>();
         }
-        public class ProcessTransactionReply { public string response = "", responsecode = "", description = "", responseurl = "", senddata = "", recvdata = "", approved = "", authcode = "", gateid = "", last4 = "", processor_token = "", expmonth = "", expyear = "", amount = ""; }
+        public class ProcessTransactionReply { public string response = "", responsecode = "", description = "", responseurl = "", senddata = "", recvdata = "", approved = "", authcode = "", cardtype = "", cardname = "", gateid = "", last4 = "", processor_token = "", expmonth = "", expyear = "", amount = ""; }
         public class GetConvenienceFeeRequest { public string username = "", password = "", amount = "", paymenttype = "", transtype = "", cardpresent = "", recurring = ""; public int clientid, siteid, gateid; }
         public class GetConvenienceFeeReply { public string response = "", responsecode = "", description = "", responseurl = "", senddata = "", recvdata = "", conveniencefee = ""; }
         public class GetSurchargeRequest { public string username = "", password = "", amount = "", cardpresent = "", state = "", country = ""; public int clientid, siteid, gateid; }
