@@ -65,9 +65,9 @@ namespace FendaNex
         /// With an empty sessionId nothing is sent and results come back untouched. With showDialog
         /// false, neither the wait dialog nor the reply message box is shown.
         /// </summary>
-        public CallResults Send(cGlobal Global, Form form, bool showDialog = true)
+        public SendDocumentEmailSMSResult Send(cGlobal Global, Form form, bool showDialog = true)
         {
-            CallResults results = new CallResults();
+            SendDocumentEmailSMSResult results = new SendDocumentEmailSMSResult();
             frmPleaseWaitDialog pleaseWaitForm = null;
 
             if (!string.IsNullOrEmpty(sessionId))

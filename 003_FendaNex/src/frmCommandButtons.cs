@@ -109,7 +109,7 @@ namespace FendaNex
                 else if (Payment.IsConnectionError)
                 {
                     string errormsg = Payment.GetMessage();
-                    FlatDialog.MessageBoxShow(errormsg, "Error", MessageBoxButtons.OK);
+                    FlatDialog.MessageBoxShow(errormsg, "Error");
                     // Only a closeCompany response flags a company change. Other connection errors
                     // just show the message and carry on as unpaid.
                     if (Global.RespondToErrorMessage(errormsg) == cGlobal.ErrorMessageResponse.closeCompany)
@@ -167,7 +167,7 @@ namespace FendaNex
             {
                 if (doc == null)
                 {
-                    FlatDialog.MessageBoxShow("This document cannot be sent!", "Error", MessageBoxButtons.OK);
+                    FlatDialog.MessageBoxShow("This document cannot be sent!", "Error");
                     return;
                 }
                 // Activity-list mode uses the record's own active session rather than fetching
@@ -307,13 +307,13 @@ namespace FendaNex
         {
             if (doc == null)
             {
-                FlatDialog.MessageBoxShow("This document cannot be cancelled!", "Error", MessageBoxButtons.OK);
+                FlatDialog.MessageBoxShow("This document cannot be cancelled!", "Error");
                 return;
             }
             if (doc.documentRecordStatus != DocumentRecordStatus.Active &&
                 doc.documentRecordStatus != DocumentRecordStatus.FailedValidation)
             {
-                FlatDialog.MessageBoxShow("This document cannot be cancelled!", "Error", MessageBoxButtons.OK);
+                FlatDialog.MessageBoxShow("This document cannot be cancelled!", "Error");
                 return;
             }
             if (FlatDialog.Confirmation("Do you want to cancel this session?", "Confirm Cancellation"))
@@ -331,7 +331,7 @@ namespace FendaNex
                     Sessions.CancelSessionReply reply = sessions.CancelSession(request, 60);
                     if (reply.response.Trim().ToUpper() == "SUCCESS")
                     {
-                        FlatDialog.MessageBoxShow("Session cancelled!", "Success", MessageBoxButtons.OK);
+                        FlatDialog.MessageBoxShow("Session cancelled!", "Success");
 
                         if (buttonUsageMode == ButtonUsageMode.InvoiceList)
                         {
@@ -358,7 +358,7 @@ namespace FendaNex
                             SetFormLabelsAndButtons(false, doc.QBCustomerId, doc, session, session.amount);
                     }
                     else
-                        FlatDialog.MessageBoxShow(reply.description, reply.response, MessageBoxButtons.OK);
+                        FlatDialog.MessageBoxShow(reply.description, reply.response);
                 }
                 else
                     FlatDialog.MessageBoxShow("Cannot retrieve sessionid for this invoice", "");
@@ -458,7 +458,7 @@ namespace FendaNex
                         List<InvoicePayable> invoices = null;
                         new GetDocumentSession(Global.SlimCD_Trans_URL, Global.SlimCD_Stats_URL,
                             Global.SlimCD_QBServices_URL).GetSessionMultiInvoices(cSharedConfiguration.SlimCD_Username, cSharedConfiguration.SlimCD_Password,
-                                                                docsession.SessionId, ref multiInvoiceFlag, ref invoices);
+                                                                docsession.SessionId, out multiInvoiceFlag, out invoices);
 
                         results = Global.MakeReceivePaymentByPayPaySource(Customer, PaySource.cPanels.PaySourceResult,
                             DocId, "SlimCD_QuickBooks_MultiInvoice",
@@ -544,7 +544,7 @@ namespace FendaNex
                         new GetDocumentSession(Global.SlimCD_Trans_URL, Global.SlimCD_Stats_URL,
                             Global.SlimCD_QBServices_URL).GetSessionMultiInvoices(
                                 cSharedConfiguration.SlimCD_Username, cSharedConfiguration.SlimCD_Password,
-                                docsession.SessionId, ref multiInvoiceFlag, ref invoices);
+                                docsession.SessionId, out multiInvoiceFlag, out invoices);
                     }
 
                     success = Global.MakeCustomerPayment(ParentForm, doc.QBDocumentId, Customer,
@@ -987,7 +987,7 @@ namespace FendaNex
             {
                 if (doc == null)
                 {
-                    FlatDialog.MessageBoxShow("This document cannot be sent!", "Error", MessageBoxButtons.OK);
+                    FlatDialog.MessageBoxShow("This document cannot be sent!", "Error");
                     return;
                 }
                 docsession = doc.GetActiveDocumentSession();

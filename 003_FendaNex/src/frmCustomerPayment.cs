@@ -322,7 +322,7 @@ namespace FendaNex
                         Global.GetFirstEmail(ShowSendPaymentResult.cc_email), ShowSendPaymentResult.phone, ShowSendPaymentResult.send_html,
                         ShowSendPaymentResult.UseLocalEmailClient, ShowSendPaymentResult.SMSMessage, ShowSendPaymentResult.EmailMessage);
 
-                    SendDocumentEmailSMSResult sendResult = SendDocEmailSMS.Send(Global, this, show_action_call_error: true);
+                    SendDocumentEmailSMSResult sendResult = SendDocEmailSMS.Send(Global, this, showDialog: true);
                     if (sendResult.success)
                     {
                         // btnClose has DialogResult.Cancel, so after a successful send the dialog

@@ -391,7 +391,7 @@ namespace FendaNex
 		{
 			// The payment type is inferred from the card panel being visible. Anything else is
 			// treated as a check.
-			req.PaymentType = (pnlCreditCard.Visible ? eAPCreditcardOrCheck.Creditcard : eAPCreditcardOrCheck.Check);
+			req.PaymentType = (pnlCreditCard.Visible ? eAPCreditcardOrCheck.CreditCard : eAPCreditcardOrCheck.Check);
 			req.Customer.FirstName = txtFirstName.Text;
 			req.Customer.LastName = txtLastName.Text;
 			req.Customer.Phone = txtPhone.Text;
