@@ -43,11 +43,12 @@ namespace FendaNex
         }
 
         /// <summary>
-        /// Called when a screen is embedded; the bar offers logout once past the login screen.
+        /// Called when a screen is embedded; the bar offers logout past the screens that have
+        /// their own login or logout.
         /// </summary>
         public void OnEmbedded(frmEmbeddableForm frm)
         {
-            btnLogout.Visible = !(frm is frmLogin);
+            btnLogout.Visible = !(frm is frmLogin || frm is frmSelectCompany);
             btnUpdates.Text = (frm is frmUpdates) ? "Back" : "Updates";
         }
 
