@@ -29,11 +29,6 @@ namespace FendaNex
 
         private void frmMain_Load(object sender, EventArgs e)
         {
-            cUpdatesXML updates = new cUpdatesXML(Global);
-            if (updates.LoadXMLFromWeb(Global.GetProxy()))
-            {
-                Global.updatestatus = updates.CheckForUpdates();
-            }
             Global.ShowForm("frmLogin");
         }
 

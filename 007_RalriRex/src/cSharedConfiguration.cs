@@ -415,12 +415,13 @@ namespace RalriRex
         }
 
         /// <summary>
-        /// The config file is PelveTor.cfg in the folder of the entry executable, not in
-        /// the current working directory.
+        /// The config file is PelveTor.cfg in the folder of the entry executable (of the program's
+        /// assembly where there is no entry executable, as in a test runner's domain), not in the
+        /// current working directory.
         /// </summary>
         public static String Default_ConfigFileName()
         {
-            String filename = Path.GetDirectoryName(Path.GetFullPath(System.Reflection.Assembly.GetEntryAssembly().Location));
+            String filename = Path.GetDirectoryName(Path.GetFullPath((System.Reflection.Assembly.GetEntryAssembly() ?? typeof(cSharedConfiguration).Assembly).Location));
             filename += "\\" + "PelveTor.cfg";
             return filename;
         }
