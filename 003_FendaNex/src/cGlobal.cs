@@ -164,14 +164,14 @@ namespace FendaNex
         }
 
         /// <summary>
-        /// Forgets the screens made for this login, so the next login builds them afresh.
+        /// Forgets the screens made for this login, so the next login builds them afresh. The one
+        /// shown now is left to be replaced (its own button may be running this).
         /// </summary>
         public void ForgetEmbeddedForms()
         {
             foreach (frmEmbeddableForm frm in Embedded_Forms.Values)
                 if (frm != Current_Embedded_Form) frm.Dispose();
             Embedded_Forms.Clear();
-            if (Current_Embedded_Form != null) Embedded_Forms[Current_Embedded_Form.GetType().Name] = Current_Embedded_Form;
         }
 
         /// <summary>
