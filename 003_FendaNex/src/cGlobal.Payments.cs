@@ -311,13 +311,14 @@ namespace FendaNex
             }
             results.success = true;
             results.Status = "Approved";
+            string cardName = string.IsNullOrEmpty(charge.cardname) ? paySource.Type : charge.cardname;
 
             QBObjectResults posted = QBCompany.Apply_A_Payment_To_An_Invoice(invoiceTxnId, customer.ListID, DateTime.Today, charge.gateid, (double)amount,
-                PaymentMethodId(paySource.Type), "TaldeTo GateId " + charge.gateid, autoApply, links);
+                PaymentMethodId(cardName), "TaldeTo GateId " + charge.gateid, autoApply, links);
             if (!posted.success) results.Status = "Approved, GateId " + charge.gateid + ", but not recorded in QuickBooks: " + posted.GetMessage();
             UpdateDocumentRecordReply marked = DocumentService().MarkDocumentRecordAsPaidByPaySource(cSharedConfiguration.TaldeTo_Username, cSharedConfiguration.TaldeTo_Password,
                 "QBD", QBCompany.TaldeToGuid, docType, documentId, sessionId, posted.success ? posted.GenericObject as string : "", "",
-                invoiceTxnId == "" ? PaymentAppliedTo.Customer : PaymentAppliedTo.Document, paySource.Type, charge.approved, amount.ToString("0.00"),
+                invoiceTxnId == "" ? PaymentAppliedTo.Customer : PaymentAppliedTo.Document, cardName, charge.approved, amount.ToString("0.00"),
                 surcharge.ToString("0.00"), fee.ToString("0.00"), charge.gateid);
             if (marked.response.ToUpper() != "SUCCESS") results.Status += " The payment record was not updated: " + marked.description;
             if (interactive && results.Status != "Approved") FlatDialog.MessageBoxShow(results.Status, "Payment Approved");
