@@ -482,6 +482,7 @@ namespace PelveTor {
                 }
             }
 
+            lRetVal.success = true;
             return lRetVal;
         }
 

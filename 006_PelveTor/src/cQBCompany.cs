@@ -137,6 +137,7 @@ namespace PelveTor
             if (PaymentMethods == null) this.PaymentMethods = new Dictionary<string, cQBPaymentMethod>();
             if (SalesTaxCodes == null) this.SalesTaxCodes = new Dictionary<string, cQBSalesTaxCode>();
             if (GLAccounts == null) this.GLAccounts = new Dictionary<string, cQBGLAccount>();
+            if (Vendors == null) this.Vendors = new Dictionary<string, cQBVendor>();
             if (GLAccountTypes == null)
             {
                 this.GLAccountTypes = new Dictionary<string, cQBGLAccountType>();
