@@ -37,7 +37,8 @@ namespace FendaNex
         }
 
         /// <summary>
-        /// Reads the open invoices from QuickBooks and their records in one call.
+        /// Reads the customers and open invoices from QuickBooks, and the invoices' records in one
+        /// call.
         /// </summary>
         public void LoadInvoices()
         {
@@ -48,7 +49,9 @@ namespace FendaNex
                 FlatDialog.MessageBoxShow("Could not read company file:" + cSharedConfiguration.CompanyFilename, "Invoices");
                 return;
             }
-            QBResults result = Global.QBCompany.Load_All_Open_Invoices(true, false);
+            // The customers with their jobs, so a job's pay sources are found on its top parent.
+            QBResults result = Global.QBCompany.Load_All_Customers();
+            if (result.success) result = Global.QBCompany.Load_All_Open_Invoices(true, false);
             if (!result.success)
             {
                 FlatDialog.MessageBoxShow(result.GetMessage(), "Invoices");
@@ -106,13 +109,17 @@ namespace FendaNex
                 }
                 customer = read.customer;
             }
-            DocumentRecord doc;
-            Global.DocumentDictionary.TryGetValue(txnId, out doc);
+            // The record is read again: a link sent earlier may have been paid since.
+            DocumentRecord doc = Global.Get_TaldeTo_DocumentRecord(Global.QBCompany.TaldeToGuid, txnId, DocumentType.Invoice);
+            Global.DocumentDictionary[txnId] = doc;
             Form host = new Form() { Text = "Invoice " + invoice.RefNumber + " - " + invoice.CustomerName, ClientSize = new Size(1071, 151), ShowInTaskbar = false,
                 FormBorderStyle = FormBorderStyle.FixedDialog, MaximizeBox = false, MinimizeBox = false, StartPosition = FormStartPosition.CenterParent };
             Panel pnl = new Panel() { Dock = DockStyle.Fill };
             host.Controls.Add(pnl);
-            pnl.Controls.Add(new frmCommandButtons(Global, customer, invoice, DocumentType.Invoice, ButtonUsageMode.InvoiceList, doc, Global.Get_TaldeTo_DocumentSession(doc)));
+            frmCommandButtons panel = new frmCommandButtons(Global, customer, invoice, DocumentType.Invoice, ButtonUsageMode.InvoiceList, doc, Global.Get_TaldeTo_DocumentSession(doc));
+            pnl.Controls.Add(panel);
+            // Mono disables every open form while a dialog shows, this panel too; it is enabled again.
+            host.Shown += (s, e) => { panel.Enabled = false; panel.Enabled = true; };
             return host;
         }
 

@@ -108,7 +108,7 @@ namespace FendaNex
             this.btnSend = new Button();
             this.btnCancel = new Button();
             this.SuspendLayout();
-            this.lblTitle.Font = new Font("Segoe UI", 10F, FontStyle.Bold);
+            this.lblTitle.Font = new Font("Segoe UI", 9F, FontStyle.Bold);
             this.lblTitle.Location = new Point(12, 10);
             this.lblTitle.Name = "lblTitle";
             this.lblTitle.Size = new Size(456, 24);
