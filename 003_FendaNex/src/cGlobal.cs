@@ -116,6 +116,7 @@ namespace FendaNex
         public void ShowForm(string formName)
         {
             Add2Log(enumLogLevel.HighVerbosity, "ShowForm(" + formName + ")");
+            if (formName == "frmDepositOptions") formName = "frmDepositOptionsWizard2";
             frmEmbeddableForm previous = Current_Embedded_Form;
             if (previous != null && !previous.OnUnEmbed(formName)) return;
 
