@@ -29,11 +29,6 @@ namespace FendaNex
 
         private void frmMain_Load(object sender, EventArgs e)
         {
-            cUpdatesXML updates = new cUpdatesXML(Global);
-            if (updates.LoadXMLFromWeb(Global.GetProxy()))
-            {
-                Global.updatestatus = updates.CheckForUpdates();
-            }
             Global.ShowForm("frmLogin");
         }
 
@@ -43,11 +38,12 @@ namespace FendaNex
         }
 
         /// <summary>
-        /// Called when a screen is embedded; the bar offers logout once past the login screen.
+        /// Called when a screen is embedded; the bar offers logout past the screens that have
+        /// their own login or logout.
         /// </summary>
         public void OnEmbedded(frmEmbeddableForm frm)
         {
-            btnLogout.Visible = !(frm is frmLogin);
+            btnLogout.Visible = !(frm is frmLogin || frm is frmSelectCompany);
             btnUpdates.Text = (frm is frmUpdates) ? "Back" : "Updates";
         }
 
