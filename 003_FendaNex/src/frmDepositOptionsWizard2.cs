@@ -99,7 +99,7 @@ namespace FendaNex
                 cmbSalesTaxAgency.Items.Clear();
                 if (agencies.success && agencies.GenericObject != null)
                     foreach (cQBVendor vendor in ((Dictionary<string, cQBVendor>)agencies.GenericObject).Values)
-                        cmbSalesTaxAgency.Items.Add(new cQBEntityRef(vendor.ListId, vendor.FullName));
+                        cmbSalesTaxAgency.Items.Add(new cQBEntityRef(vendor.ListId, vendor.Name));
                 lblSalesTaxError.Visible = cmbSalesTaxAgency.Items.Count == 0;
                 lblEnableSalesTax.Visible = preferences.success && !((cQBPreferences)preferences.GenericObject).IsUsingSalesTax;
             }

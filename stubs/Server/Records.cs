@@ -190,14 +190,14 @@ namespace StandIn
                 case "GetDeposits":
                     var batches = Batches(f).ToList();
                     return Wrap("batchids", string.Concat(batches.Where(b => Bool(b["deposited"])).Select(b => X("int", b["batchid"]))))
-                        + Wrap("deposits", string.Concat(batches.Select(b => DepositXml(b["siteid"], b["date"], "Batch " + b["batchnumber"], new[] { b["batchid"] },
+                        + Wrap("deposits", string.Concat(batches.Select(b => DepositXml(b["siteid"], realm, b["date"], "Batch " + b["batchnumber"], new[] { b["batchid"] },
                             db.T("transactions").Where(t => t["batchid"] == b["batchid"]).ToList()))));
                 case "GetTransactionDeposits":
                     bool checks = f["PaymentType"].IndexOf("check", StringComparison.OrdinalIgnoreCase) >= 0;
                     var trx = Batches(f).SelectMany(b => db.T("transactions").Where(t => t["batchid"] == b["batchid"]))
                         .Where(t => f["PaymentType"] == "" || Bool(t["checks"]) == checks).ToList();
                     return Wrap("gateids", string.Concat(trx.Where(t => Bool(t["deposited"])).Select(t => X("int", t["gateid"]))))
-                        + Wrap("deposits", string.Concat(trx.GroupBy(t => t["batchid"]).Select(g => DepositXml(siteid, Batch(g.Key)["date"],
+                        + Wrap("deposits", string.Concat(trx.GroupBy(t => t["batchid"]).Select(g => DepositXml(siteid, realm, Batch(g.Key)["date"],
                             "Transactions of " + Batch(g.Key)["date"], new[] { g.Key }, g.ToList()))));
                 case "PutDepositedBatchId":
                 case "DeleteDepositedBatchId":
@@ -371,15 +371,16 @@ namespace StandIn
 
         static decimal Total(Row t) { return Dec(t["amount"]) + Dec(t["surcharge"]) + Dec(t["conveniencefee"]); }
 
-        // An account reference (fullname, id, type) from the site's G/L options, else a named default.
-        string Account(string siteid, string name, string dflt)
+        // An account reference (fullname, id, type) from the site's G/L options (those of the company
+        // when one is named), else a named default.
+        string Account(string siteid, string name, string dflt, string realm = null)
         {
-            string settings = db.T("options").FirstOrDefault(o => o["kind"] == "GLAccountOptions" && o["siteid"] == siteid)?["settings"] ?? "";
+            string settings = db.T("options").FirstOrDefault(o => o["kind"] == "GLAccountOptions" && o["siteid"] == siteid && (realm == null || o["RealmId"] == realm))?["settings"] ?? "";
             string acct = Inner(Inner(settings, "Accounts"), name);
             return acct != "" ? acct : X("fullname", dflt) + X("id", "0") + X("type", "");
         }
 
-        string DepositXml(string siteid, string date, string description, IEnumerable<string> batchids, List<Row> trx)
+        string DepositXml(string siteid, string realm, string date, string description, IEnumerable<string> batchids, List<Row> trx)
         {
             string entities = "", refs = "";
             foreach (Row t in trx)
@@ -389,7 +390,7 @@ namespace StandIn
                 bool receipt = s["SalesReceiptId"] != "";
                 entities += Wrap("DepositEntityRecord", X("rowtype", receipt ? "SalesReceipt" : "Invoice") + X("Amount", Money(Total(t))) + X("Count", "1")
                     + X("Description", (t["cardname"] + " " + t["last4"] + " " + t["clienttransref"]).Trim()) + X("SalesReceiptAmount", s["SalesReceiptAmount"])
-                    + Wrap("LineItem", Wrap("Account", Account(siteid, "SalesRevenue", "Sales")) + X("AccountingAmount", Money(Total(t))) + X("DebitCreditIndicator", "Credit"))
+                    + Wrap("LineItem", Wrap("Account", Account(siteid, "SalesRevenue", "Sales", realm)) + X("AccountingAmount", Money(Total(t))) + X("DebitCreditIndicator", "Credit"))
                     + Wrap("LinkedTx", X("type", receipt ? "SalesReceipt" : "ReceivePayment") + X("id", s["QBPaymentId"]) + X("lineid", s["QBPaymentLineId"]) + X("salesreceiptid", s["SalesReceiptId"]))
                     + X("GateId", t["gateid"]));
                 if (r.Count > 0)
@@ -400,11 +401,11 @@ namespace StandIn
                         + X("DepositStatus", s["DepositStatus"]) + X("SalesReceiptId", s["SalesReceiptId"]) + X("SalesReceiptAmount", s["SalesReceiptAmount"]));
             }
             string total = Money(trx.Sum(Total));
-            return Wrap("DepositRecord", Wrap("DepositToAccountRef", Account(siteid, "UndepositedFunds", "Undeposited Funds"))
+            return Wrap("DepositRecord", Wrap("DepositToAccountRef", Account(siteid, "UndepositedFunds", "Undeposited Funds", realm))
                 + X("Date", date) + X("Amount", total) + X("Description", description)
                 + Wrap("batchids", string.Concat(batchids.Select(b => X("int", b))))
                 + Wrap("SalesArea", entities) + Wrap("RefundsArea", "")
-                + Wrap("TotalsArea", Wrap("DepositEntityRecord", X("rowtype", "TotalLine") + X("Amount", total) + X("Count", trx.Count.ToString()) + X("Description", "Total")))
+                + Wrap("TotalsArea", "")
                 + Wrap("DocumentReferences", refs) + X("ErrorCount", "0"));
         }
 
