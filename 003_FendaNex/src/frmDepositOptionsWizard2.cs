@@ -100,7 +100,8 @@ namespace FendaNex
                 if (agencies.success && agencies.GenericObject != null)
                     foreach (cQBVendor vendor in ((Dictionary<string, cQBVendor>)agencies.GenericObject).Values)
                         cmbSalesTaxAgency.Items.Add(new cQBEntityRef(vendor.ListId, vendor.Name));
-                lblSalesTaxError.Visible = cmbSalesTaxAgency.Items.Count == 0;
+                cmbSalesTaxAgency.Enabled = cmbSalesTaxAgency.Items.Count > 0;
+                lblSalesTaxError.Visible = !cmbSalesTaxAgency.Enabled;
                 lblEnableSalesTax.Visible = preferences.success && !((cQBPreferences)preferences.GenericObject).IsUsingSalesTax;
             }
             finally
