@@ -16,9 +16,15 @@ namespace Tests
         readonly cGlobal g;
         readonly List<string> messages = new List<string>();
         readonly Timer closer = new Timer { Interval = 50 };
+        readonly string qbData = Path.Combine(Path.GetTempPath(), "qbdata-" + Guid.NewGuid().ToString("N"));
 
         public ProgramTests(StandInServerFixture server)
         {
+            // The QuickBooks stand-in has the server's Demo Company file open.
+            Directory.CreateDirectory(qbData);
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "QuickBooks", "company.xml"), Path.Combine(qbData, "Demo Company.qbw"));
+            File.WriteAllText(Path.Combine(qbData, "open-company.txt"), "Demo Company.qbw\n");
+            Environment.SetEnvironmentVariable("QBSTANDIN_DATA", qbData);
             cSharedConfiguration.Clear();
             cSharedConfiguration.TaldeTo_Trans_URL = cSharedConfiguration.TaldeTo_Stats_URL = cSharedConfiguration.TaldeTo_QBServices_URL = server.Url;
             cSharedConfiguration.Save();
@@ -42,6 +48,8 @@ namespace Tests
             closer.Dispose();
             g.MainForm.Dispose();
             File.Delete(cSharedConfiguration.Default_ConfigFileName());
+            Environment.SetEnvironmentVariable("QBSTANDIN_DATA", null);
+            Directory.Delete(qbData, true);
         }
 
         static T Get<T>(object o, string field) => (T)o.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(o);
@@ -87,6 +95,36 @@ namespace Tests
             Assert.Equal("Demo Company", company.Controls["lblCompanyName_DEMOREALM"].Text);
             ListBox sites = (ListBox)company.Controls["lbxSites_DEMOREALM"];
             Assert.Equal(new[] { "Demo Store" }, sites.Items.Cast<object>().Select(i => i.ToString()));
+        }
+
+        [Fact]
+        public void SelectCompany_OpensItInQuickBooksAndGoesToDepositOptions()
+        {
+            var list = LogIn("demo123");
+            ((Button)list.Controls.Find("btnSelect_DEMOREALM", true).Single()).PerformClick();
+            Assert.Equal("Lakeside Landscaping", g.QBCompany.CompanyName);
+            Assert.EndsWith("Demo Company.qbw", g.QBCompany.CompanyFileName);
+            // No deposit options are saved for the company yet, so they are the next screen.
+            Assert.Contains("DepositOptions", string.Join(" ", messages) + " " + Shown.GetType().Name);
+        }
+
+        [Fact]
+        public void PaymentMethodMap_Save_StoresTheCardBrandsInSettingsAndGoesBack()
+        {
+            g.ShowForm("frmMenu");
+            g.ShowForm("frmPmtMap");
+            var map = Shown;
+            foreach (string brand in new[] { "Visa", "MasterCard", "Amex", "Discover" })
+                Get<CheckBox>(map, "chkAccept" + brand).Checked = brand == "Visa";
+            ComboBox visa = Get<ComboBox>(map, "cmbVisaListId");
+            visa.SelectedItem = visa.Items.Cast<PelveTor.cQBEntityRef>().Single(m => m.Name == "Visa");
+            Get<Button>(map, "btnContinue").PerformClick();
+            Assert.IsType<frmMenu>(Shown);
+            cSharedConfiguration.Clear();
+            cSharedConfiguration.Load(false);
+            Assert.True(cSharedConfiguration.AcceptVisa);
+            Assert.Equal("80000023-1714550400", cSharedConfiguration.VisaListId);
+            Assert.False(cSharedConfiguration.AcceptMasterCard);
         }
 
         [Fact]
