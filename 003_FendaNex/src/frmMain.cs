@@ -38,12 +38,12 @@ namespace FendaNex
         }
 
         /// <summary>
-        /// Called when a screen is embedded; the bar offers logout past the screens that have
-        /// their own login or logout.
+        /// Called when a screen is embedded; the bar offers logout to a logged-in user, but not
+        /// beside the company list's own.
         /// </summary>
         public void OnEmbedded(frmEmbeddableForm frm)
         {
-            btnLogout.Visible = !(frm is frmLogin || frm is frmSelectCompany);
+            btnLogout.Visible = Global.UserSettings != null && !(frm is frmSelectCompany);
             btnUpdates.Text = (frm is frmUpdates) ? "Back" : "Updates";
         }
 
@@ -71,12 +71,23 @@ namespace FendaNex
             tmrChangeCompany.Enabled = false;
         }
 
+        /// <summary>
+        /// Opens the versions screen with the update status of the feed (Global.updatestatus), or
+        /// goes back from it.
+        /// </summary>
         private void btnUpdates_Click(object sender, EventArgs e)
         {
             if (btnUpdates.Text == "Back")
+            {
                 Global.ShowForm(Global.Previous_Embedded_Form_Name);
-            else
-                Global.ShowForm("frmUpdates");
+                return;
+            }
+            cUpdatesXML updates = new cUpdatesXML(Global);
+            if (updates.LoadXMLFromWeb(Global.GetProxy()))
+            {
+                Global.updatestatus = updates.CheckForUpdates();
+            }
+            Global.ShowForm("frmUpdates");
         }
 
         private void btnLogout_Click(object sender, EventArgs e)
