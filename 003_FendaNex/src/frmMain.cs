@@ -62,6 +62,7 @@ namespace FendaNex
             Global.DocumentDictionary.Clear();
             Global.CompanySiteReply = null;
             Global.ChangeCompanyRequired = false;
+            Global.WizardWorkspace = null;
             Global.ForgetEmbeddedForms();
             SetCompanyNameText("");
         }
