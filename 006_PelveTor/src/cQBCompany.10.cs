@@ -48,7 +48,6 @@ namespace PelveTor
 							// result. A refund with item sales therefore yields two entries.
 							var x = MakeInvoiceOnlyDeposit(qbObj.sessionManager, qbObj.requestMsgSet, deposit, totalSalesAmount);
 							depositPostingResults.Add(x);
-							qbObj.requestMsgSet.ClearRequests();
 						}
 
 						depositPostingResult.depositRecordType = DepositRecordType.INVOICE_ONLY;

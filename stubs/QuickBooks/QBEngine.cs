@@ -433,10 +433,12 @@ namespace QBStandIn
 
         private string NewId() => (0x80000000L + Next("nextID")).ToString("X") + "-" + DateTimeOffset.UtcNow.ToUnixTimeSeconds();
 
+        private string NewEditSequence() => DateTimeOffset.UtcNow.ToUnixTimeSeconds() + "" + Next("nextEditSequence");
+
         private XElement NewRet(string name, bool txn, params object[] content)
         {
             var ret = new XElement(name, new XElement(txn ? "TxnID" : "ListID", NewId()), new XElement("TimeCreated", Now), new XElement("TimeModified", Now),
-                new XElement("EditSequence", Next("nextEditSequence")), content);
+                new XElement("EditSequence", NewEditSequence()), content);
             root.Add(ret);
             return ret;
         }
@@ -444,7 +446,7 @@ namespace QBStandIn
         private void Touch(XElement ret)
         {
             ret.SetElementValue("TimeModified", Now);
-            ret.SetElementValue("EditSequence", Next("nextEditSequence"));
+            ret.SetElementValue("EditSequence", NewEditSequence());
         }
 
         // The transaction a mod names, when its EditSequence is the current one; the mod then changes it.
