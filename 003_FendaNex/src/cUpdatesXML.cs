@@ -76,7 +76,7 @@ namespace FendaNex
         /// </summary>
         public VersionUpdateStatus CheckForUpdates()
         {
-            Version curversion = System.Reflection.Assembly.GetEntryAssembly().GetName().Version;
+            Version curversion = (System.Reflection.Assembly.GetEntryAssembly() ?? typeof(cUpdatesXML).Assembly).GetName().Version;
             this.Global.Add2Log(PelviRia.enumLogLevel.TraceLevel, "CheckForUpdates() - current version is " + curversion.ToString());
             VersionUpdateStatus result = VersionUpdateStatus.NotNeeded;
             this.Global.Add2Log(PelviRia.enumLogLevel.TraceLevel, " Versions array contains " + this.versions.Count.ToString() + " record(s).");
