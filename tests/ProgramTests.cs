@@ -20,10 +20,10 @@ namespace Tests
 
         public ProgramTests(StandInServerFixture server)
         {
-            // The QuickBooks stand-in has the server's Demo Company file open.
+            // The QuickBooks stand-in has the server's company file open.
             Directory.CreateDirectory(qbData);
-            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "QuickBooks", "company.xml"), Path.Combine(qbData, "Demo Company.qbw"));
-            File.WriteAllText(Path.Combine(qbData, "open-company.txt"), "Demo Company.qbw\n");
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "QuickBooks", "company.xml"), Path.Combine(qbData, "company.xml"));
+            File.WriteAllText(Path.Combine(qbData, "open-company.txt"), "company.xml\n");
             Environment.SetEnvironmentVariable("QBSTANDIN_DATA", qbData);
             cSharedConfiguration.Clear();
             cSharedConfiguration.TaldeTo_Trans_URL = cSharedConfiguration.TaldeTo_Stats_URL = cSharedConfiguration.TaldeTo_QBServices_URL = server.Url;
@@ -91,9 +91,9 @@ namespace Tests
         public void CompanyList_ShowsTheServersCompanyWithItsSite()
         {
             var list = LogIn("demo123");
-            Panel company = list.Controls.Find("pnlCompany_DEMOREALM", true).OfType<Panel>().Single();
-            Assert.Equal("Demo Company", company.Controls["lblCompanyName_DEMOREALM"].Text);
-            ListBox sites = (ListBox)company.Controls["lbxSites_DEMOREALM"];
+            Panel company = list.Controls.Find("pnlCompany_5F0C2A8E3B7D4E519A620D4C8E1B7A93", true).OfType<Panel>().Single();
+            Assert.Equal("Lakeside Landscaping", company.Controls["lblCompanyName_5F0C2A8E3B7D4E519A620D4C8E1B7A93"].Text);
+            ListBox sites = (ListBox)company.Controls["lbxSites_5F0C2A8E3B7D4E519A620D4C8E1B7A93"];
             Assert.Equal(new[] { "Demo Store" }, sites.Items.Cast<object>().Select(i => i.ToString()));
         }
 
@@ -101,9 +101,9 @@ namespace Tests
         public void SelectCompany_OpensItInQuickBooksAndGoesToDepositOptions()
         {
             var list = LogIn("demo123");
-            ((Button)list.Controls.Find("btnSelect_DEMOREALM", true).Single()).PerformClick();
+            ((Button)list.Controls.Find("btnSelect_5F0C2A8E3B7D4E519A620D4C8E1B7A93", true).Single()).PerformClick();
             Assert.Equal("Lakeside Landscaping", g.QBCompany.CompanyName);
-            Assert.EndsWith("Demo Company.qbw", g.QBCompany.CompanyFileName);
+            Assert.EndsWith("company.xml", g.QBCompany.CompanyFileName);
             // No deposit options are saved for the company yet, so they are the next screen.
             Assert.Contains("DepositOptions", string.Join(" ", messages) + " " + Shown.GetType().Name);
         }

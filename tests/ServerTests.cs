@@ -48,7 +48,7 @@ namespace Tests
 
     public class ServerTests : IClassFixture<StandInServerFixture>
     {
-        const string User = "demo", Pass = "demo123", Realm = "DEMO-REALM", Customer = "80000001-1234567890";
+        const string User = "demo", Pass = "demo123", Realm = "5F0C2A8E-3B7D-4E51-9A62-0D4C8E1B7A93", Customer = "80000053-1714550400";
         readonly string url;
 
         public ServerTests(StandInServerFixture server) { url = server.Url; }
