@@ -119,9 +119,10 @@ namespace Tests
             Assert.Equal("", MapAccounts().SaveWeb());
             var pay = new PayByPaysource { TransURL = url, StatsURL = url, QBServicesURL = url };
             var customer = new cSimplifiedCustomer { FirstName = "Pat", LastName = "Customer", Zip = "32801" };
-            CustomerPaySourceData card = pay.GetCustomerDefaultPaysource("demo", "demo123", "QBD", "DEMO-REALM", "80000001-1234567890");
+            string realm = g.QBCompany.TaldeToGuid;
+            CustomerPaySourceData card = pay.GetCustomerDefaultPaysource("demo", "demo123", "QBD", realm, "80000053-1714550400");
             foreach (decimal amount in new[] { 25.00m, 10.50m })
-                Assert.Equal("Y", pay.PayByPaySource("demo", "demo123", 1001, 2001, 74, "QBD", "DEMO-REALM", "1001", amount, 0m, 0m, customer, "test", "1.0", card, "ADMIN").approved);
+                Assert.Equal("Y", pay.PayByPaySource("demo", "demo123", 1001, 2001, 74, "QBD", realm, "1003", amount, 0m, 0m, customer, "test", "1.0", card, "ADMIN").approved);
 
             var first = new frmDeposit(g);
             var second = new frmDeposit(g);
