@@ -109,6 +109,15 @@ namespace Tests
         }
 
         [Fact]
+        public void CompanyOptionsButton_OpensTheDepositOptionsOfThatCompany()
+        {
+            var list = LogIn("demo123");
+            ((Button)list.Controls.Find("btnOptions_5F0C2A8E3B7D4E519A620D4C8E1B7A93", true).Single()).PerformClick();
+            Assert.Equal("Lakeside Landscaping", g.QBCompany.CompanyName);
+            Assert.IsType<frmDepositOptionsWizard2>(Shown);
+        }
+
+        [Fact]
         public void PaymentMethodMap_Save_StoresTheCardBrandsInSettingsAndGoesBack()
         {
             g.ShowForm("frmMenu");

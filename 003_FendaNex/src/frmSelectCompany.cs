@@ -333,11 +333,17 @@ namespace FendaNex
         {
             Button s = (Button)sender;
             string shortrealmid = s.Name.Split(new char[] { '_' })[1];
+            CompanyRecordDataExt temp = FindCompanyRecordDataExtByLabelValue(shortrealmid);
+            if (temp != null && Global.SetQBCompany(temp.CompanyFileName))
+                Global.ShowForm("frmDepositOptions");
         }
         private void BtnPaymentMethods__Click(object sender, EventArgs e)
         {
             Button s = (Button)sender;
             string shortrealmid = s.Name.Split(new char[] { '_' })[1];
+            CompanyRecordDataExt temp = FindCompanyRecordDataExtByLabelValue(shortrealmid);
+            if (temp != null && Global.SetQBCompany(temp.CompanyFileName))
+                Global.ShowForm("frmPmtMap");
         }
         private void btnAdd_Click(object sender, EventArgs e)
         {

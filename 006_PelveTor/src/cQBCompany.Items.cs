@@ -109,8 +109,8 @@ namespace PelveTor {
                             ItemQB.Created = Item.ItemOtherChargeRet.TimeCreated.GetValue();
                             ItemQB.Modified = Item.ItemOtherChargeRet.TimeModified.GetValue();
                             ItemQB.EditSequence = Item.ItemOtherChargeRet.EditSequence.GetValue();
-                            string X = Item.ItemOtherChargeRet.Name.GetValue();
-                            string Y = Item.ItemOtherChargeRet.FullName.GetValue();
+                            ItemQB.Name = Item.ItemOtherChargeRet.Name.GetValue();
+                            ItemQB.FullName = Item.ItemOtherChargeRet.FullName.GetValue();
                             if (Item.ItemOtherChargeRet.IsActive != null) {
                                 ItemQB.IsActive = Item.ItemOtherChargeRet.IsActive.GetValue();
                             }
