@@ -15,34 +15,40 @@ using Xunit;
 
 namespace Tests
 {
-    // The invoice jobs of the invoice list and its command panel, through the program's own code,
-    // against the stand-in server and a QuickBooks stand-in company file written here.
-    public sealed class InvoiceTests : IClassFixture<StandInServerFixture>, IDisposable
+    // The program logged in against the stand-in server, with a QuickBooks stand-in company file
+    // written by the test; message boxes are answered, and a monitored hosted page is paid when
+    // payCard is set.
+    public abstract class StandInProgramTests : IDisposable
     {
-        const string Customer = "80000051-1714550400";
-        readonly StandInServerFixture server;
-        readonly string qbDir = Path.Combine(Path.GetTempPath(), "qbinvoices-" + Guid.NewGuid().ToString("N"));
-        readonly cGlobal g;
-        readonly List<string> messages = new List<string>();
+        protected readonly StandInServerFixture server;
+        protected readonly string qbDir = Path.Combine(Path.GetTempPath(), "qbpayments-" + Guid.NewGuid().ToString("N"));
+        protected readonly cGlobal g;
+        protected readonly List<string> messages = new List<string>();
         readonly Timer closer = new Timer { Interval = 50 };
-        string payCard;
+        protected string payCard;
 
-        public InvoiceTests(StandInServerFixture server)
+        protected StandInProgramTests(StandInServerFixture server, string companyRets)
         {
             this.server = server;
             Directory.CreateDirectory(qbDir);
-            WriteCompany();
+            File.WriteAllText(Path.Combine(qbDir, "company.xml"), "<?xml version=\"1.0\" encoding=\"utf-8\"?><QBStandInCompany nextID=\"100\" nextEditSequence=\"1000\">"
+                + "<CompanyRet><CompanyName>Acme Test Company</CompanyName></CompanyRet>"
+                + "<PaymentMethodRet><ListID>80000023-1714550400</ListID><EditSequence>1</EditSequence><Name>Visa</Name><IsActive>true</IsActive><PaymentMethodType>Visa</PaymentMethodType></PaymentMethodRet>"
+                + "<CustomerRet><ListID>" + Customer + "</ListID><EditSequence>1</EditSequence><Name>Acme Builders</Name><FullName>Acme Builders</FullName><IsActive>true</IsActive>"
+                + "<FirstName>Alice</FirstName><LastName>Acme</LastName><BillAddress><Addr1>9 Mill Street</Addr1><City>Lakeview</City><State>MN</State><PostalCode>55001</PostalCode>"
+                + "<Country>US</Country></BillAddress><Phone>555-0200</Phone><Email>ap@acme.example</Email><Balance>1100.00</Balance><TotalBalance>1100.00</TotalBalance></CustomerRet>"
+                + companyRets + "</QBStandInCompany>");
             File.WriteAllText(Path.Combine(qbDir, "open-company.txt"), "company.xml\n");
             Environment.SetEnvironmentVariable("QBSTANDIN_DATA", qbDir);
             cSharedConfiguration.Clear();
             cSharedConfiguration.TaldeTo_Trans_URL = cSharedConfiguration.TaldeTo_Stats_URL = cSharedConfiguration.TaldeTo_QBServices_URL = server.Url;
             cSharedConfiguration.ReceiptType = cSharedConfiguration.ReceiptType_None;
+            cSharedConfiguration.AcceptVisa = true;
+            cSharedConfiguration.VisaListId = "80000023-1714550400";
             cSharedConfiguration.Save();
             g = new cGlobal();
             g.MainForm = new frmMain(g);
             g.MainForm.Show();
-            // Answers the program's dialogs: Yes to questions, OK to messages, Send in the send-link
-            // dialog; pays a monitored hosted page when payCard is set.
             closer.Tick += (s, e) =>
             {
                 foreach (frmDialog d in Application.OpenForms.OfType<frmDialog>().ToList())
@@ -62,6 +68,8 @@ namespace Tests
             Assert.True(g.SetQBCompany(""));
         }
 
+        protected const string Customer = "80000051-1714550400";
+
         public void Dispose()
         {
             closer.Dispose();
@@ -71,24 +79,7 @@ namespace Tests
             try { Directory.Delete(qbDir, true); } catch { }
         }
 
-        void WriteCompany()
-        {
-            Func<string, string, string, double, string> invoice = (id, number, date, amount) =>
-                "<InvoiceRet><TxnID>" + id + "</TxnID><TimeCreated>2024-05-02T10:00:00</TimeCreated><TimeModified>2024-05-02T10:00:00</TimeModified><EditSequence>1</EditSequence>"
-                + "<TxnNumber>" + number + "</TxnNumber><CustomerRef><ListID>" + Customer + "</ListID><FullName>Acme Builders</FullName></CustomerRef><TxnDate>" + date + "</TxnDate>"
-                + "<RefNumber>" + number + "</RefNumber><DueDate>2024-06-01</DueDate><Subtotal>" + amount.ToString("0.00") + "</Subtotal><SalesTaxTotal>0.00</SalesTaxTotal>"
-                + "<AppliedAmount>0.00</AppliedAmount><BalanceRemaining>" + amount.ToString("0.00") + "</BalanceRemaining><IsPaid>false</IsPaid></InvoiceRet>";
-            File.WriteAllText(Path.Combine(qbDir, "company.xml"), "<?xml version=\"1.0\" encoding=\"utf-8\"?><QBStandInCompany nextID=\"100\" nextEditSequence=\"1000\">"
-                + "<CompanyRet><CompanyName>Acme Test Company</CompanyName></CompanyRet>"
-                + "<PaymentMethodRet><ListID>80000023-1714550400</ListID><EditSequence>1</EditSequence><Name>Visa</Name><IsActive>true</IsActive><PaymentMethodType>Visa</PaymentMethodType></PaymentMethodRet>"
-                + "<CustomerRet><ListID>" + Customer + "</ListID><EditSequence>1</EditSequence><Name>Acme Builders</Name><FullName>Acme Builders</FullName><IsActive>true</IsActive>"
-                + "<FirstName>Alice</FirstName><LastName>Acme</LastName><BillAddress><Addr1>9 Mill Street</Addr1><City>Lakeview</City><State>MN</State><PostalCode>55001</PostalCode>"
-                + "<Country>US</Country></BillAddress><Phone>555-0200</Phone><Email>ap@acme.example</Email><Balance>1100.00</Balance><TotalBalance>1100.00</TotalBalance></CustomerRet>"
-                + invoice("10-1", "1001", "2024-05-02", 100) + invoice("11-1", "1002", "2024-05-03", 200) + invoice("12-1", "1003", "2024-05-04", 300)
-                + invoice("13-1", "1004", "2024-05-05", 500) + "</QBStandInCompany>");
-        }
-
-        void PayHostedPage(string sessionId, string card)
+        protected void PayHostedPage(string sessionId, string card)
         {
             using (var web = new WebClient())
             {
@@ -97,9 +88,24 @@ namespace Tests
             }
         }
 
-        static void Click(object form, string handler)
+        protected static void Click(object form, string handler)
         {
             form.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
+        }
+    }
+
+    // The invoice jobs of the invoice list and its command panel.
+    public sealed class InvoiceTests : StandInProgramTests, IClassFixture<StandInServerFixture>
+    {
+        static string Invoice(string id, string number, string date, double amount) =>
+            "<InvoiceRet><TxnID>" + id + "</TxnID><TimeCreated>2024-05-02T10:00:00</TimeCreated><TimeModified>2024-05-02T10:00:00</TimeModified><EditSequence>1</EditSequence>"
+            + "<TxnNumber>" + number + "</TxnNumber><CustomerRef><ListID>" + Customer + "</ListID><FullName>Acme Builders</FullName></CustomerRef><TxnDate>" + date + "</TxnDate>"
+            + "<RefNumber>" + number + "</RefNumber><DueDate>2024-06-01</DueDate><Subtotal>" + amount.ToString("0.00") + "</Subtotal><SalesTaxTotal>0.00</SalesTaxTotal>"
+            + "<AppliedAmount>0.00</AppliedAmount><BalanceRemaining>" + amount.ToString("0.00") + "</BalanceRemaining><IsPaid>false</IsPaid></InvoiceRet>";
+
+        public InvoiceTests(StandInServerFixture server) : base(server, Invoice("10-1", "1001", "2024-05-02", 100) + Invoice("11-1", "1002", "2024-05-03", 200)
+            + Invoice("12-1", "1003", "2024-05-04", 300) + Invoice("13-1", "1004", "2024-05-05", 500))
+        {
         }
 
         frmCommandButtons Panel(string txnId)

@@ -59,9 +59,26 @@ namespace FendaNex
         public GetSessionIdResult CallGetDocumentSessionId(string realmId, string sessionFormName, cQBInvoice invoice, cQBCustomer customer, string phone, string email,
             int paySourceGateId, string expMonth, string expYear, bool autoApply, bool autoPaySource)
         {
+            return DocumentSessionId(realmId, sessionFormName, DocumentType.Invoice, invoice.TxnID, invoice.BalanceRemaining, invoice.RefNumber, customer, phone, email,
+                paySourceGateId, expMonth, expYear, autoApply, autoPaySource);
+        }
+
+        /// <summary>
+        /// The hosted payment session of a sales receipt for its total.
+        /// </summary>
+        public GetSessionIdResult GetSalesReceiptSessionId(string sessionFormName, cQBSalesReceipt receipt, cQBCustomer customer, int paySourceGateId, string expMonth,
+            string expYear)
+        {
+            return DocumentSessionId(QBCompany.TaldeToGuid, sessionFormName, DocumentType.SalesReceipt, receipt.TxnID, receipt.TotalAmount, receipt.RefNumber, customer,
+                customer.Phone, GetFirstEmail(customer.Email), paySourceGateId, expMonth, expYear, true, false);
+        }
+
+        private GetSessionIdResult DocumentSessionId(string realmId, string sessionFormName, DocumentType docType, string documentId, double amount, string refNumber,
+            cQBCustomer customer, string phone, string email, int paySourceGateId, string expMonth, string expYear, bool autoApply, bool autoPaySource)
+        {
             GetDocumentSessionIdRequest request = new GetDocumentSessionIdRequest(cSharedConfiguration.TaldeTo_Username, cSharedConfiguration.TaldeTo_Password,
-                Current_Site.clientid, Current_Site.siteid, Current_Site.priceid, "QBD", realmId, DocumentType.Invoice, invoice.TxnID, invoice.BalanceRemaining,
-                customer.ListID, customer.FullName, invoice.RefNumber, "Invoice " + invoice.RefNumber, sessionFormName, paySourceGateId, autoApply, false, autoPaySource);
+                Current_Site.clientid, Current_Site.siteid, Current_Site.priceid, "QBD", realmId, docType, documentId, amount, customer.ListID, customer.FullName,
+                refNumber, (docType == DocumentType.Invoice ? "Invoice " : "Sales Receipt ") + refNumber, sessionFormName, paySourceGateId, autoApply, false, autoPaySource);
             AddSessionFields(request.userfields, phone, email, expMonth, expYear);
             return new GetDocumentSession(TaldeTo_Trans_URL, TaldeTo_Stats_URL, TaldeTo_QBServices_URL).GetDocumentSessionId(request);
         }
@@ -259,7 +276,7 @@ namespace FendaNex
         /// the record paid by pay source.
         /// </summary>
         private UsePaySourceResults ChargePaySource(DocumentType docType, string documentId, string invoiceTxnId, cQBCustomer customer, CustomerPaySourceData paySource,
-            string sessionId, string refNumber, decimal amount, bool noCarryCost, bool autoApply, List<LinkedDocument> links, bool interactive)
+            string sessionId, string refNumber, decimal amount, bool noCarryCost, bool autoApply, List<LinkedDocument> links, bool interactive, cQBSalesReceipt receipt = null)
         {
             UsePaySourceResults results = new UsePaySourceResults();
             if (paySource == null || paySource.Gateid <= 0)
@@ -313,16 +330,83 @@ namespace FendaNex
             results.Status = "Approved";
             string cardName = string.IsNullOrEmpty(charge.cardname) ? paySource.Type : charge.cardname;
 
-            QBObjectResults posted = QBCompany.Apply_A_Payment_To_An_Invoice(invoiceTxnId, customer.ListID, DateTime.Today, charge.gateid, (double)amount,
-                PaymentMethodId(cardName), "TaldeTo GateId " + charge.gateid, autoApply, links);
+            QBObjectResults posted = receipt != null ? PostSalesReceiptPayment(receipt, cardName, "TaldeTo GateId " + charge.gateid)
+                : QBCompany.Apply_A_Payment_To_An_Invoice(invoiceTxnId, customer.ListID, DateTime.Today, charge.gateid, (double)amount, PaymentMethodId(cardName),
+                    "TaldeTo GateId " + charge.gateid, autoApply, links);
             if (!posted.success) results.Status = "Approved, GateId " + charge.gateid + ", but not recorded in QuickBooks: " + posted.GetMessage();
             UpdateDocumentRecordReply marked = DocumentService().MarkDocumentRecordAsPaidByPaySource(cSharedConfiguration.TaldeTo_Username, cSharedConfiguration.TaldeTo_Password,
                 "QBD", QBCompany.TaldeToGuid, docType, documentId, sessionId, posted.success ? posted.GenericObject as string : "", "",
-                invoiceTxnId == "" ? PaymentAppliedTo.Customer : PaymentAppliedTo.Document, cardName, charge.approved, amount.ToString("0.00"),
-                surcharge.ToString("0.00"), fee.ToString("0.00"), charge.gateid);
+                invoiceTxnId == "" && receipt == null ? PaymentAppliedTo.Customer : PaymentAppliedTo.Document, cardName, charge.approved, amount.ToString("0.00"),
+                surcharge.ToString("0.00"), fee.ToString("0.00"), charge.gateid, receipt == null || !posted.success ? "" : receipt.TxnID, (double)amount);
             if (marked.response.ToUpper() != "SUCCESS") results.Status += " The payment record was not updated: " + marked.description;
             if (interactive && results.Status != "Approved") FlatDialog.MessageBoxShow(results.Status, "Payment Approved");
             return results;
+        }
+
+        /// <summary>
+        /// Accept Payment for a sales receipt: the hosted page in frmProcessingMonitor; a paid session
+        /// gives the receipt its payment method in QuickBooks and marks the record paid with the
+        /// sales receipt. True when the payment completed.
+        /// </summary>
+        public bool MakeSalesReceiptPayment(Form owner, cQBSalesReceipt receipt, cQBCustomer customer)
+        {
+            GetSessionIdResult session = GetSalesReceiptSessionId(SalesReceiptSessionForm(), receipt, customer, 0, "", "");
+            if (!session.success)
+            {
+                FlatDialog.MessageBoxShow(session.errorMsg, "Error");
+                return false;
+            }
+            LastGateID = "";
+            LastSessionID = session.sessionid;
+            LastEmailAddress = customer.Email;
+            DialogResult dres = new frmProcessingMonitor(this, receipt.TxnID, TaldeTo_Stats_URL + "/soft/showsession.asp?sessionid=" + session.sessionid
+                + "&__slimcd_merchantfacing=1&__browsercontrol=1", DocumentType.SalesReceipt).ShowDialog(owner);
+
+            DocumentRecord doc = Get_TaldeTo_DocumentRecord(QBCompany.TaldeToGuid, receipt.TxnID, DocumentType.SalesReceipt);
+            DocumentSession docsession = Get_TaldeTo_DocumentSession(doc);
+            if (docsession == null || docsession.sessionIdStatus != SessionIdStatus.Paid) return false;
+            QBObjectResults posted = PostSalesReceiptPayment(receipt, docsession.CardName, "TaldeTo Session " + docsession.SessionId);
+            UpdateDocumentRecordReply marked = posted.success ? DocumentService().MarkDocumentRecordAsPaid(cSharedConfiguration.TaldeTo_Username, cSharedConfiguration.TaldeTo_Password,
+                "QBD", QBCompany.TaldeToGuid, DocumentType.SalesReceipt, receipt.TxnID, docsession.SessionId, "", "", PaymentAppliedTo.Document, receipt.TxnID,
+                docsession.amountpaid > 0 ? docsession.amountpaid : docsession.amount) : null;
+            if (!posted.success) FlatDialog.MessageBoxShow(posted.GetMessage(), "Error Recording Payment");
+            else if (marked.response.ToUpper() != "SUCCESS") FlatDialog.MessageBoxShow("The payment was recorded in QuickBooks, but its record was not updated: " + marked.description, "Error");
+            string ret_msg;
+            if (dres == DialogResult.Yes && !PrintAReceipt(docsession, doc, customer, "", docsession.SessionId, out ret_msg))
+                FlatDialog.Announcement(ret_msg, "");
+            return true;
+        }
+
+        /// <summary>
+        /// Use PaySource for a sales receipt: charges the stored pay source the receipt's total.
+        /// </summary>
+        public UsePaySourceResults MakeSalesReceiptPaymentByPaySource(cQBSalesReceipt receipt, cQBCustomer customer, CustomerPaySourceData paySource)
+        {
+            if (paySource == null || paySource.Gateid <= 0) return new UsePaySourceResults() { Status = "No PaySource Exist" };
+            GetSessionIdResult session = GetSalesReceiptSessionId(SalesReceiptSessionForm(), receipt, customer, paySource.Gateid, paySource.Expmonth, paySource.Expyear);
+            if (!session.success) return new UsePaySourceResults() { Status = session.errorMsg };
+            return ChargePaySource(DocumentType.SalesReceipt, receipt.TxnID, "", customer, paySource, session.sessionid, receipt.RefNumber, (decimal)receipt.TotalAmount,
+                false, false, null, true, receipt);
+        }
+
+        /// <summary>
+        /// Sites of business types "0" and "1" take the plain session form, others the VPOS one.
+        /// </summary>
+        private string SalesReceiptSessionForm()
+        {
+            return Current_Site.businesstype == "0" || Current_Site.businesstype == "1" ? "TaldeTo_QuickBooks" : "TaldeTo_QuickBooks_VPOS";
+        }
+
+        /// <summary>
+        /// Gives the sales receipt (as QuickBooks has it now) the payment method of the card brand.
+        /// </summary>
+        private QBObjectResults PostSalesReceiptPayment(cQBSalesReceipt receipt, string cardName, string memo)
+        {
+            QBObjectResults read = QBCompany.Load_SalesReceipt_List(receipt.TxnID);
+            List<cQBSalesReceipt> current = read.GenericObject as List<cQBSalesReceipt>;
+            if (!read.success) return read;
+            if (current == null || current.Count == 0) return new QBObjectResults() { errorMsg = "Sales receipt " + receipt.RefNumber + " was not found in QuickBooks." };
+            return QBCompany.Apply_A_Payment_To_A_SalesReceipt(receipt.TxnID, current[0].EditSequence, PaymentMethodId(cardName), memo);
         }
 
         /// <summary>
