@@ -279,6 +279,7 @@ namespace StandIn
             s["PaySourceGateId"] = Int(f["PaySourceGateId"]).ToString();
             s["PaymentActive"] = s["Completed"] = "False";
             s["SessionActive"] = "True";
+            if (f["SessionId"] != "") rec["DocumentRecordStatus"] = "Active";
             Set(s, SesFields, "AutoApply", f.Get("AutoApply", autoApply));
             Set(s, SesFields, "AmountEditable", f.Get("AmountEditable", amountEditable));
             Set(s, SesFields, "InvoicesSelectable", f.Get("InvoicesSelectable", invoicesSelectable));
