@@ -83,7 +83,7 @@ namespace FendaNex
                 QBCustomerId = Global.WalkCustomerParent(inv.Customer.ListID, Global.QBCompany.Customers)
             };
 
-            GetCustomerPaySourceListReply reply = new CustomerPaySource(cSharedConfiguration.TaldeTo_Trans_URL, cSharedConfiguration.TaldeTo_Stats_URL, cSharedConfiguration.TaldeTo_Stats_URL).GetCustomerPaySourceList(request);
+            GetCustomerPaySourceListReply reply = new CustomerPaySource(cSharedConfiguration.TaldeTo_Trans_URL, cSharedConfiguration.TaldeTo_Stats_URL, cSharedConfiguration.TaldeTo_QBServices_URL).GetCustomerPaySourceList(request);
 
             if (reply.response.ToUpper() == "SUCCESS" && reply.PaySourceRecords.Count > 0)
             {
@@ -403,7 +403,7 @@ namespace FendaNex
 
                             dialog.UpdateMessage("Processing Invoice: " + colInvoiceNumber);
                             Application.DoEvents();
-                            DocumentRecord docr = Global.Get_TaldeTo_DocumentRecord(Global.QBCompany.TaldeToGuid, txnid, DocumentType.Sales_Sale);
+                            DocumentRecord docr = Global.Get_TaldeTo_DocumentRecord(Global.QBCompany.TaldeToGuid, txnid, DocumentType.Invoice);
 
                             DocumentSession docsession = Global.Get_TaldeTo_DocumentSession(docr);
                             if (docsession != null)
