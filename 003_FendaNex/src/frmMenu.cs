@@ -352,11 +352,9 @@ namespace FendaNex
             Global.ShowForm("frmCreditMemo");
         }
 
-        /// <summary>
-        /// Left empty, so clicking either Cards-On-File label opens nothing.
-        /// </summary>
         private void show_cardonfile(object sender, EventArgs e)
         {
+            Global.ShowForm("frmCustomersOld");
         }
     }
 }
