@@ -354,8 +354,8 @@ namespace FendaNex
 				}
 				else
 				{
-					Add_FormFields_To_AddPaySourceRequest(req);
 					req.Customer = Customer.ToSimplifiedCustomer();
+					Add_FormFields_To_AddPaySourceRequest(req);
 					// An empty result means the request passed verification. Otherwise the
 					// messages are joined one per line and shown to the user.
 					string error = ValidateFields(req);
