@@ -29,6 +29,37 @@ namespace FendaNex
         {
             InitializeComponent();
             Global = global;
+            AddOpener("Charge Invoices", 370, ChargeListedInvoices);
+            AddOpener("Customer Invoices", 500, () => new frmCustomerInvoices(Global, SelectedCustomer()));
+            AddOpener("Payment On Account", 630, () => new frmCustomerPayment(Global, SelectedCustomer()));
+        }
+
+        /// <summary>
+        /// A button that shows its dialog (while an invoice is listed) and then reads the list again.
+        /// </summary>
+        private void AddOpener(string text, int left, Func<Form> dialog)
+        {
+            Button btn = new Button() { Location = new Point(left, 8), Size = new Size(120, 28), Text = text };
+            btn.Click += (s, e) => { if (gridInvoices.CurrentRow == null) return; dialog().ShowDialog(ParentForm); LoadInvoices(); };
+            pnlButtons.Controls.Add(btn);
+        }
+
+        /// <summary>
+        /// The selected invoice's customer that owns the pay sources: its top parent, whose jobs are
+        /// in Customers too.
+        /// </summary>
+        private cQBCustomer SelectedCustomer()
+        {
+            Global.QBCompany.Load_All_Customers();
+            return Global.GetPaysourceCustomer(Global.QBCompany.Customers[Global.QBCompany.Invoices[((cGridInvoiceRow)gridInvoices.CurrentRow.Tag).txnID].CustomerId]);
+        }
+
+        private Form ChargeListedInvoices()
+        {
+            frmChargeInvoices dlg = new frmChargeInvoices(Global);
+            foreach (string id in Global.DocumentDictionary.Keys.ToList())
+                dlg.AddInvoice(Global.QBCompany.Invoices[id], Global.DocumentDictionary[id], Global.Get_TaldeTo_DocumentSession(Global.DocumentDictionary[id]));
+            return dlg;
         }
 
         public override void OnEmbed()
