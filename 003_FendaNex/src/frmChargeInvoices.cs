@@ -27,7 +27,7 @@ namespace FendaNex
         {
             InitializeComponent();
 
-            DisabledCheckBoxRenderer = new VisualStyleRenderer(VisualStyleElement.Button.CheckBox.UncheckedDisabled);
+            if (VisualStyleRenderer.IsSupported) DisabledCheckBoxRenderer = new VisualStyleRenderer(VisualStyleElement.Button.CheckBox.UncheckedDisabled);
 
             Global = global;
 
@@ -314,7 +314,7 @@ namespace FendaNex
                     // RowPostPaint then draws the disabled box.
                     if (result == "Paid" && e.ColumnIndex == 0)
                     {
-                        checkBoxCell.Value = false;
+                        if (Convert.ToBoolean(checkBoxCell.Value)) checkBoxCell.Value = false;
                         checkBoxCell.FlatStyle = FlatStyle.Flat;
                         checkBoxCell.Style.ForeColor = Color.DarkGray;
                         checkBoxCell.ReadOnly = true;
@@ -328,7 +328,7 @@ namespace FendaNex
                     e.CellStyle.ForeColor = e.CellStyle.SelectionForeColor = e.ColumnIndex == 0 ? Color.DarkGray : Color.Red;
                     if (e.ColumnIndex == 0)
                     {
-                        checkBoxCell.Value = false;
+                        if (Convert.ToBoolean(checkBoxCell.Value)) checkBoxCell.Value = false;
                         checkBoxCell.FlatStyle = FlatStyle.Flat;
                         checkBoxCell.Style.ForeColor = Color.DarkGray;
                         checkBoxCell.ReadOnly = true;

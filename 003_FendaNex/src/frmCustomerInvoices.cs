@@ -84,7 +84,7 @@ namespace FendaNex
         {
             InitializeComponent();
 
-            DisabledCheckBoxRenderer = new VisualStyleRenderer(VisualStyleElement.Button.CheckBox.UncheckedDisabled);
+            if (VisualStyleRenderer.IsSupported) DisabledCheckBoxRenderer = new VisualStyleRenderer(VisualStyleElement.Button.CheckBox.UncheckedDisabled);
 
             Global = global;
             Customer = customer;
@@ -275,7 +275,7 @@ namespace FendaNex
                     // A row with a status is forced unchecked and read-only every time it paints.
                     // This way a locked row can never stay selected, whatever set its value
                     // earlier.
-                    check.Value = false;
+                    if (Convert.ToBoolean(check.Value)) check.Value = false;
                     check.FlatStyle = FlatStyle.Flat;
                     check.Style.ForeColor = Color.DarkGray;
                     check.ReadOnly = true;

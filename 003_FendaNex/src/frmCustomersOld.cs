@@ -169,9 +169,9 @@ namespace FendaNex
 
         private void gridCustomerPayments_SelectionChanged(object sender, EventArgs e)
         {
-			// Clearing the rows can fire this handler with no current row; returning here avoids
-			// indexing a missing row.
-			if (this.gridCustomerPayments.CurrentRow == null)
+			// Clearing the rows can fire this handler with no current row, and adding one (under
+			// Mono) before its values are set; returning here avoids reading a missing customer.
+			if (this.gridCustomerPayments.CurrentRow == null || this.gridCustomerPayments.CurrentRow.Cells[0].Value == null)
 				return;
 			int row = this.gridCustomerPayments.CurrentRow.Index;
 			string listID = (string)this.gridCustomerPayments.Rows[row].Cells[0].Value;
