@@ -28,7 +28,7 @@ namespace FendaNex
             lblTitle = new Label() { Dock = DockStyle.Fill, Text = customer.FullName, TextAlign = ContentAlignment.MiddleLeft, Font = new Font("Microsoft Sans Serif", 12F, FontStyle.Bold) };
             pnlTitle = new Panel() { Dock = DockStyle.Top, Height = 40, BackColor = Color.WhiteSmoke, BorderStyle = BorderStyle.FixedSingle };
             pnlTitle.Controls.Add(lblTitle);
-            lblDetails = new Label() { Dock = DockStyle.Left, Width = 300, Padding = new Padding(10), Font = new Font("Microsoft Sans Serif", 9F),
+            lblDetails = new Label() { Dock = DockStyle.Left, Width = 260, Padding = new Padding(10), Font = new Font("Microsoft Sans Serif", 9F),
                 Text = "Customer #: " + customer.AccountNumber + "\r\nCompany: " + customer.CompanyName + "\r\nContact: " + customer.FirstName + " " + customer.LastName +
                     "\r\nEmail: " + customer.Email + "\r\nPhone: " + customer.Phone + "\r\n\r\n" + customer.Street1 + "\r\n" + customer.City + " " + customer.State + " " +
                     customer.PostalCode + "\r\n" + customer.Country + "\r\n\r\nBalance: " + customer.TotalBalance.ToString("C") };

@@ -31,7 +31,7 @@ namespace FendaNex
             Global = global;
             AddOpener("Charge Invoices", 370, ChargeListedInvoices);
             AddOpener("Customer Invoices", 500, () => new frmCustomerInvoices(Global, SelectedCustomer()));
-            AddOpener("Payment On Account", 630, () => new frmCustomerPayment(Global, SelectedCustomer()));
+            AddOpener("Customer Payment", 630, () => new frmCustomerPayment(Global, SelectedCustomer()));
         }
 
         /// <summary>
