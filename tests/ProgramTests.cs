@@ -16,9 +16,15 @@ namespace Tests
         readonly cGlobal g;
         readonly List<string> messages = new List<string>();
         readonly Timer closer = new Timer { Interval = 50 };
+        readonly string qbData = Path.Combine(Path.GetTempPath(), "qbdata-" + Guid.NewGuid().ToString("N"));
 
         public ProgramTests(StandInServerFixture server)
         {
+            // The QuickBooks stand-in has the server's company file open.
+            Directory.CreateDirectory(qbData);
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "QuickBooks", "company.xml"), Path.Combine(qbData, "company.xml"));
+            File.WriteAllText(Path.Combine(qbData, "open-company.txt"), "company.xml\n");
+            Environment.SetEnvironmentVariable("QBSTANDIN_DATA", qbData);
             cSharedConfiguration.Clear();
             cSharedConfiguration.TaldeTo_Trans_URL = cSharedConfiguration.TaldeTo_Stats_URL = cSharedConfiguration.TaldeTo_QBServices_URL = server.Url;
             cSharedConfiguration.Save();
@@ -42,6 +48,8 @@ namespace Tests
             closer.Dispose();
             g.MainForm.Dispose();
             File.Delete(cSharedConfiguration.Default_ConfigFileName());
+            Environment.SetEnvironmentVariable("QBSTANDIN_DATA", null);
+            Directory.Delete(qbData, true);
         }
 
         static T Get<T>(object o, string field) => (T)o.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(o);
@@ -83,10 +91,49 @@ namespace Tests
         public void CompanyList_ShowsTheServersCompanyWithItsSite()
         {
             var list = LogIn("demo123");
-            Panel company = list.Controls.Find("pnlCompany_DEMOREALM", true).OfType<Panel>().Single();
-            Assert.Equal("Demo Company", company.Controls["lblCompanyName_DEMOREALM"].Text);
-            ListBox sites = (ListBox)company.Controls["lbxSites_DEMOREALM"];
+            Panel company = list.Controls.Find("pnlCompany_5F0C2A8E3B7D4E519A620D4C8E1B7A93", true).OfType<Panel>().Single();
+            Assert.Equal("Lakeside Landscaping", company.Controls["lblCompanyName_5F0C2A8E3B7D4E519A620D4C8E1B7A93"].Text);
+            ListBox sites = (ListBox)company.Controls["lbxSites_5F0C2A8E3B7D4E519A620D4C8E1B7A93"];
             Assert.Equal(new[] { "Demo Store" }, sites.Items.Cast<object>().Select(i => i.ToString()));
+        }
+
+        [Fact]
+        public void SelectCompany_OpensItInQuickBooksAndGoesToDepositOptions()
+        {
+            var list = LogIn("demo123");
+            ((Button)list.Controls.Find("btnSelect_5F0C2A8E3B7D4E519A620D4C8E1B7A93", true).Single()).PerformClick();
+            Assert.Equal("Lakeside Landscaping", g.QBCompany.CompanyName);
+            Assert.EndsWith("company.xml", g.QBCompany.CompanyFileName);
+            // No deposit options are saved for the company yet, so they are the next screen.
+            Assert.Contains("DepositOptions", string.Join(" ", messages) + " " + Shown.GetType().Name);
+        }
+
+        [Fact]
+        public void CompanyOptionsButton_OpensTheDepositOptionsOfThatCompany()
+        {
+            var list = LogIn("demo123");
+            ((Button)list.Controls.Find("btnOptions_5F0C2A8E3B7D4E519A620D4C8E1B7A93", true).Single()).PerformClick();
+            Assert.Equal("Lakeside Landscaping", g.QBCompany.CompanyName);
+            Assert.IsType<frmDepositOptionsWizard2>(Shown);
+        }
+
+        [Fact]
+        public void PaymentMethodMap_Save_StoresTheCardBrandsInSettingsAndGoesBack()
+        {
+            g.ShowForm("frmMenu");
+            g.ShowForm("frmPmtMap");
+            var map = Shown;
+            foreach (string brand in new[] { "Visa", "MasterCard", "Amex", "Discover" })
+                Get<CheckBox>(map, "chkAccept" + brand).Checked = brand == "Visa";
+            ComboBox visa = Get<ComboBox>(map, "cmbVisaListId");
+            visa.SelectedItem = visa.Items.Cast<PelveTor.cQBEntityRef>().Single(m => m.Name == "Visa");
+            Get<Button>(map, "btnContinue").PerformClick();
+            Assert.IsType<frmMenu>(Shown);
+            cSharedConfiguration.Clear();
+            cSharedConfiguration.Load(false);
+            Assert.True(cSharedConfiguration.AcceptVisa);
+            Assert.Equal("80000023-1714550400", cSharedConfiguration.VisaListId);
+            Assert.False(cSharedConfiguration.AcceptMasterCard);
         }
 
         [Fact]
