@@ -27,7 +27,7 @@ namespace FendaNex
         {
             InitializeComponent();
 
-            DisabledCheckBoxRenderer = new VisualStyleRenderer(VisualStyleElement.Button.CheckBox.UncheckedDisabled);
+            if (VisualStyleRenderer.IsSupported) DisabledCheckBoxRenderer = new VisualStyleRenderer(VisualStyleElement.Button.CheckBox.UncheckedDisabled);
 
             Global = global;
 
@@ -83,7 +83,7 @@ namespace FendaNex
                 QBCustomerId = Global.WalkCustomerParent(inv.Customer.ListID, Global.QBCompany.Customers)
             };
 
-            GetCustomerPaySourceListReply reply = new CustomerPaySource(cSharedConfiguration.TaldeTo_Trans_URL, cSharedConfiguration.TaldeTo_Stats_URL, cSharedConfiguration.TaldeTo_Stats_URL).GetCustomerPaySourceList(request);
+            GetCustomerPaySourceListReply reply = new CustomerPaySource(cSharedConfiguration.TaldeTo_Trans_URL, cSharedConfiguration.TaldeTo_Stats_URL, cSharedConfiguration.TaldeTo_QBServices_URL).GetCustomerPaySourceList(request);
 
             if (reply.response.ToUpper() == "SUCCESS" && reply.PaySourceRecords.Count > 0)
             {
@@ -314,7 +314,7 @@ namespace FendaNex
                     // RowPostPaint then draws the disabled box.
                     if (result == "Paid" && e.ColumnIndex == 0)
                     {
-                        checkBoxCell.Value = false;
+                        if (Convert.ToBoolean(checkBoxCell.Value)) checkBoxCell.Value = false;
                         checkBoxCell.FlatStyle = FlatStyle.Flat;
                         checkBoxCell.Style.ForeColor = Color.DarkGray;
                         checkBoxCell.ReadOnly = true;
@@ -328,7 +328,7 @@ namespace FendaNex
                     e.CellStyle.ForeColor = e.CellStyle.SelectionForeColor = e.ColumnIndex == 0 ? Color.DarkGray : Color.Red;
                     if (e.ColumnIndex == 0)
                     {
-                        checkBoxCell.Value = false;
+                        if (Convert.ToBoolean(checkBoxCell.Value)) checkBoxCell.Value = false;
                         checkBoxCell.FlatStyle = FlatStyle.Flat;
                         checkBoxCell.Style.ForeColor = Color.DarkGray;
                         checkBoxCell.ReadOnly = true;
@@ -403,7 +403,7 @@ namespace FendaNex
 
                             dialog.UpdateMessage("Processing Invoice: " + colInvoiceNumber);
                             Application.DoEvents();
-                            DocumentRecord docr = Global.Get_TaldeTo_DocumentRecord(Global.QBCompany.TaldeToGuid, txnid, DocumentType.Sales_Sale);
+                            DocumentRecord docr = Global.Get_TaldeTo_DocumentRecord(Global.QBCompany.TaldeToGuid, txnid, DocumentType.Invoice);
 
                             DocumentSession docsession = Global.Get_TaldeTo_DocumentSession(docr);
                             if (docsession != null)
