@@ -190,7 +190,7 @@ namespace Tests
         {
             g.ShowForm("frmInvoiceList");
             string first = Session("13-1").sessionid;
-            g.Cancel_Document_Session(Record("13-1"));
+            Click(Panel("13-1"), "btnCancelSession_Click");
             Click(Panel("13-1"), "btnSendPayment_Click");
             DocumentSession session = g.Get_TaldeTo_DocumentSession(Record("13-1"));
             Assert.NotEqual(first, session.SessionId);
