@@ -115,6 +115,8 @@ namespace Tests
             ((Button)list.Controls.Find("btnOptions_5F0C2A8E3B7D4E519A620D4C8E1B7A93", true).Single()).PerformClick();
             Assert.Equal("Lakeside Landscaping", g.QBCompany.CompanyName);
             Assert.IsType<frmDepositOptionsWizard2>(Shown);
+            g.MainForm.btnMenu.PerformClick();
+            Assert.IsType<frmMenu>(Shown);
         }
 
         [Fact]

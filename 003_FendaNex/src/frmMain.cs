@@ -17,6 +17,7 @@ namespace FendaNex
         public Button btnUpdates;
         public Button btnExit;
         public Button btnLogout;
+        public Button btnMenu;
         private Panel pnlBar;
         private Label lblCompanyName;
         private Timer tmrChangeCompany;
@@ -39,10 +40,11 @@ namespace FendaNex
 
         /// <summary>
         /// Called when a screen is embedded; the bar offers logout to a logged-in user, but not
-        /// beside the company list's own.
+        /// beside the company list's own, and the way back to the menu once a company is open.
         /// </summary>
         public void OnEmbedded(frmEmbeddableForm frm)
         {
+            btnMenu.Visible = Global.UserSettings != null && Global.QBCompany != null && !(frm is frmMenu);
             btnLogout.Visible = Global.UserSettings != null && !(frm is frmSelectCompany);
             btnUpdates.Text = (frm is frmUpdates) ? "Back" : "Updates";
         }
@@ -91,6 +93,11 @@ namespace FendaNex
             Global.ShowForm("frmUpdates");
         }
 
+        private void btnMenu_Click(object sender, EventArgs e)
+        {
+            Global.ShowForm("frmMenu");
+        }
+
         private void btnLogout_Click(object sender, EventArgs e)
         {
             OnLogout();
@@ -121,6 +128,7 @@ namespace FendaNex
             this.lblCompanyName = new Label();
             this.btnUpdates = new Button();
             this.btnLogout = new Button();
+            this.btnMenu = new Button();
             this.btnExit = new Button();
             this.pnlHost = new Panel();
             this.tmrChangeCompany = new Timer();
@@ -130,6 +138,7 @@ namespace FendaNex
             this.pnlBar.Controls.Add(this.lblCompanyName);
             this.pnlBar.Controls.Add(this.btnUpdates);
             this.pnlBar.Controls.Add(this.btnLogout);
+            this.pnlBar.Controls.Add(this.btnMenu);
             this.pnlBar.Controls.Add(this.btnExit);
             this.pnlBar.Dock = DockStyle.Top;
             this.pnlBar.Name = "pnlBar";
@@ -139,7 +148,7 @@ namespace FendaNex
             this.lblCompanyName.Font = new Font("Segoe UI", 11.25F, FontStyle.Bold);
             this.lblCompanyName.Name = "lblCompanyName";
             this.lblCompanyName.TextAlign = ContentAlignment.MiddleLeft;
-            foreach (Button b in new Button[] { this.btnUpdates, this.btnLogout, this.btnExit })
+            foreach (Button b in new Button[] { this.btnUpdates, this.btnLogout, this.btnMenu, this.btnExit })
             {
                 b.Dock = DockStyle.Right;
                 b.Size = new Size(90, 28);
@@ -152,6 +161,10 @@ namespace FendaNex
             this.btnLogout.Text = "Logout";
             this.btnLogout.Visible = false;
             this.btnLogout.Click += new EventHandler(this.btnLogout_Click);
+            this.btnMenu.Name = "btnMenu";
+            this.btnMenu.Text = "Menu";
+            this.btnMenu.Visible = false;
+            this.btnMenu.Click += new EventHandler(this.btnMenu_Click);
             this.btnExit.Name = "btnExit";
             this.btnExit.Text = "Exit";
             this.btnExit.Click += new EventHandler(this.btnExit_Click);
