@@ -22,16 +22,15 @@ namespace FendaNex
         private Panel pnlButtons;
         private Button btnOpen;
         private Button btnRefresh;
-        private Button btnMenu;
         private DataGridView gridInvoices;
 
         public frmInvoiceList(cGlobal global)
         {
             InitializeComponent();
             Global = global;
-            AddOpener("Charge Invoices", 370, ChargeListedInvoices);
-            AddOpener("Customer Invoices", 500, () => new frmCustomerInvoices(Global, SelectedCustomer()));
-            AddOpener("Customer Payment", 630, () => new frmCustomerPayment(Global, SelectedCustomer()));
+            AddOpener("Charge Invoices", 260, ChargeListedInvoices);
+            AddOpener("Customer Invoices", 390, () => new frmCustomerInvoices(Global, SelectedCustomer()));
+            AddOpener("Customer Payment", 520, () => new frmCustomerPayment(Global, SelectedCustomer()));
         }
 
         /// <summary>
@@ -180,18 +179,12 @@ namespace FendaNex
             LoadInvoices();
         }
 
-        private void btnMenu_Click(object sender, EventArgs e)
-        {
-            Global.ShowForm("frmMenu");
-        }
-
         private void InitializeComponent()
         {
             this.lblTitle = new Label();
             this.pnlButtons = new Panel();
             this.btnOpen = new Button();
             this.btnRefresh = new Button();
-            this.btnMenu = new Button();
             this.gridInvoices = new DataGridView();
             this.pnlButtons.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.gridInvoices)).BeginInit();
@@ -205,7 +198,6 @@ namespace FendaNex
             this.lblTitle.TextAlign = ContentAlignment.MiddleLeft;
             this.pnlButtons.Controls.Add(this.btnOpen);
             this.pnlButtons.Controls.Add(this.btnRefresh);
-            this.pnlButtons.Controls.Add(this.btnMenu);
             this.pnlButtons.Dock = DockStyle.Bottom;
             this.pnlButtons.Name = "pnlButtons";
             this.pnlButtons.Size = new Size(778, 44);
@@ -219,11 +211,6 @@ namespace FendaNex
             this.btnRefresh.Size = new Size(100, 28);
             this.btnRefresh.Text = "Refresh";
             this.btnRefresh.Click += new EventHandler(this.btnRefresh_Click);
-            this.btnMenu.Location = new Point(260, 8);
-            this.btnMenu.Name = "btnMenu";
-            this.btnMenu.Size = new Size(100, 28);
-            this.btnMenu.Text = "Menu";
-            this.btnMenu.Click += new EventHandler(this.btnMenu_Click);
             this.gridInvoices.AllowUserToAddRows = false;
             this.gridInvoices.AllowUserToDeleteRows = false;
             this.gridInvoices.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;

@@ -22,7 +22,6 @@ namespace FendaNex
         private Button btnAcceptPayment;
         private Button btnUsePaySource;
         private Button btnRefresh;
-        private Button btnMenu;
         private DataGridView gridReceipts;
 
         public frmSalesReceipt(cGlobal global)
@@ -109,11 +108,6 @@ namespace FendaNex
             LoadReceipts();
         }
 
-        private void btnMenu_Click(object sender, EventArgs e)
-        {
-            Global.ShowForm("frmMenu");
-        }
-
         private void InitializeComponent()
         {
             this.lblTitle = new Label();
@@ -121,7 +115,6 @@ namespace FendaNex
             this.btnAcceptPayment = new Button();
             this.btnUsePaySource = new Button();
             this.btnRefresh = new Button();
-            this.btnMenu = new Button();
             this.gridReceipts = new DataGridView();
             this.pnlButtons.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.gridReceipts)).BeginInit();
@@ -136,7 +129,6 @@ namespace FendaNex
             this.pnlButtons.Controls.Add(this.btnAcceptPayment);
             this.pnlButtons.Controls.Add(this.btnUsePaySource);
             this.pnlButtons.Controls.Add(this.btnRefresh);
-            this.pnlButtons.Controls.Add(this.btnMenu);
             this.pnlButtons.Dock = DockStyle.Bottom;
             this.pnlButtons.Name = "pnlButtons";
             this.pnlButtons.Size = new Size(778, 44);
@@ -155,11 +147,6 @@ namespace FendaNex
             this.btnRefresh.Size = new Size(100, 28);
             this.btnRefresh.Text = "Refresh";
             this.btnRefresh.Click += new EventHandler(this.btnRefresh_Click);
-            this.btnMenu.Location = new Point(400, 8);
-            this.btnMenu.Name = "btnMenu";
-            this.btnMenu.Size = new Size(100, 28);
-            this.btnMenu.Text = "Menu";
-            this.btnMenu.Click += new EventHandler(this.btnMenu_Click);
             this.gridReceipts.AllowUserToAddRows = false;
             this.gridReceipts.AllowUserToDeleteRows = false;
             this.gridReceipts.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
