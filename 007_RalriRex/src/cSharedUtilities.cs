@@ -65,19 +65,8 @@ namespace RalriRex
             }
         }
 
-        public static bool safe_str_to_bool(string s, bool dflt = false)
-        {
-            string normalized_s = "|" + (s ?? "").Trim().ToUpper() + "|";
-            if ("|Y|YES|T|TRUE|1|".Contains(normalized_s)) return true;
-            if ("|N|NO|F|FALSE|0|".Contains(normalized_s)) return false;
-            return dflt;
-        }
-
-        public static int safe_str_to_int(string s, int dflt)
-        {
-            int rslt;
-            return int.TryParse(s, out rslt) ? rslt : dflt;
-        }
+        public static bool safe_str_to_bool(string s, bool dflt = false) { return SlimCD.Utility.safe_str_to_bool(s, dflt); }
+        public static int safe_str_to_int(string s, int dflt) { return SlimCD.Utility.safe_str_to_int(s, dflt); }
 
         public static string Encrypt(string s) { return s; }
         public static string Decrypt(string s) { return s; }
