@@ -274,7 +274,6 @@ namespace PelviRia
         AccountsReceivable = ReceivePayment,
         CustomerPayment = ReceivePayment,
         Customer_Payment = ReceivePayment,
-        Sales_Sale = SalesReceipt,
     }
 
     /// <summary>

@@ -37,10 +37,5 @@ namespace TaldeTo
         public static int safe_str_to_int(string s, int def) => S.safe_str_to_int(s, def);
         public static SlimCD.HttpPostReply HttpPost(string url, string data, int timeout, IWebProxy proxy, bool usePreconfigProxy, bool flag = false) => S.HttpPost(url, data, timeout, proxy, usePreconfigProxy, flag);
         public static Task<SlimCD.HttpPostReply> HttpPostAsync(string url, string data, int timeout, IWebProxy proxy, bool usePreconfigProxy, bool flag = false) => S.HttpPostAsync(url, data, timeout, proxy, usePreconfigProxy, flag);
-        public static string FormatVal(string name, string value) => S.FormatVal(name, value);
-        public static string FormatVal(string name, int? value) => S.FormatVal(name, value);
-        public static string FormatVal(string name, bool? value) => S.FormatVal(name, value);
-        public static int? SplitVal(string s, int def) => S.SplitVal(s, def);
-        public static DateTime? SplitVal(string s, DateTime def) => S.SplitVal(s, def);
     }
 }

@@ -143,13 +143,6 @@ namespace SlimCD
             catch (ArgumentException) { return def; }
         }
 
-        // One form field with its separator; nulls are left out.
-        public static string FormatVal(string name, string value) { return value == null ? "" : "&" + name + "=" + UrlEncode(value); }
-        public static string FormatVal(string name, int? value) { return value == null ? "" : FormatVal(name, value.Value.ToString(CultureInfo.InvariantCulture)); }
-        public static string FormatVal(string name, bool? value) { return value == null ? "" : FormatVal(name, value.Value.ToString()); }
-        public static int? SplitVal(string s, int def) { int i; return int.TryParse(s, out i) ? i : def; }
-        public static DateTime? SplitVal(string s, DateTime def) { DateTime d; return DateTime.TryParse(s, out d) ? d : def; }
-
         // POSTs a form body; never throws. timeout is in seconds, 0 meaning the library's default.
         public static HttpPostReply HttpPost(string url, string data, int timeout, IWebProxy proxy, bool usePreconfigProxy, bool flag = false)
         {
