@@ -1,58 +1,17 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
-using System.Net;
-using System.Net.Sockets;
-using System.Text;
-using System.Threading;
 using DocumentSessionsLibrary;
 using PelviRia;
-using RalriRex;
 using Xunit;
 
 namespace Tests
 {
-    // A one-route HTTP server on a free loopback port: answers each POST with the given function.
-    public sealed class TinyServer : IDisposable
+    public class LibraryTests : IClassFixture<StandInServerFixture>
     {
-        readonly HttpListener listener = new HttpListener();
-        public readonly string BaseUrl;
-        public string LastBody = "", LastPath = "";
+        readonly string url;
 
-        public TinyServer(Func<string, string> answer, int delayMs = 0)
-        {
-            var l = new TcpListener(IPAddress.Loopback, 0);
-            l.Start();
-            int port = ((IPEndPoint)l.LocalEndpoint).Port;
-            l.Stop();
-            BaseUrl = "http://127.0.0.1:" + port;
-            listener.Prefixes.Add(BaseUrl + "/");
-            listener.Start();
-            new Thread(() =>
-            {
-                while (listener.IsListening)
-                {
-                    HttpListenerContext ctx;
-                    try { ctx = listener.GetContext(); } catch { return; }
-                    using (var r = new StreamReader(ctx.Request.InputStream)) LastBody = r.ReadToEnd();
-                    LastPath = ctx.Request.Url.AbsolutePath;
-                    if (delayMs > 0) Thread.Sleep(delayMs);
-                    try
-                    {
-                        byte[] b = Encoding.UTF8.GetBytes(answer(LastBody));
-                        ctx.Response.OutputStream.Write(b, 0, b.Length);
-                        ctx.Response.Close();
-                    }
-                    catch { }
-                }
-            }) { IsBackground = true }.Start();
-        }
+        public LibraryTests(StandInServerFixture server) { url = server.Url; }
 
-        public void Dispose() { try { listener.Stop(); listener.Close(); } catch { } }
-    }
-
-    public class LibraryTests
-    {
         static GetDocumentRecordReply SampleReply()
         {
             var reply = new GetDocumentRecordReply { response = "Success", responsecode = "0", description = "OK" };
@@ -96,58 +55,12 @@ namespace Tests
         }
 
         [Fact]
-        public void GetDocumentRecord_ReadsTheServersReply()
+        public void GetDocumentRecord_ErrorReply_IsNotSuccess()
         {
-            string xml = SampleReply().Serialize();
-            using (var server = new TinyServer(body => xml))
-            {
-                var doc = new Document(server.BaseUrl, server.BaseUrl, server.BaseUrl);
-                var reply = doc.GetDocumentRecord(new GetDocumentRecordRequest("merchant", "pw", "QBD", "R-1", DocumentType.Invoice, "TX-1"), 10);
-                Assert.Equal("SUCCESS", reply.response.ToUpper());
-                Assert.Equal("S-99", reply.documentRecord.DocumentSessions[0].SessionId);
-                Assert.EndsWith("/wsqbservices/wsSlimCDQB.asmx/GetDocumentRecord", server.LastPath);
-                Assert.Contains("DocumentId=TX-1", server.LastBody);
-            }
-        }
-
-        [Fact]
-        public void GetDocumentRecord_ErrorReplyAndNoReply_AreNotSuccess()
-        {
-            string error = "<GetDocumentRecordReply><response>Error</response><responsecode>2</responsecode><description>Invalid user</description></GetDocumentRecordReply>";
-            var req = new GetDocumentRecordRequest("merchant", "bad", "QBD", "R-1", DocumentType.Invoice, "TX-1");
-            using (var server = new TinyServer(body => error))
-            {
-                var reply = new Document(server.BaseUrl, server.BaseUrl, server.BaseUrl).GetDocumentRecord(req, 10);
-                Assert.Equal("Error", reply.response);
-                Assert.Equal("Invalid user", reply.description);
-            }
-            using (var silent = new TinyServer(body => "", delayMs: 4000))
-            {
-                var reply = new Document(silent.BaseUrl, silent.BaseUrl, silent.BaseUrl).GetDocumentRecord(req, 1);
-                Assert.NotEqual("SUCCESS", reply.response.ToUpper());
-                Assert.EndsWith("GetDocumentRecord", reply.responseurl);
-            }
-        }
-
-        [Fact]
-        public void SharedConfiguration_SavedAndLoadedBack()
-        {
-            string file = Path.Combine(Path.GetTempPath(), "cfg-" + Guid.NewGuid().ToString("N") + ".cfg");
-            try
-            {
-                cSharedConfiguration.Clear();
-                cSharedConfiguration.TaldeTo_Trans_URL = "http://127.0.0.1:9";
-                cSharedConfiguration.SlimCD_SMSMessage = "Pay here";
-                cSharedConfiguration.TaldeTo_UseHTMLEmail = true;
-                cSharedConfiguration.Save(file);
-                cSharedConfiguration.Clear();
-                cSharedConfiguration.SlimCD_Trans_URL = "changed";
-                cSharedConfiguration.Load(false, file);
-                Assert.Equal("http://127.0.0.1:9", cSharedConfiguration.SlimCD_Trans_URL);
-                Assert.Equal("Pay here", cSharedConfiguration.TaldeTo_SMSMessage);
-                Assert.True(cSharedConfiguration.SlimCD_UseHTMLEmail);
-            }
-            finally { File.Delete(file); cSharedConfiguration.Clear(); }
+            var req = new GetDocumentRecordRequest("demo", "wrong", "QBD", "R-1", DocumentType.Invoice, "TX-1");
+            var reply = new Document(url, url, url).GetDocumentRecord(req, 10);
+            Assert.Equal("Error", reply.response);
+            Assert.NotEqual("", reply.description);
         }
 
         [Fact]

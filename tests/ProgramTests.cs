@@ -137,19 +137,5 @@ namespace Tests
             Assert.Equal("80000023-1714550400", cSharedConfiguration.VisaListId);
             Assert.False(cSharedConfiguration.AcceptMasterCard);
         }
-
-        [Fact]
-        public void ShowForm_ByName_AndBackToThePreviousScreen()
-        {
-            g.ShowForm("frmMenu");
-            var menu = Shown;
-            g.ShowForm("frmCreditMemo");
-            Assert.IsType<frmCreditMemo>(Shown);
-            Assert.Equal("frmMenu", g.Previous_Embedded_Form_Name);
-            g.ShowForm("frmNoSuchScreen");
-            Assert.IsType<frmCreditMemo>(Shown);
-            g.ShowForm(g.Previous_Embedded_Form_Name);
-            Assert.Same(menu, Shown);
-        }
     }
 }

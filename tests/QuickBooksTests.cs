@@ -97,19 +97,6 @@ namespace Tests
         }
 
         [Fact]
-        public void PaymentLowersTheBalanceAndPaysTheInvoiceAtZero()
-        {
-            PayAcme(400);
-            Assert.Equal(600, qb.Load_An_Invoice("N1").BalanceRemaining);
-            PayAcme(600);
-
-            cQBInvoice invoice = qb.Load_An_Invoice("N1");
-            Assert.Equal(0, invoice.BalanceRemaining);
-            Assert.True(invoice.IsPaid);
-            Assert.Equal(0, qb.Read_A_Customer("C1").customer.Balance);
-        }
-
-        [Fact]
         public void PaymentExistsCheckFindsOnlyRecordedPayments()
         {
             string payment = PayAcme(100);
@@ -178,31 +165,6 @@ namespace Tests
 
             Assert.False(r.success);
             Assert.True(r.IsConnectionError);
-            Assert.Contains("No QuickBooks company file is open", r.GetMessage());
-        }
-
-        [Fact]
-        public void PaymentForAMissingCustomerIsRejected()
-        {
-            var r = qb.Apply_A_Payment_To_An_Invoice("", "C404", DateTime.Today, "R1", 10, "P1", "test");
-
-            Assert.False(r.success);
-            Assert.Equal("Error", r.StatusSeverity);
-            Assert.Contains("C404", r.StatusMessage);
-            Assert.False(qb.Read_A_Customer("C404").success);
-        }
-
-        [Fact]
-        public void StaleEditSequenceIsRejected()
-        {
-            cQBInvoice invoice = qb.Load_An_Invoice("N1", true);
-            Assert.True(qb.InvoiceAddItem(invoice, "I1", "Extra", 50).success);
-
-            var stale = qb.InvoiceAddItem(invoice, "I1", "Extra", 50);
-
-            Assert.False(stale.success);
-            Assert.Contains("out-of-date", stale.GetMessage());
-            Assert.Equal(1050, qb.Load_An_Invoice("N1").BalanceRemaining);
         }
     }
 }

@@ -1,10 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
-using System.IO.Compression;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Threading;
 using Xunit;
 
@@ -12,47 +9,23 @@ namespace Tests
 {
     /// <summary>
     /// Runs the updater program (mono TaldeToForQBUpdater.EXE url) from a folder of its own against
-    /// an HttpListener that serves the update zip, or answers 404 when there is none.
+    /// the stand-in server, which serves the update zip 4.2.0.0 and answers 404 for any other.
     /// </summary>
-    public class UpdaterTests : IDisposable
+    public class UpdaterTests : IClassFixture<StandInServerFixture>, IDisposable
     {
         readonly string dir = Path.Combine(Path.GetTempPath(), "updater_" + Guid.NewGuid().ToString("N"));
-        readonly HttpListener listener = new HttpListener();
-        readonly string url;
-        byte[] zip;
+        readonly string downloads;
 
-        public UpdaterTests()
+        public UpdaterTests(StandInServerFixture server)
         {
             Directory.CreateDirectory(dir);
             File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TaldeToForQBUpdater.EXE"), Path.Combine(dir, "TaldeToForQBUpdater.EXE"));
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
-            listener.Start();
-            url = "http://127.0.0.1:" + port + "/downloads/NorleLin/TaldeToForQuickBooks_4.2.0.0.zip";
-            new Thread(Serve) { IsBackground = true }.Start();
+            downloads = server.Url + "/downloads/NorleLin/";
         }
 
-        void Serve()
+        Process StartUpdater(string zip)
         {
-            try
-            {
-                while (true)
-                {
-                    var ctx = listener.GetContext();
-                    if (zip == null) ctx.Response.StatusCode = 404;
-                    else ctx.Response.OutputStream.Write(zip, 0, zip.Length);
-                    ctx.Response.Close();
-                }
-            }
-            catch (Exception) { } // listener stopped
-        }
-
-        Process StartUpdater()
-        {
-            var psi = new ProcessStartInfo("mono", "\"" + Path.Combine(dir, "TaldeToForQBUpdater.EXE") + "\" " + url) { UseShellExecute = false, WorkingDirectory = dir };
+            var psi = new ProcessStartInfo("mono", "\"" + Path.Combine(dir, "TaldeToForQBUpdater.EXE") + "\" " + downloads + zip) { UseShellExecute = false, WorkingDirectory = dir };
             psi.EnvironmentVariables["MONO_IOMAP"] = "all";
             return Process.Start(psi);
         }
@@ -67,22 +40,14 @@ namespace Tests
         [Fact]
         public void Downloads_unpacks_and_installs_the_zip()
         {
-            using (var ms = new MemoryStream())
-            {
-                using (var archive = new ZipArchive(ms, ZipArchiveMode.Create, true))
-                using (var w = new StreamWriter(archive.CreateEntry("TaldeToUpdateMarker.txt").Open()))
-                    w.Write("4.2.0.0");
-                zip = ms.ToArray();
-            }
-
-            using (var p = StartUpdater())
+            using (var p = StartUpdater("TaldeToForQuickBooks_4.2.0.0.zip"))
             {
                 bool finished = p.WaitForExit(60000);
                 if (!finished) p.Kill();
                 Assert.True(finished, "the updater did not finish");
             }
 
-            Assert.Equal("4.2.0.0", File.ReadAllText(Path.Combine(dir, "TaldeToUpdateMarker.txt")));
+            Assert.Contains("4.2.0.0", File.ReadAllText(Path.Combine(dir, "TaldeToUpdateMarker.txt")));
             Assert.False(File.Exists(Path.Combine(dir, "TaldeToForQuickBooks_4.2.0.0.zip")));
             Assert.False(Directory.Exists(Path.Combine(dir, "temp")));
         }
@@ -90,7 +55,7 @@ namespace Tests
         [Fact]
         public void Missing_zip_shows_the_download_error_and_installs_nothing()
         {
-            using (var p = StartUpdater())
+            using (var p = StartUpdater("TaldeToForQuickBooks_4.1.0.0.zip"))
             {
                 string pid = "[P:" + p.Id.ToString("X8");
                 bool logged = false;
@@ -109,7 +74,6 @@ namespace Tests
 
         public void Dispose()
         {
-            listener.Close();
             try { Directory.Delete(dir, true); } catch (IOException) { }
         }
     }

@@ -1,52 +1,19 @@
 using System;
-using System.Net;
-using System.Net.Sockets;
-using System.Text;
-using System.Threading;
 using FendaNex;
 using Xunit;
 
 namespace Tests
 {
     /// <summary>
-    /// cUpdatesXML reads the update feed from an HttpListener standing for the stats host (404 when
-    /// there is no feed) and rates it against the program's version.
+    /// cUpdatesXML reads the stand-in server's update feed (404 when there is no feed) and rates a
+    /// feed against the program's version.
     /// </summary>
-    public class UpdatesTests : IDisposable
+    public class UpdatesTests : IClassFixture<StandInServerFixture>
     {
-        readonly HttpListener listener = new HttpListener();
         readonly cGlobal g = new cGlobal();
         readonly Version cur = typeof(cUpdatesXML).Assembly.GetName().Version;
-        string feed;
 
-        public UpdatesTests()
-        {
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
-            listener.Start();
-            g.TaldeTo_Stats_URL = "http://127.0.0.1:" + port;
-            new Thread(Serve) { IsBackground = true }.Start();
-        }
-
-        void Serve()
-        {
-            try
-            {
-                while (true)
-                {
-                    var ctx = listener.GetContext();
-                    if (feed == null || ctx.Request.Url.AbsolutePath != "/downloads/NorleLin/NorleLin_updates_v2.xml") ctx.Response.StatusCode = 404;
-                    else { byte[] b = Encoding.UTF8.GetBytes(feed); ctx.Response.OutputStream.Write(b, 0, b.Length); }
-                    ctx.Response.Close();
-                }
-            }
-            catch (Exception) { } // listener stopped
-        }
-
-        public void Dispose() { listener.Close(); }
+        public UpdatesTests(StandInServerFixture server) { g.TaldeTo_Stats_URL = server.Url; }
 
         string Ver(int minorStep) { return cur.Major + "." + (cur.Minor + minorStep) + ".0.0"; }
 
@@ -58,25 +25,24 @@ namespace Tests
 
         cUpdatesXML Load(params string[] versions)
         {
-            feed = "<updates><updatefile_version>3</updatefile_version><update_xml_format_version>2</update_xml_format_version><versions>"
-                + string.Concat(versions) + "</versions></updates>";
-            var updates = new cUpdatesXML(g);
-            Assert.True(updates.LoadXMLFromWeb());
-            return updates;
+            return new cUpdatesXML(g, "<updates><updatefile_version>3</updatefile_version><update_xml_format_version>2</update_xml_format_version><versions>"
+                + string.Concat(versions) + "</versions></updates>");
         }
 
         [Fact]
         public void LoadXMLFromWeb_ParsesFeedIntoVersions()
         {
-            cUpdatesXML updates = Load(Entry(Ver(1), "No"), Entry(Ver(0), "Yes"));
+            var updates = new cUpdatesXML(g);
+            Assert.True(updates.LoadXMLFromWeb());
             Assert.Equal("3", updates.updatefile_version);
-            Assert.Equal(new[] { Ver(1) + "|2025-06-02|No", Ver(0) + "|2025-06-02|Yes" }, updates.versions.ConvertAll(v => v.ToString()));
-            Assert.Equal("/downloads/NorleLin/TaldeToForQuickBooks_" + Ver(1) + ".zip", updates.versions[0].relative_url);
+            Assert.Equal(new[] { "4.2.0.0|2025-06-02|No", "4.1.0.0|2025-03-10|Yes", "4.0.0.0|2024-11-18|No", "3.9.0.0|2024-08-05|No" }, updates.versions.ConvertAll(v => v.ToString()));
+            Assert.Equal("/downloads/NorleLin/TaldeToForQuickBooks_4.2.0.0.zip", updates.versions[0].relative_url);
         }
 
         [Fact]
         public void LoadXMLFromWeb_NoFeed_ReturnsFalseAndKeepsNoVersions()
         {
+            g.TaldeTo_Stats_URL += "/nowhere";
             var updates = new cUpdatesXML(g);
             Assert.False(updates.LoadXMLFromWeb());
             Assert.Empty(updates.versions);
