@@ -55,6 +55,10 @@ namespace FendaNex
         public void OnLogout()
         {
             Global.Add2Log(enumLogLevel.HighVerbosity, "Logout");
+            // The screens of this login go first, while their company is still open: under Mono
+            // their grids still fire as they are disposed or taken out of the window.
+            Global.ForgetEmbeddedForms();
+            pnlHost.Controls.Clear();
             cSharedConfiguration.TaldeTo_Password = "";
             Global.QBCompany = null;
             Global.Sites.Clear();
@@ -65,7 +69,6 @@ namespace FendaNex
             Global.CompanySiteReply = null;
             Global.ChangeCompanyRequired = false;
             Global.WizardWorkspace = null;
-            Global.ForgetEmbeddedForms();
             SetCompanyNameText("");
         }
 
