@@ -21,8 +21,9 @@ namespace FendaNex
         }
         public override void OnEmbed()
         {
-            // Refills the box from the saved configuration each time the form is embedded.
-            txtCompanyFile.Text = cSharedConfiguration.CompanyFilename;
+            // Refills the box each time the form is embedded: the file of the company chosen on
+            // the company list, else the saved configuration's.
+            txtCompanyFile.Text = Global.QBCompany != null ? Global.QBCompany.CompanyFileName : cSharedConfiguration.CompanyFilename;
         }
 
         public void frmCompany_Resize(object sender, EventArgs e)

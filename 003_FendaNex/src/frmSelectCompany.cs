@@ -245,6 +245,7 @@ namespace FendaNex
                         Text = "Permissions",
                         UseVisualStyleBackColor = true
                     };
+                    btnpermissions.Click += BtnPermissions__Click;
                     pnlcontrols.Controls.Add(btnpermissions);
                 }
                 p.Controls.Add(pnlcontrols);
@@ -257,11 +258,40 @@ namespace FendaNex
             flow.Controls.Add(newpanel);
         }
 
+        /// <summary>
+        /// Links one of the user's sites that is not linked to this company yet, chosen as in the
+        /// link wizard, to the panel's company, then reloads the list.
+        /// </summary>
         private void BtnAddSite__Click(object sender, EventArgs e)
         {
             Button s = (Button)sender;
             string shortrealmid = s.Name.Split(new char[] { '_' })[1];
+            CompanyRecordDataExt temp = FindCompanyRecordDataExtByLabelValue(shortrealmid);
 
+            ListBox lbxsites = new ListBox() { Dock = DockStyle.Fill };
+            foreach (cSite site in Global.Sites.Values)
+                if (!temp.Sites.Contains(site.siteid)) lbxsites.Items.Add(new cSiteComboBoxItem(site.siteid, site));
+            if (lbxsites.Items.Count == 0)
+            {
+                FlatDialog.MessageBoxShow("All of the TaldeTo Sites which you have access to are already linked to " + temp.CompanyName + ".", "Error");
+                return;
+            }
+            lbxsites.SelectedIndex = 0;
+            Button btnok = new Button() { Dock = DockStyle.Bottom, Text = "Add", DialogResult = DialogResult.OK };
+            cSite chosen;
+            using (Form picker = new Form() { Text = "Add A TaldeTo Site To " + temp.CompanyName, ClientSize = new Size(360, 200), StartPosition = FormStartPosition.CenterParent, AcceptButton = btnok })
+            {
+                picker.Controls.Add(lbxsites);
+                picker.Controls.Add(btnok);
+                if (picker.ShowDialog() != DialogResult.OK) return;
+                chosen = ((cSiteComboBoxItem)lbxsites.SelectedItem).value;
+            }
+            PutCompanyRecordRequest request = new PutCompanyRecordRequest(cSharedConfiguration.TaldeTo_Username, cSharedConfiguration.TaldeTo_Password,
+                chosen.clientid, chosen.siteid, "QBD", temp.RealmId, temp.CompanyName, temp.CompanyFileName, "", DateTime.Now);
+            PutCompanyRecordReply reply = new CompanyRecord(Global.TaldeTo_Trans_URL, Global.TaldeTo_Stats_URL, Global.TaldeTo_QBServices_URL).PutCompanyRecord(request);
+            if (reply.response.ToUpper() != "SUCCESS")
+                FlatDialog.MessageBoxShow(reply.description, reply.response);
+            btnRefresh.PerformClick();
         }
         private void BtnDeleteSite__Click(object sender, EventArgs e)
         {
@@ -336,6 +366,14 @@ namespace FendaNex
             CompanyRecordDataExt temp = FindCompanyRecordDataExtByLabelValue(shortrealmid);
             if (temp != null && Global.SetQBCompany(temp.CompanyFileName))
                 Global.ShowForm("frmDepositOptions");
+        }
+        private void BtnPermissions__Click(object sender, EventArgs e)
+        {
+            Button s = (Button)sender;
+            string shortrealmid = s.Name.Split(new char[] { '_' })[1];
+            CompanyRecordDataExt temp = FindCompanyRecordDataExtByLabelValue(shortrealmid);
+            if (temp != null && Global.SetQBCompany(temp.CompanyFileName))
+                Global.ShowForm("frmCompany");
         }
         private void BtnPaymentMethods__Click(object sender, EventArgs e)
         {
