@@ -41,7 +41,7 @@ namespace FendaNex
         public CompanyRecordDataExt WizardWorkspace = null;
         public List<cSite> WizardWorkspaceAvailableSites = null;
         public string Previous_Embedded_Form_Name = "";
-        public bool Offer_Import_Functionality = false;
+        public bool Offer_Import_Functionality => cSharedConfiguration.Offer_Import_Functionality;
         public cUpdatesXML.VersionUpdateStatus updatestatus = cUpdatesXML.VersionUpdateStatus.NotNeeded;
         public Form formDeposit = null;
         public Form formDepositOptionsWizard2 = null;

@@ -93,6 +93,7 @@ namespace RalriRex
         public static bool AcceptDiscover = false;
         public static string DiscoverListId = "";
         public static bool Launch_Quickbooks_On_Start = true;
+        public static bool Offer_Import_Functionality = false;
         public static int CustomerMaxReturned = 300;
         public static int InvoiceMaxReturned = 300;
         public static int SalesReceiptMaxReturned = 300;
@@ -208,6 +209,7 @@ namespace RalriRex
                 cSharedUtilities.xml("AcceptDiscover", (AcceptDiscover) ? "Y" : "N", tab, 0) + "\r\n" +
                 cSharedUtilities.xml("DiscoverListId", DiscoverListId, tab, 0) + "\r\n" +
                 cSharedUtilities.xml("LaunchQuickbooksOnStart", (Launch_Quickbooks_On_Start) ? "Y" : "N", tab, 0) + "\r\n" +
+                cSharedUtilities.xml("Offer_Import_Functionality", (Offer_Import_Functionality) ? "Y" : "N", tab, 0) + "\r\n" +
                 cSharedUtilities.xml("CustomerMaxReturned", CustomerMaxReturned.ToString(), tab, 0) + "\r\n" +
                 cSharedUtilities.xml("InvoiceMaxReturned", InvoiceMaxReturned.ToString(), tab, 0) + "\r\n" +
                 cSharedUtilities.xml("SalesReceiptMaxReturned", SalesReceiptMaxReturned.ToString(), tab, 0) + "\r\n" +
@@ -306,6 +308,7 @@ namespace RalriRex
             AcceptDiscover = (cSharedUtilities.XMLExtract(xml, "AcceptDiscover", "N") == "Y") ? true : false;
             DiscoverListId = cSharedUtilities.XMLExtract(xml, "DiscoverListId", "");
             Launch_Quickbooks_On_Start = (cSharedUtilities.XMLExtract(xml, "LaunchQuickbooksOnStart", "Y") == "Y") ? true : false;
+            Offer_Import_Functionality = (cSharedUtilities.XMLExtract(xml, "Offer_Import_Functionality", "N") == "Y") ? true : false;
             CustomerMaxReturned = cSharedUtilities.safe_str_to_int(cSharedUtilities.XMLExtract(xml, "CustomerMaxReturned", ""), 300);
             InvoiceMaxReturned = cSharedUtilities.safe_str_to_int(cSharedUtilities.XMLExtract(xml, "InvoiceMaxReturned", ""), 300);
             SalesReceiptMaxReturned = cSharedUtilities.safe_str_to_int(cSharedUtilities.XMLExtract(xml, "SalesReceiptMaxReturned", ""), 300);
@@ -390,6 +393,7 @@ namespace RalriRex
             AmexListId = "";
             AcceptDiscover = false;
             DiscoverListId = "";
+            Offer_Import_Functionality = false;
             CustomerMaxReturned = 300;
             InvoiceMaxReturned = 300;
             SalesReceiptMaxReturned = 300;
