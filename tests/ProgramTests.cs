@@ -119,6 +119,72 @@ namespace Tests
             Assert.IsType<frmMenu>(Shown);
         }
 
+        const string Realm = "5F0C2A8E3B7D4E519A620D4C8E1B7A93";
+
+        [Fact]
+        public void Logout_FromTheCustomerList_ReturnsToTheLogin()
+        {
+            var list = LogIn("demo123");
+            ((Button)list.Controls.Find("btnSelect_" + Realm, true).Single()).PerformClick();
+            g.ShowForm("frmCustomersOld");
+            g.MainForm.btnLogout.PerformClick();
+            Assert.IsType<frmLogin>(Shown);
+            Assert.Null(g.QBCompany);
+        }
+
+        [Fact]
+        public void CompanyAddSite_LinksTheChosenSiteToThatCompany()
+        {
+            // A server of its own, as the link stays in its data.
+            using (var own = new StandInServerFixture())
+            using (var picker = new Timer { Interval = 50 })
+            {
+                cSharedConfiguration.TaldeTo_Trans_URL = cSharedConfiguration.TaldeTo_Stats_URL = cSharedConfiguration.TaldeTo_QBServices_URL = own.Url;
+                g.TaldeTo_Trans_URL = g.TaldeTo_Stats_URL = g.TaldeTo_QBServices_URL = own.Url;
+                cSharedConfiguration.Save();
+                picker.Tick += (s, e) =>
+                {
+                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal && !(f is frmDialog)).ToList()) ((Button)f.AcceptButton).PerformClick();
+                };
+                picker.Start();
+                var list = LogIn("demo123");
+                ((Button)list.Controls.Find("btnAddSite_" + Realm, true).Single()).PerformClick();
+                ListBox sites = (ListBox)list.Controls.Find("lbxSites_" + Realm, true).Single();
+                Assert.Equal(new[] { "Demo Store", "Demo Online" }, sites.Items.Cast<object>().Select(i => i.ToString()));
+            }
+        }
+
+        [Fact]
+        public void CompanyPermissions_OpensTheCompanyFileAndSaveKeepsIt()
+        {
+            var list = LogIn("demo123");
+            ((Button)list.Controls.Find("btnPermissions_" + Realm, true).Single()).PerformClick();
+            var company = Assert.IsType<frmCompany>(Shown);
+            string file = Path.Combine(qbData, "company.xml");
+            Assert.Equal(file, Get<TextBox>(company, "txtCompanyFile").Text);
+            Get<Button>(company, "btnContinue").PerformClick();
+            Assert.IsType<frmSelectCompany>(Shown);
+            cSharedConfiguration.Load(false);
+            Assert.Equal(file, cSharedConfiguration.CompanyFilename);
+        }
+
+        [Fact]
+        public void SetUp_WithImportOfferedInSettings_WalksTheImportScreensToTheMenu()
+        {
+            cSharedConfiguration.Offer_Import_Functionality = true;
+            cSharedConfiguration.Save();
+            cSharedConfiguration.Load(false);
+            g.ShowForm("frmInstall3");
+            var walked = new List<string>();
+            foreach (string button in new[] { "btnContinue", "btnCustomers", "btnContinue", "btnProducts", "btnContinue", "btnContinue", "btnSalesTax", "btnContinue", "btnFinish" })
+            {
+                walked.Add(Shown.GetType().Name);
+                Get<Button>(Shown, button).PerformClick();
+            }
+            Assert.Equal(new[] { "frmInstall3", "frmInstall4", "frmExplainCustomer", "frmInstall4", "frmExplainProduct", "frmInstall4", "frmInstall5", "frmExplainSalesTax", "frmInstall5" }, walked);
+            Assert.IsType<frmMenu>(Shown);
+        }
+
         [Fact]
         public void PaymentMethodMap_Save_StoresTheCardBrandsInSettingsAndGoesBack()
         {
