@@ -18,7 +18,7 @@ namespace Tests
     public sealed class CustomerTests : IClassFixture<StandInServerFixture>, IDisposable
     {
         const string Acme = "80000001-1", Dunn = "80000002-1", Cole = "80000003-1", Ezra = "80000004-1";
-        readonly string url, dir = Path.Combine(Path.GetTempPath(), "customers-" + Guid.NewGuid().ToString("N"));
+        readonly string url, outbox, dir = Path.Combine(Path.GetTempPath(), "customers-" + Guid.NewGuid().ToString("N"));
         readonly cGlobal g;
         readonly List<string> messages = new List<string>();
         readonly Timer answerer = new Timer { Interval = 50 };
@@ -26,6 +26,7 @@ namespace Tests
         public CustomerTests(StandInServerFixture server)
         {
             url = server.Url;
+            outbox = Path.Combine((string)typeof(StandInServerFixture).GetField("dir", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(server), "outbox.txt");
             Application.EnableVisualStyles();
             Directory.CreateDirectory(dir);
             new XElement("QBStandInCompany", new XAttribute("nextID", "100"), new XAttribute("nextEditSequence", "1000"),
@@ -113,6 +114,8 @@ namespace Tests
             dlg.AddInvoice(g.QBCompany.Invoices["11-1"], null, null);
             dlg.AddInvoice(g.QBCompany.Invoices["12-1"], null, null);
             dlg.Show();
+            Get<CheckBox>(dlg, "chkSendReceipts").Checked = Get<CheckBox>(dlg, "chkSendCC").Checked = true;
+            Get<TextBox>(dlg, "txtEmailFrom").Text = "office@lakeside.example";
             Get<Button>(dlg, "BtnSendEmails").PerformClick();
 
             DataGridViewRow[] rows = Get<DataGridView>(dlg, "GridInvoices").Rows.Cast<DataGridViewRow>().ToArray();
@@ -122,12 +125,18 @@ namespace Tests
             Assert.Contains(string.Join(Environment.NewLine, "2 Payment(s) Processed", "1 Payment(s) Approved", "1 Payment(s) Declined"), messages);
             Assert.Equal(0, Balance("11-1"));
             Assert.Equal(80, Balance("12-1"));
+            Assert.Equal(new[] { "EMAIL to acme@example.test from office@lakeside.example" },
+                File.ReadAllLines(outbox).Where(l => l.Contains("office@lakeside.example")).Select(l => l.Substring(l.IndexOf("EMAIL")).Trim()));
             dlg.Dispose();
         }
 
         [Fact]
-        public void MultiInvoicePayment_WithStoredCard_PaysTheChosenInvoicesOnly()
+        public void MultiInvoicePayment_WithStoredCard_PaysTheChosenInvoicesOnly_ThoseOfAJobToo()
         {
+            XDocument company = XDocument.Load(Path.Combine(dir, "company.xml"));
+            company.Root.Add(Customer("80000005-1", "Cole Barn", 40), Invoice("16-1", "80000005-1", "1006", 40));
+            company.Root.Elements("CustomerRet").Last().Add(Ref("ParentRef", Cole));
+            company.Save(Path.Combine(dir, "company.xml"));
             StoreCard(Cole, 1000001);
             g.QBCompany.Load_All_Customers();
             var dlg = new frmCustomerInvoices(g, g.QBCompany.Customers[Cole]);
@@ -139,7 +148,7 @@ namespace Tests
             Get<Button>(dlg, "btnUsePaySource").PerformClick();
 
             Assert.Equal(DialogResult.OK, dlg.DialogResult);
-            Assert.Equal(new[] { 0.0, 20, 0 }, new[] { Balance("13-1"), Balance("14-1"), Balance("15-1") });
+            Assert.Equal(new[] { 0.0, 20, 0, 0 }, new[] { Balance("13-1"), Balance("14-1"), Balance("15-1"), Balance("16-1") });
         }
 
         [Fact]

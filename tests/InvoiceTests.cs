@@ -88,6 +88,8 @@ namespace Tests
             }
         }
 
+        protected static T Get<T>(object form, string field) => (T)form.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+
         protected static void Click(object form, string handler)
         {
             form.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
@@ -183,6 +185,23 @@ namespace Tests
             Assert.False(declined.success);
             Assert.Contains("expired", declined.Status);
             Assert.Equal(200.0, Balance("11-1"));
+            g.ShowForm("frmInvoiceList");
+            frmCommandButtons panel = Panel("11-1");
+            Assert.True(Get<Button>(panel, "btnPay").Enabled && Get<Button>(panel, "btnPayByPaySource").Enabled);
+        }
+
+        [Fact]
+        public void DeclinedHostedPayment_IsPaidWithANewSessionOnTheSecondTry()
+        {
+            g.ShowForm("frmInvoiceList");
+            payCard = "4111111111111112";
+            Click(Panel("13-1"), "btnAcceptPayment_Click");
+            string declined = g.LastSessionID;
+            Assert.Contains("The payment was declined.", messages);
+            payCard = "4111111111111111";
+            Click(Panel("13-1"), "btnAcceptPayment_Click");
+            Assert.NotEqual(declined, g.LastSessionID);
+            Assert.Equal(0.0, Balance("13-1"));
         }
 
         [Fact]
@@ -195,19 +214,23 @@ namespace Tests
             DocumentSession session = g.Get_TaldeTo_DocumentSession(Record("13-1"));
             Assert.NotEqual(first, session.SessionId);
             Assert.Equal(SessionIdStatus.Sent, session.sessionIdStatus);
+            Assert.Equal(SentType.SentBySession, session.SentType);
+            Assert.Equal("ap@acme.example", session.SentEmail);
             string outbox = File.ReadAllText(Path.Combine((string)typeof(StandInServerFixture).GetField("dir", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(server), "outbox.txt"));
             Assert.Contains("EMAIL to ap@acme.example", outbox);
             Assert.Contains("sessionid=" + session.SessionId, outbox);
         }
 
         [Fact]
-        public void MarkVoided_DetachesTheRecord()
+        public void MarkVoided_DetachesThePaymentFromTheInvoice()
         {
-            Assert.True(Session("11-1").success);
+            PayHostedPage(Session("11-1").sessionid, "4111111111111111");
             g.ShowForm("frmInvoiceList");
             Click(Panel("11-1"), "btnMarkVoided_Click");
             Assert.Equal(DocumentRecordStatus.Detached, Record("11-1").documentRecordStatus);
             Assert.Equal(DocumentRecordStatus.Detached, g.DocumentDictionary["11-1"].documentRecordStatus);
+            frmCommandButtons panel = Panel("11-1");
+            Assert.False(Get<Button>(panel, "btnPay").Enabled || Get<Button>(panel, "btnMarkPaidInQuickBooks").Enabled);
         }
 
         [Fact]

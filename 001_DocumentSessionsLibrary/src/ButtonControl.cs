@@ -47,8 +47,9 @@ namespace DocumentSessionsLibrary
                 // session and QuickBooks has not yet been updated.
                 if ((paidInQuickBooks == false) && (docsession != null) && (docsession.sessionIdStatus == SessionIdStatus.Paid))
                 {
-                    // Marking paid in QuickBooks is offered only for invoices.
-                    reply.MarkPaidInQuickBooksButton = (document.documentType == DocumentType.Invoice);
+                    // Marking paid in QuickBooks is offered only for invoices whose payment was not
+                    // detached from them.
+                    reply.MarkPaidInQuickBooksButton = (document.documentType == DocumentType.Invoice && document.documentRecordStatus != DocumentRecordStatus.Detached);
                     reply.VoidDocumentRecordButton = true;
                     reply.CustomerCreditButton = true;
                 }

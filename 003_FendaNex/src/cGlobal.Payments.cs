@@ -130,32 +130,45 @@ namespace FendaNex
                 return;
             }
             if (!FlatDialog.Confirmation("Do you want to cancel this session?", "Confirm Cancellation")) return;
-            TaldeTo.Sessions.CancelSessionRequest request = new TaldeTo.Sessions.CancelSessionRequest();
-            request.username = cSharedConfiguration.TaldeTo_Username;
-            request.password = cSharedConfiguration.TaldeTo_Password;
-            request.sessionid = session.SessionId;
-            TaldeTo.Sessions.CancelSessionReply reply = new TaldeTo.Sessions(TaldeTo_Trans_URL, TaldeTo_Stats_URL).CancelSession(request, 60);
+            TaldeTo.Sessions.CancelSessionReply reply = CancelSession(doc.RealmId, session.SessionId);
             if (reply.response.Trim().ToUpper() != "SUCCESS")
             {
                 FlatDialog.MessageBoxShow(reply.description, reply.response);
                 return;
             }
-            UpdateDocumentSessionReply marked = DocumentService().MarkDocumentSessionAsCancelled(cSharedConfiguration.TaldeTo_Username, cSharedConfiguration.TaldeTo_Password,
-                "QBD", doc.RealmId, session.SessionId);
-            Add2Log(enumLogLevel.DEBUG, "MarkDocumentSessionAsCancelled(" + session.SessionId + ") : " + marked.response + " " + marked.description);
             FlatDialog.MessageBoxShow("Session cancelled!", "Success");
         }
 
         /// <summary>
-        /// Marks the record's active session as sent to the customer.
+        /// Cancels a session at the gateway and, when that succeeds, on its record.
         /// </summary>
-        public void Mark_Document_Sent(DocumentRecord doc)
+        private TaldeTo.Sessions.CancelSessionReply CancelSession(string realmId, string sessionId)
+        {
+            TaldeTo.Sessions.CancelSessionRequest request = new TaldeTo.Sessions.CancelSessionRequest();
+            request.username = cSharedConfiguration.TaldeTo_Username;
+            request.password = cSharedConfiguration.TaldeTo_Password;
+            request.sessionid = sessionId;
+            TaldeTo.Sessions.CancelSessionReply reply = new TaldeTo.Sessions(TaldeTo_Trans_URL, TaldeTo_Stats_URL).CancelSession(request, 60);
+            if (reply.response.Trim().ToUpper() != "SUCCESS") return reply;
+            UpdateDocumentSessionReply marked = DocumentService().MarkDocumentSessionAsCancelled(cSharedConfiguration.TaldeTo_Username, cSharedConfiguration.TaldeTo_Password,
+                "QBD", realmId, sessionId);
+            Add2Log(enumLogLevel.DEBUG, "MarkDocumentSessionAsCancelled(" + sessionId + ") : " + marked.response + " " + marked.description);
+            return reply;
+        }
+
+        /// <summary>
+        /// Marks the record's active session as sent to the customer, how and to which address.
+        /// </summary>
+        public void Mark_Document_Sent(DocumentRecord doc, SentType sentType, string email, string phone)
         {
             DocumentSession session = Get_TaldeTo_DocumentSession(doc);
             if (session == null) return;
-            UpdateDocumentSessionReply reply = DocumentService().MarkDocumentSessionAsSent(cSharedConfiguration.TaldeTo_Username, cSharedConfiguration.TaldeTo_Password,
-                "QBD", doc.RealmId, session.SessionId);
-            Add2Log(enumLogLevel.DEBUG, "MarkDocumentSessionAsSent(" + session.SessionId + ") : " + reply.response + " " + reply.description);
+            List<KeyValuePair<string, string>> fields = new List<KeyValuePair<string, string>>() {
+                new KeyValuePair<string, string>("SessionIdStatus", SessionIdStatus.Sent.ToString()), new KeyValuePair<string, string>("SentType", sentType.ToString()),
+                new KeyValuePair<string, string>("SentEmail", email), new KeyValuePair<string, string>("SentPhone", phone) };
+            UpdateDocumentSessionReply reply = DocumentService().UpdateDocumentSession(new UpdateDocumentSessionRequest(cSharedConfiguration.TaldeTo_Username,
+                cSharedConfiguration.TaldeTo_Password, "QBD", doc.RealmId, session.SessionId, fields));
+            Add2Log(enumLogLevel.DEBUG, "Mark_Document_Sent(" + session.SessionId + ", " + sentType + ") : " + reply.response + " " + reply.description);
         }
 
         /// <summary>
@@ -174,7 +187,8 @@ namespace FendaNex
         /// <summary>
         /// Accept Payment for a customer payment: the merchant keys the card into the hosted page in
         /// frmProcessingMonitor; a paid session is then posted to QuickBooks on the customer, applied
-        /// to the given invoices or by QuickBooks' auto-apply. True when the payment completed.
+        /// to the given invoices or by QuickBooks' auto-apply. True when the payment completed and
+        /// was recorded.
         /// </summary>
         public bool MakeCustomerPayment(Form owner, string documentId = "", cQBCustomer Customer = null, string transaction_type = "", double amount = 0,
             string ref_number = "", string comment = "", bool auto_apply = true, bool amt_editing = false, bool AutoPaySource = false, int PaySourceGateId = 0,
@@ -213,7 +227,7 @@ namespace FendaNex
             string ret_msg;
             if (dres == DialogResult.Yes && !PrintAReceipt(docsession, doc, Customer, "", docsession.SessionId, out ret_msg))
                 FlatDialog.Announcement(ret_msg, "");
-            return true;
+            return posted.success;
         }
 
         /// <summary>
@@ -249,7 +263,8 @@ namespace FendaNex
         /// <summary>
         /// Charges a stored pay source for an invoice's balance (balance is "0.00" or currency text
         /// such as "$1,234.50"), posts the payment to the invoice in QuickBooks and marks the record
-        /// paid. The receipt arguments are taken for the batch screen's options.
+        /// paid. With sendReceipt "yes" an approved charge's receipt is emailed to the customer, with
+        /// the copy to receiptEmail when sendCc is "yes" (the batch screen's options).
         /// </summary>
         public UsePaySourceResults MakePaymentByPayPaySource(string txnId, cQBCustomer customer, string refNumber, string balance, CustomerPaySourceData paySource,
             string sessionFormName, string receiptEmail, string sendReceipt, string sendCc, bool interactive)
@@ -264,6 +279,7 @@ namespace FendaNex
             if (!session.success) return new UsePaySourceResults() { Status = session.errorMsg };
             UsePaySourceResults results = ChargePaySource(DocumentType.Invoice, txnId, txnId, customer, paySource, session.sessionid, refNumber, amount, false, false,
                 null, interactive);
+            if (results.success && sendReceipt == "yes") SendReceipt(session.sessionid, GetFirstEmail(customer.Email), sendCc == "yes" ? receiptEmail : "", refNumber, amount);
             invoice = QBCompany.Load_An_Invoice(txnId) ?? invoice;
             results.colTotalAmount = (invoice.Subtotal + invoice.SalesTaxTotal).ToString("C");
             results.colBalance = invoice.BalanceRemaining.ToString("C");
@@ -271,9 +287,25 @@ namespace FendaNex
         }
 
         /// <summary>
+        /// Emails the receipt of a paid session to the customer through the gateway, with the copy to
+        /// ccEmail when one is given.
+        /// </summary>
+        private void SendReceipt(string sessionId, string email, string ccEmail, string refNumber, decimal amount)
+        {
+            TaldeTo.Sessions.SendSessionReply reply = new TaldeTo.Sessions(TaldeTo_Trans_URL, TaldeTo_Stats_URL).SendSession(new TaldeTo.Sessions.SendSessionRequest()
+            {
+                username = cSharedConfiguration.TaldeTo_Username, password = cSharedConfiguration.TaldeTo_Password, sessionid = sessionId, email = email,
+                email_from = ccEmail, send_html = cSharedConfiguration.TaldeTo_UseHTMLEmail ? "yes" : "no", send_email = "yes", send_sms = "no",
+                message = "Receipt: Invoice " + refNumber + ", " + amount.ToString("C") + " paid by card on file."
+            });
+            Add2Log(enumLogLevel.DEBUG, "SendReceipt(" + sessionId + ", " + email + ") : " + reply.response + " " + reply.description);
+        }
+
+        /// <summary>
         /// Quotes the site's surcharge and convenience fee (unless noCarryCost), charges the pay
         /// source, posts an approved charge to QuickBooks (to invoiceTxnId, or the customer) and marks
-        /// the record paid by pay source.
+        /// the record paid by pay source. A declined charge cancels the session; a charge QuickBooks
+        /// did not record is not a success.
         /// </summary>
         private UsePaySourceResults ChargePaySource(DocumentType docType, string documentId, string invoiceTxnId, cQBCustomer customer, CustomerPaySourceData paySource,
             string sessionId, string refNumber, decimal amount, bool noCarryCost, bool autoApply, List<LinkedDocument> links, bool interactive, cQBSalesReceipt receipt = null)
@@ -324,22 +356,22 @@ namespace FendaNex
             if (charge.approved.ToUpper() != "Y" && charge.approved.ToUpper() != "B")
             {
                 results.Status = string.IsNullOrEmpty(charge.description) ? "Declined" : charge.description;
+                CancelSession(QBCompany.TaldeToGuid, sessionId);
                 return results;
             }
-            results.success = true;
             results.Status = "Approved";
             string cardName = string.IsNullOrEmpty(charge.cardname) ? paySource.Type : charge.cardname;
 
             QBObjectResults posted = receipt != null ? PostSalesReceiptPayment(receipt, cardName, "TaldeTo GateId " + charge.gateid)
-                : QBCompany.Apply_A_Payment_To_An_Invoice(invoiceTxnId, customer.ListID, DateTime.Today, charge.gateid, (double)amount, PaymentMethodId(cardName),
-                    "TaldeTo GateId " + charge.gateid, autoApply, links);
+                : AddPayment(invoiceTxnId, customer.ListID, charge.gateid, (double)amount, PaymentMethodId(cardName), "TaldeTo GateId " + charge.gateid, autoApply, links);
+            results.success = posted.success;
             if (!posted.success) results.Status = "Approved, GateId " + charge.gateid + ", but not recorded in QuickBooks: " + posted.GetMessage();
             UpdateDocumentRecordReply marked = DocumentService().MarkDocumentRecordAsPaidByPaySource(cSharedConfiguration.TaldeTo_Username, cSharedConfiguration.TaldeTo_Password,
                 "QBD", QBCompany.TaldeToGuid, docType, documentId, sessionId, posted.success ? posted.GenericObject as string : "", "",
                 invoiceTxnId == "" && receipt == null ? PaymentAppliedTo.Customer : PaymentAppliedTo.Document, cardName, charge.approved, amount.ToString("0.00"),
                 surcharge.ToString("0.00"), fee.ToString("0.00"), charge.gateid, receipt == null || !posted.success ? "" : receipt.TxnID, (double)amount);
             if (marked.response.ToUpper() != "SUCCESS") results.Status += " The payment record was not updated: " + marked.description;
-            if (interactive && results.Status != "Approved") FlatDialog.MessageBoxShow(results.Status, "Payment Approved");
+            if (interactive && results.Status != "Approved") FlatDialog.MessageBoxShow(results.Status, results.success ? "Payment Approved" : "Error Recording Payment");
             return results;
         }
 
@@ -444,9 +476,8 @@ namespace FendaNex
             else if (!string.IsNullOrEmpty(session.QBPaymentId)) results.errorMsg = "The payment is already recorded in QuickBooks.";
             if (results.errorMsg != "") return results;
 
-            QBObjectResults posted = QBCompany.Apply_A_Payment_To_An_Invoice(invoiceTxnId, customerId, DateTime.Today, session.gateid.ToString(),
-                session.amountpaid > 0 ? session.amountpaid : session.amount, PaymentMethodId(session.CardName), "TaldeTo Session " + session.SessionId, autoApply, links,
-                session.AmountProvided);
+            QBObjectResults posted = AddPayment(invoiceTxnId, customerId, session.gateid.ToString(), session.amountpaid > 0 ? session.amountpaid : session.amount,
+                PaymentMethodId(session.CardName), "TaldeTo Session " + session.SessionId, autoApply, links, session.AmountProvided);
             if (!posted.success)
             {
                 results.errorMsg = posted.GetMessage();
@@ -457,6 +488,40 @@ namespace FendaNex
             results.success = reply.response.ToUpper() == "SUCCESS";
             if (!results.success) results.errorMsg = "The payment was added to QuickBooks, but its record was not updated: " + reply.description;
             return results;
+        }
+
+        /// <summary>
+        /// Adds the ReceivePayment of a charge. QuickBooks applies a payment only to the invoices of
+        /// its own customer or job, so when linked invoices belong to jobs, each customer or job gets
+        /// a payment of its own for what is applied to its invoices (in the order given), and the
+        /// customer's keeps the rest. The result holds the first TxnID, or the first error.
+        /// </summary>
+        private QBObjectResults AddPayment(string invoiceTxnId, string customerId, string refNumber, double amount, string methodId, string memo, bool autoApply,
+            List<LinkedDocument> links, bool amountProvided = false)
+        {
+            List<Tuple<string, LinkedDocument>> parts = new List<Tuple<string, LinkedDocument>>();
+            double left = amount;
+            foreach (LinkedDocument link in links ?? new List<LinkedDocument>())
+            {
+                cQBInvoice invoice = QBCompany.Load_An_Invoice(link.QBDocumentId);
+                double pay = invoice == null ? 0 : Math.Round(Math.Min(left, Math.Min(link.amount, invoice.BalanceRemaining)), 2);
+                if (pay <= 0) continue;
+                left -= pay;
+                parts.Add(Tuple.Create(invoice.CustomerId, new LinkedDocument() { documentType = DocumentType.Invoice, QBDocumentId = link.QBDocumentId, amount = pay }));
+            }
+            if (amountProvided && !autoApply || parts.All(p => p.Item1 == customerId))
+                return QBCompany.Apply_A_Payment_To_An_Invoice(invoiceTxnId, customerId, DateTime.Today, refNumber, amount, methodId, memo, autoApply, links, amountProvided);
+            Dictionary<string, List<LinkedDocument>> payers = parts.GroupBy(p => p.Item1).ToDictionary(g => g.Key, g => g.Select(p => p.Item2).ToList());
+            if (!payers.ContainsKey(customerId) && left >= 0.01) payers[customerId] = new List<LinkedDocument>();
+            QBObjectResults first = null;
+            foreach (KeyValuePair<string, List<LinkedDocument>> payer in payers)
+            {
+                QBObjectResults posted = QBCompany.Apply_A_Payment_To_An_Invoice("", payer.Key, DateTime.Today, refNumber, payer.Value.Sum(l => l.amount)
+                    + (payer.Key == customerId ? left : 0), methodId, memo, autoApply, payer.Value, amountProvided);
+                if (!posted.success) return posted;
+                first = first ?? posted;
+            }
+            return first;
         }
 
         private static List<LinkedDocument> LinkedInvoices(List<InvoicePayable> invoices)

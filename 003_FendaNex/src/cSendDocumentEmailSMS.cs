@@ -133,7 +133,7 @@ namespace FendaNex
                             // the user never sends the mail.
                             if (ProcessStarted)
                             {
-                                Global.Mark_Document_Sent(doc);
+                                Global.Mark_Document_Sent(doc, SentType.SentBySession, email, "");
                                 results.success = true;
                             }
                             else
@@ -155,7 +155,7 @@ namespace FendaNex
                         Req.send_sms = "no";
                         Reply = new SlimCD.Sessions(Global.SlimCD_Trans_URL, Global.SlimCD_Stats_URL).SendSession(Req);
                         // The document is marked sent whatever the gateway reply says.
-                        Global.Mark_Document_Sent(doc);
+                        Global.Mark_Document_Sent(doc, SentType.SentBySession, email, "");
                     }
                 }
                 else if (DeliveryMethod == SendSessionDeliveryMethod.SMSText)
@@ -164,7 +164,7 @@ namespace FendaNex
                     Req.send_sms = "yes";
                     Req.send_email = "no";
                     Reply = new SlimCD.Sessions(Global.SlimCD_Trans_URL, Global.SlimCD_Stats_URL).SendSession(Req);
-                    Global.Mark_Document_Sent(doc);
+                    Global.Mark_Document_Sent(doc, SentType.SentByText, "", phone);
                 }
 
                 // The wait dialog is closed before any reply message box appears, so it cannot

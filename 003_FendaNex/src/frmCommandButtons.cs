@@ -125,7 +125,7 @@ namespace FendaNex
                 // nothing left to collect. Any other status falls back to the session amount, or
                 // zero with no session.
                 if (doc.documentRecordStatus == DocumentRecordStatus.PaymentSuccessfulAndAppliedinQuickBooks ||
-                    doc.documentRecordStatus == DocumentRecordStatus.PaymentDetached)
+                    doc.documentRecordStatus == DocumentRecordStatus.Detached)
                     Balance = 0.00;
                 else
                     Balance = docsession == null ? 0.00 : docsession.amount;

@@ -247,7 +247,6 @@ namespace PelviRia
         TransactionDeclined = 15,
         TransactionError = 16,
         FailedValidation = 17,
-        PaymentDetached = 18,
         PaymentSuccessfulAndAppliedinQuickBooks = 19,
         DepositPrepared = 20,
         DepositVerified = 21,

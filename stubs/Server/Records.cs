@@ -328,15 +328,16 @@ namespace StandIn
             return X("Count", found.Count.ToString()) + (Bool(f["CountOnly"]) ? "" : RecordList(page));
         }
 
-        // A gateway payment recorded on a document session.
+        // A gateway payment recorded on a document session; a decline ends the session unpaid.
         void Paid(Row ses, Row t)
         {
             bool ok = t["approved"] == "Y";
             ses["SessionIdStatus"] = ok ? "Paid" : "Declined";
+            ses["Completed"] = "True"; ses["DateCompleted"] = Now();
             if (!ok) return;
             ses["gateid"] = t["gateid"]; ses["cardname"] = t["cardname"]; ses["cardtype"] = t["cardtype"];
             ses["amountpaid"] = t["amount"]; ses["surcharge"] = t["surcharge"]; ses["conveniencefee"] = t["conveniencefee"];
-            ses["Completed"] = "True"; ses["DateCompleted"] = Now(); ses["PaymentStatus"] = "PaidBySession";
+            ses["PaymentStatus"] = "PaidBySession";
             ses["PaymentType"] = Bool(t["checks"]) ? "Check" : "CreditCard";
         }
 
