@@ -198,6 +198,15 @@ namespace Tests
             Assert.Equal(new[] { "Visa 4242 12/35", "Check 5678" }, StoredCards(Ezra).Select(p => (p.Type + " " + p.Last4 + " " + (p.Type == "Check" ? "" : p.Expmonth + "/" + p.Expyear)).Trim()));
         }
 
+        [Fact]
+        public void AddPaySource_ByTicketNumber_TakesTheTransactionsExpiry_AndIsCharged()
+        {
+            Assert.Equal(DialogResult.OK, AddPaySource(d => Get<TextBox>(d, "txtTicketNo").Text = "1000001").DialogResult);
+            CustomerPaySourceData card = StoredCards(Ezra).Single();
+            Assert.Equal("Y", new DocumentSessionsLibrary.PayByPaysource { TransURL = url, StatsURL = url, QBServicesURL = url }.PayByPaySource("demo", "demo123", 1001, 2001, 74,
+                "QBD", g.QBCompany.TaldeToGuid, "T-1", 5m, 0m, 0m, new DocumentSessionsLibrary.cSimplifiedCustomer { Zip = "32801" }, "test", "1.0", card, "ADMIN").approved);
+        }
+
         frmCustomersOld CustomerList()
         {
             g.ShowForm("frmMenu");
@@ -214,15 +223,30 @@ namespace Tests
             DataGridView grid = Get<DataGridView>(list, "gridCustomerPayments");
             grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells[0].Value == Acme).Cells[1];
             Panel flow = Get<Panel>(list, "flow");
-            int first = StoredCards(Acme)[0].Id;
+            int first = StoredCards(Acme)[0].Id, second = StoredCards(Acme)[1].Id;
 
-            ((ComboBox)flow.Controls.Find("cmbPriority_" + first, true).Single()).SelectedIndex = 1;
-            Assert.Equal(2, StoredCards(Acme).Single(p => p.Id == first).Priority);
+            ((ComboBox)flow.Controls.Find("cmbPriority_" + second, true).Single()).SelectedIndex = 0;
+            Assert.Equal(new[] { second + ":1", first + ":2" }, StoredCards(Acme).Select(p => p.Id + ":" + p.Priority));
 
             ((Button)flow.Controls.Find("btnDelete_" + first, true).Single()).PerformClick();
             Assert.DoesNotContain(StoredCards(Acme), p => p.Id == first);
             Assert.Empty(flow.Controls.Find("pnlPaymentSource_" + first, true));
             Assert.Single(flow.Controls.OfType<Panel>());
+        }
+
+        [Fact]
+        public void CustomerList_AfterASearch_ThePanelShowsTheSelectedCustomersPaySources()
+        {
+            StoreCard(Acme, 1000001);
+            StoreCard(Cole, 1000002);
+            var list = CustomerList();
+            DataGridView grid = Get<DataGridView>(list, "gridCustomerPayments");
+            grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells[0].Value == Acme).Cells[1];
+            Get<TextBox>(list, "txtCustomerPaymentsFindByCustomerName").Text = "Cole";
+            Get<Button>(list, "btnCustomerPaymentsSearch").PerformClick();
+
+            Assert.Equal(Cole, grid.CurrentRow.Cells[0].Value);
+            Assert.Equal(StoredCards(Cole).Select(p => p.Id), Get<Panel>(list, "flow").Controls.OfType<Panel>().Select(p => ((CustomerPaySourceData)p.Tag).Id));
         }
 
         [Fact]

@@ -138,5 +138,31 @@ namespace Tests
             Assert.Equal(EnumDepositIsReadyStatus.HasErrors, second.PostDeposits());
             Assert.Single(deposits());
         }
+
+        [Fact]
+        public void PostingPaymentsRecordedInQuickBooks_MovesThemFromUndepositedFundsToTheBank_WithoutIncome()
+        {
+            g.Current_Site = new cSiteExt { clientid = 1001, siteid = 2002 };    // a batch of its own
+            Assert.Equal("", MapAccounts().SaveWeb());
+            string realm = g.QBCompany.TaldeToGuid, dunn = "80000055-1714550400";
+            CustomerPaySourceData card = new PayByPaysource { TransURL = url, StatsURL = url, QBServicesURL = url }.GetCustomerDefaultPaysource("demo", "demo123", "QBD", realm, "80000053-1714550400");
+            cSharedConfiguration.AcceptVisa = true;
+            cSharedConfiguration.VisaListId = "80000023-1714550400";
+            g.QBCompany.Load_All_Customers();
+            cQBCustomer customer = g.QBCompany.Customers[dunn];
+            Assert.True(g.MakePaymentByPayPaySource("17-1714550400", customer, "1004", "320.00", card, "TaldeTo_QuickBooks", "", "", "", false).success);
+            var receipt = ((System.Collections.Generic.List<cQBSalesReceipt>)g.QBCompany.Load_SalesReceipt_List("22-1714550400").GenericObject).Single();
+            Assert.True(g.MakeSalesReceiptPaymentByPaySource(receipt, customer, card).success);
+            Func<string, double> balance = name => (double)XDocument.Load(Path.Combine(qbDir, "company.xml")).Root.Elements("AccountRet").Single(a => (string)a.Element("Name") == name).Element("Balance");
+            double funds = balance("Undeposited Funds"), bank = balance("Checking");
+
+            var frm = new frmDeposit(g);
+            Assert.Equal(EnumDepositScreenMode.Preview, frm.GetBatches());
+            Assert.Equal(EnumDepositIsReadyStatus.AllGood, frm.PostDeposits());
+
+            XElement deposit = XDocument.Load(Path.Combine(qbDir, "company.xml")).Descendants("DepositRet").Single();
+            Assert.Equal(new[] { "ReceivePayment 320.00", "SalesReceipt 150.00" }, deposit.Elements("DepositLineRet").Select(l => (string)l.Element("TxnType") + " " + (string)l.Element("Amount")));
+            Assert.Equal(new[] { funds - 470, bank + 470 }, new[] { balance("Undeposited Funds"), balance("Checking") });
+        }
     }
 }

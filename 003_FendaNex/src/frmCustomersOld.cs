@@ -77,11 +77,12 @@ namespace FendaNex
         {
             Cursor.Current = Cursors.WaitCursor;
 
-			// The panel list and grid are emptied before reloading so a stale customer's payment
-			// sources never stay on screen beside the new results.
+			// The grid and panel list are emptied before reloading so a stale customer's payment
+			// sources never stay on screen beside the new results (clearing the rows can rebuild
+			// the panel of the row selected before).
+            this.gridCustomerPayments.Rows.Clear();
 			cPanels = null;
 			flow.Controls.Clear();
-            this.gridCustomerPayments.Rows.Clear();
 
             // Customers and open invoices are reloaded on every search, so the counts and balances
             // reflect the latest company data rather than a cached copy.
@@ -126,6 +127,8 @@ namespace FendaNex
             tmpInvoicingCustomersList = Global.QBCompany.BuildCustomerWithInvoiceCountList(tmpFilteredCustomersList, Global.QBCompany.Invoices, chkCustomerPaymentsIncludeZeroBalance.Checked, Global.QBCompany.TaldeToGuid);
             
             this.LoadCustomerGrid(gridCustomerPayments, tmpInvoicingCustomersList);
+            // The rows were added before their values, so the panel is built for the selected row now.
+            this.gridCustomerPayments_SelectionChanged(null, null);
 
             Cursor.Current = Cursors.Default;
         }

@@ -229,11 +229,19 @@ namespace QBStandIn
 
         private IEnumerable<XElement> Items() => root.Elements().Where(e => e.Name.LocalName.StartsWith("Item") && e.Name.LocalName.EndsWith("Ret"));
 
-        // Payments and sales receipts left in Undeposited Funds that no deposit has taken yet.
+        // Payments and sales receipts (final, or pending and paid) left in Undeposited Funds that no deposit has taken yet.
         private IEnumerable<XElement> Undeposited()
         {
             var deposited = root.Elements("DepositRet").Elements("DepositLineRet").Select(l => V(l, "TxnID")).Where(t => t != null).ToList();
-            return root.Elements().Where(e => (e.Name == "ReceivePaymentRet" || e.Name == "SalesReceiptRet") && e.Element("DepositToAccountRef") == null && V(e, "IsPending") != "true" && !deposited.Contains(V(e, "TxnID")));
+            return root.Elements().Where(e => (e.Name == "ReceivePaymentRet" || e.Name == "SalesReceiptRet") && e.Element("DepositToAccountRef") == null
+                && (V(e, "IsPending") != "true" || e.Element("PaymentMethodRef") != null) && !deposited.Contains(V(e, "TxnID")));
+        }
+
+        // The balance of the Undeposited Funds account, where the company has one.
+        private void AddToUndeposited(double amount)
+        {
+            XElement funds = root.Elements("AccountRet").FirstOrDefault(a => V(a, "FullName") == "Undeposited Funds");
+            if (funds != null) AddToBalance(funds, amount);
         }
         #endregion
 
@@ -271,6 +279,8 @@ namespace QBStandIn
                 case "InvoiceMod": return InvoiceMod(rq);
                 case "SalesReceiptMod":
                     XElement receipt = Edit(root.Elements("SalesReceiptRet"), rq);
+                    // A pending receipt paid now goes into Undeposited Funds.
+                    if (V(receipt, "IsPending") == "true" && receipt.Element("PaymentMethodRef") == null && rq.Element("PaymentMethodRef") != null) AddToUndeposited(D(receipt, "TotalAmount"));
                     if (rq.Element("PaymentMethodRef") != null) Replace(receipt, RefTo("PaymentMethodRef", Find(rq.Element("PaymentMethodRef"), "PaymentMethod", "sales receipt")));
                     if (rq.Element("Memo") != null) receipt.SetElementValue("Memo", V(rq, "Memo"));
                     return receipt;
@@ -348,6 +358,7 @@ namespace QBStandIn
                     invoice.Element("BalanceRemaining"), new XElement("Amount", Money(a.Item2)));
             }).ToList();
             AddToBalance(customer, -total);
+            AddToUndeposited(total);
             XElement ar = root.Elements("AccountRet").FirstOrDefault(a => V(a, "AccountType") == "AccountsReceivable");
             return NewRet("ReceivePaymentRet", true, new XElement("TxnNumber", root.Elements("ReceivePaymentRet").Count() + 1), RefTo("CustomerRef", customer),
                 ar == null ? null : RefTo("ARAccountRef", ar), new XElement("TxnDate", V(rq, "TxnDate") ?? Today), rq.Element("RefNumber"), new XElement("TotalAmount", Money(total)),
@@ -371,6 +382,7 @@ namespace QBStandIn
             }).ToList();
             double total = lines.Sum(l => D(l, "Amount"));
             AddToBalance(account, total);
+            AddToUndeposited(-lines.Where(l => l.Element("TxnType") != null).Sum(l => D(l, "Amount")));
             return NewRet("DepositRet", true, new XElement("TxnDate", V(rq, "TxnDate") ?? Today), RefTo("DepositToAccountRef", account), rq.Element("Memo"),
                 new XElement("DepositTotal", Money(total)), lines);
         }

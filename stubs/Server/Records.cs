@@ -119,7 +119,8 @@ namespace StandIn
                         ["Id"] = db.Next("paysources", "Id", 1).ToString(), ["RealmId"] = realm, ["QBCustomerId"] = f["QBCustomerId"],
                         ["Priority"] = (PaySources(f).Select(p => Int(p["Priority"])).DefaultIfEmpty(0).Max() + 1).ToString(),
                         ["Type"] = Bool(card["checks"]) ? "Check" : card["cardname"], ["Last4"] = f.Get("Last4", card["last4"]),
-                        ["Expmonth"] = f.Get("ExpMonth", card["expmonth"]), ["Expyear"] = f.Get("ExpYear", card["expyear"]), ["Gateid"] = card["gateid"],
+                        // No expiry given ("" or "00") takes that of the transaction named.
+                        ["Expmonth"] = Int(f["ExpMonth"]) > 0 ? f["ExpMonth"] : card["expmonth"], ["Expyear"] = Int(f["ExpYear"]) > 0 ? f["ExpYear"] : card["expyear"], ["Gateid"] = card["gateid"],
                         ["Sitename"] = db.T("sites").FirstOrDefault(s => s["siteid"] == card["siteid"])?["sitename"] ?? "",
                         ["Processortoken"] = f.Get("ProcessorToken", card["processor_token"])
                     });
@@ -130,7 +131,10 @@ namespace StandIn
                     if (op == "DeleteCustomerPaySource") db.T("paysources").Remove(ps);
                     else
                     {
-                        ps["Priority"] = f.Get("Priority", ps["Priority"]);
+                        // The customer's pay sources stay one order 1..n: this one moves to its new place.
+                        var order = PaySources(f).Where(p => p != ps).ToList();
+                        order.Insert(Math.Max(0, Math.Min(Int(f.Get("Priority", ps["Priority"])) - 1, order.Count)), ps);
+                        for (int i = 0; i < order.Count; i++) order[i]["Priority"] = (i + 1).ToString();
                         ps["Expmonth"] = f.Get("ExpMonth", ps["Expmonth"]);
                         ps["Expyear"] = f.Get("ExpYear", ps["Expyear"]);
                     }
@@ -389,11 +393,20 @@ namespace StandIn
                 Row s = db.T("docsessions").FirstOrDefault(x => x["gateid"] == t["gateid"]) ?? new Row();
                 Row r = RecordOf(s);
                 bool receipt = s["SalesReceiptId"] != "";
-                entities += Wrap("DepositEntityRecord", X("rowtype", receipt ? "SalesReceipt" : "Invoice") + X("Amount", Money(Total(t))) + X("Count", "1")
+                // A payment or sales receipt recorded in QuickBooks waits in Undeposited Funds: its row
+                // links it (SalesArea); a sale recorded nowhere is a line of sales income.
+                string payment = s["QBPaymentId"] != "" ? s["QBPaymentId"] : s["SalesReceiptId"];
+                decimal linked = payment == "" ? 0m : Dec(t["amount"]);
+                entities += Wrap("DepositEntityRecord", X("rowtype", payment != "" ? "SalesArea" : receipt ? "SalesReceipt" : "Invoice") + X("Amount", Money(Total(t))) + X("Count", "1")
                     + X("Description", (t["cardname"] + " " + t["last4"] + " " + t["clienttransref"]).Trim()) + X("SalesReceiptAmount", s["SalesReceiptAmount"])
                     + Wrap("LineItem", Wrap("Account", Account(siteid, "SalesRevenue", "Sales", realm)) + X("AccountingAmount", Money(Total(t))) + X("DebitCreditIndicator", "Credit"))
-                    + Wrap("LinkedTx", X("type", receipt ? "SalesReceipt" : "ReceivePayment") + X("id", s["QBPaymentId"]) + X("lineid", s["QBPaymentLineId"]) + X("salesreceiptid", s["SalesReceiptId"]))
+                    + Wrap("LinkedTx", X("type", receipt ? "SalesReceipt" : "ReceivePayment") + X("id", payment) + X("lineid", s["QBPaymentLineId"])
+                        + X("salesreceiptid", payment == s["SalesReceiptId"] ? "" : s["SalesReceiptId"]))
                     + X("GateId", t["gateid"]));
+                // The surcharge and fee of a linked sale, which its payment does not hold.
+                if (linked > 0 && Total(t) > linked)
+                    entities += Wrap("DepositEntityRecord", X("rowtype", "LineItem") + X("Amount", Money(Total(t) - linked)) + X("Description", "Surcharge " + t["gateid"])
+                        + Wrap("LineItem", Wrap("Account", Account(siteid, "Surcharge", "Surcharge", realm))) + X("GateId", t["gateid"]));
                 if (r.Count > 0)
                     refs += Wrap("DocumentReference", X("Description", r["Description"]) + X("Domain", r["domain"]) + X("RealmId", r["RealmId"])
                         + X("DocumentId", r["QBDocumentId"]) + X("DocumentType", r["DocumentType"]) + X("InvoiceNumber", r["QBInvoiceNumber"])
