@@ -244,30 +244,18 @@ namespace Tests
         }
 
         [Fact]
-        public void CustomerList_AfterASearch_ThePanelShowsTheSelectedCustomersPaySources()
+        public void CustomerList_SearchByName_ShowsThatCustomersPaySources_AndTheCustomersDialog()
         {
-            StoreCard(Acme, 1000001);
-            StoreCard(Cole, 1000002);
-            var list = CustomerList();
-            DataGridView grid = Get<DataGridView>(list, "gridCustomerPayments");
-            grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells[0].Value == Acme).Cells[1];
-            Get<TextBox>(list, "txtCustomerPaymentsFindByCustomerName").Text = "Cole";
-            Get<Button>(list, "btnCustomerPaymentsSearch").PerformClick();
-
-            Assert.Equal(Cole, grid.CurrentRow.Cells[0].Value);
-            Assert.Equal(StoredCards(Cole).Select(p => p.Id), Get<Panel>(list, "flow").Controls.OfType<Panel>().Select(p => ((CustomerPaySourceData)p.Tag).Id));
-        }
-
-        [Fact]
-        public void CustomerList_SearchByName_AndTheCustomersDialog()
-        {
+            StoreCard(Acme, 1000002);
             StoreCard(Cole, 1000001);
             var list = CustomerList();
             DataGridView grid = Get<DataGridView>(list, "gridCustomerPayments");
             Assert.Equal(3, grid.Rows.Count);
+            grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells[0].Value == Acme).Cells[1];
             Get<TextBox>(list, "txtCustomerPaymentsFindByCustomerName").Text = "Cole";
             Get<Button>(list, "btnCustomerPaymentsSearch").PerformClick();
             Assert.Equal(new object[] { Cole, "Cole Farms", 3, 60.0 }, new[] { 0, 2, 3, 4 }.Select(c => grid.Rows.Cast<DataGridViewRow>().Single().Cells[c].Value));
+            Assert.Equal(StoredCards(Cole).Select(p => p.Id), Get<Panel>(list, "flow").Controls.OfType<Panel>().Select(p => ((CustomerPaySourceData)p.Tag).Id));
 
             list.GetType().GetMethod("gridCustomerPayments_CellDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(list, new object[] { grid, new DataGridViewCellEventArgs(1, 0) });
             Assert.Contains(messages, m => m.Contains("Cole Farms") && m.Contains("Email: cole@example.test") && m.Contains("1111"));
