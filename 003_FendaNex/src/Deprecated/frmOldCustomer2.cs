@@ -261,6 +261,7 @@ namespace FendaNex.Deprecated
             tc.SelectedIndex = 0;
             tc.Size = new Size(1059, 671);
             tc.TabIndex = 2;
+            tc.SelectedIndexChanged += tc_TabIndexChanged;
             // 
             // tpCustomerPayments
             // 
@@ -408,6 +409,7 @@ namespace FendaNex.Deprecated
             btnCustomerPaymentsReset.TabIndex = 16;
             btnCustomerPaymentsReset.Text = "Reset";
             btnCustomerPaymentsReset.UseVisualStyleBackColor = false;
+            btnCustomerPaymentsReset.Click += btnCustomerPaymentsReset_Click;
             // 
             // txtCustomerPaymentsFindByCustomerName
             // 
@@ -451,6 +453,7 @@ namespace FendaNex.Deprecated
             btnCustomerPaymentsSearch.TabIndex = 10;
             btnCustomerPaymentsSearch.Text = "Search";
             btnCustomerPaymentsSearch.UseVisualStyleBackColor = false;
+            btnCustomerPaymentsSearch.Click += btnCustomerPaymentsSearch_Click;
             // 
             // pnlRightBottom
             // 
@@ -571,6 +574,7 @@ namespace FendaNex.Deprecated
             btnPaymentSourcesReset.TabIndex = 16;
             btnPaymentSourcesReset.Text = "Reset";
             btnPaymentSourcesReset.UseVisualStyleBackColor = false;
+            btnPaymentSourcesReset.Click += btnPaymentSourcesReset_Click;
             // 
             // txtPaymentSourcesFindByCustomerName
             // 
@@ -643,6 +647,7 @@ namespace FendaNex.Deprecated
             btnPaymentSources.TabIndex = 10;
             btnPaymentSources.Text = "Payment Sources";
             btnPaymentSources.UseVisualStyleBackColor = false;
+            btnPaymentSources.Click += btnPaymentSources_Click;
             // 
             // btnCustomerPayments
             // 
@@ -654,6 +659,7 @@ namespace FendaNex.Deprecated
             btnCustomerPayments.TabIndex = 9;
             btnCustomerPayments.Text = "Customer Payments";
             btnCustomerPayments.UseVisualStyleBackColor = false;
+            btnCustomerPayments.Click += btnCustomerPayments_Click;
             // 
             // frmOldCustomer2
             // 
