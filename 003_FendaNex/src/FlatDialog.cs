@@ -164,8 +164,8 @@ namespace FendaNex
 
             if (choices != null)
             {
-                // Unlike Choice, an empty list passes this check.
-                if (choices.Count < 4)
+                // Unlike Choice, this method needs exactly three choices.
+                if (choices.Count == 3)
                 {
                     frmDialog dialog = new frmDialog(message, title, height, width, fontsize);
                     dialog.TopMost = true;
@@ -189,8 +189,7 @@ namespace FendaNex
                         dialog.dgvDetails.Visible = true;
                     }
 
-                    // Indices 0 to 2 are read whatever the count, so this method expects exactly
-                    // three choices. Fewer throws ArgumentOutOfRangeException.
+                    // Indices 0 to 2 are read, which the check above guarantees exist.
                     dialog.btnYes.Text = choices[0];
                     dialog.btnOk.Text = choices[1];
                     dialog.btnNo.Text = choices[2];
@@ -204,7 +203,7 @@ namespace FendaNex
                 }
                 else
                 {
-                    Announcement("Choice() must be provided 1 to 3 options in its choices parameter", "Programming Error");
+                    Announcement("ChoiceWithGrid() must be provided 3 options in its choices parameter", "Programming Error");
                 }
             }
             else
