@@ -112,8 +112,9 @@ namespace FendaNex
                     textBox.SelectionStart = newStart;
                     return;
                 }
-                textBox.Text = textBox.Text + s;
-                textBox.SelectionStart = textBox.Text.Length;
+                int caret = textBox.SelectionStart + s.Length;
+                textBox.SelectedText = s;
+                textBox.SelectionStart = caret;
                 return;
             }
 
@@ -128,8 +129,9 @@ namespace FendaNex
                     comboBox.SelectionStart = newStart;
                     return;
                 }
-                comboBox.Text = comboBox.Text + s;
-                comboBox.SelectionStart = comboBox.Text.Length;
+                int caret = comboBox.SelectionStart + s.Length;
+                comboBox.SelectedText = s;
+                comboBox.SelectionStart = caret;
             }
         }
 
@@ -147,8 +149,10 @@ namespace FendaNex
                 string text = textBox.Text;
                 if (textBox.SelectionStart > 0 && text.Substring(textBox.SelectionStart - 1, 1) == "0")
                 {
-                    text = text.Remove(textBox.SelectionStart - 1, 1);
+                    int caret = textBox.SelectionStart - 1;
+                    text = text.Remove(caret, 1);
                     textBox.Text = text;
+                    textBox.SelectionStart = caret;
                 }
             }
             else if (focused is ComboBox && ((ComboBox)focused).DropDownStyle != ComboBoxStyle.DropDownList)
@@ -157,8 +161,10 @@ namespace FendaNex
                 string text = comboBox.Text;
                 if (comboBox.SelectionStart > 0 && text.Substring(comboBox.SelectionStart - 1, 1) == "0")
                 {
-                    text = text.Remove(comboBox.SelectionStart - 1, 1);
+                    int caret = comboBox.SelectionStart - 1;
+                    text = text.Remove(caret, 1);
                     comboBox.Text = text;
+                    comboBox.SelectionStart = caret;
                 }
             }
         }
