@@ -70,8 +70,8 @@ namespace FendaNex
         };
 
         /// <summary>
-        /// Entries are checked in file order, and the result depends on that order. A newer
-        /// optional entry returns Available at once, even if a later entry is required. A newer
+        /// Entries are checked in file order. A newer optional entry gives Available unless
+        /// another newer entry is required. A newer
         /// required entry stops further checks. Entries whose version will not parse are skipped.
         /// </summary>
         public VersionUpdateStatus CheckForUpdates()
@@ -95,7 +95,7 @@ namespace FendaNex
                         {
                             this.Global.Add2Log(PelviRia.enumLogLevel.TraceLevel, " Available Version Found : " + version.version_number);
                             result = VersionUpdateStatus.Available;
-                            break;
+                            continue;
                         }
                     }
                 }
