@@ -141,7 +141,7 @@ namespace FendaNex
                 if (cresults.success)
                 {
                     customer = cresults.customer;
-                    if (!Global.QBCompany.Customers.ContainsKey(invoice.CustomerId))
+                    if (Global.QBCompany.Customers != null && !Global.QBCompany.Customers.ContainsKey(invoice.CustomerId))
                     {
                         Global.QBCompany.Customers.Add(invoice.CustomerId, customer);
                     }
