@@ -101,9 +101,9 @@ namespace FendaNex
                 // if this customer matches the filter criteria, add it to the filtered list
                 if (is_filter_by_id == true)
                 {
-                    // The number box is matched against ListID, not AccountNumber, and must equal
+                    // The number box is matched against AccountNumber, and must equal
                     // it fully, ignoring case; when it has text the name box is ignored entirely.
-                    if (c.ListID.Equals(this.txtCustomerPaymentsFindByCustomerNumber.Text, StringComparison.OrdinalIgnoreCase))
+                    if (string.Equals(c.AccountNumber, this.txtCustomerPaymentsFindByCustomerNumber.Text, StringComparison.OrdinalIgnoreCase))
                     {
                         tmpFilteredCustomersList.Add(c);
                     }

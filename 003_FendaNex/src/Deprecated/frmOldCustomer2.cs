@@ -122,10 +122,10 @@ namespace FendaNex.Deprecated
             foreach (var customer in Global.QBCompany.Customers.Values)
             {
                 // A customer number takes priority: when one is entered, the name box is ignored,
-                // and only an exact ListID match, ignoring case, is kept.
+                // and only an exact AccountNumber match, ignoring case, is kept.
                 if (find_customers_by_number)
                 {
-                    if (customer.ListID.Equals(txtCustomerPaymentsFindByCustomerNumber.Text,
+                    if (string.Equals(customer.AccountNumber, txtCustomerPaymentsFindByCustomerNumber.Text,
                         StringComparison.OrdinalIgnoreCase))
                         tempcustomers_to_filter.Add(customer);
                     continue;
