@@ -233,12 +233,15 @@ namespace FendaNex
             Int32 numLines;
 
             lbl.Font = this.Change_Font_Size(lbl, new_size);
-            text_size = lbl.CreateGraphics().MeasureString(lbl.Text, lbl.Font).ToSize();
-            // The width of "_" serves as one character unit for padding, and the height of "|" as
-            // one line.
-            ll = lbl.CreateGraphics().MeasureString("_", lbl.Font).ToSize().Width;
-            heightLine = lbl.CreateGraphics().MeasureString("|", lbl.Font).ToSize().Height;
-            if (text_size.Width > this.Width - (ll * 4))
+            using (Graphics g = lbl.CreateGraphics())
+            {
+                text_size = g.MeasureString(lbl.Text, lbl.Font).ToSize();
+                // The width of "_" serves as one character unit for padding, and the height of "|" as
+                // one line.
+                ll = g.MeasureString("_", lbl.Font).ToSize().Width;
+                heightLine = g.MeasureString("|", lbl.Font).ToSize().Height;
+            }
+            if ((lbl.Width - (ll * 4)) > 0 && text_size.Width > lbl.Width - (ll * 4))
             {
                 // Example: text 500 wide, label 240 wide, "_" 10 wide gives 500 / 200 + 1 = 3
                 // lines, and the height gets one spare line on top of that.
@@ -268,9 +271,12 @@ namespace FendaNex
             Int32 ht;
 
             btn.Font = this.Change_Font_Size(btn, new_size);
-            text_size = btn.CreateGraphics().MeasureString(btn.Text, btn.Font).ToSize();
-            ll = btn.CreateGraphics().MeasureString("_", btn.Font).ToSize().Width;
-            ht = btn.CreateGraphics().MeasureString("|", btn.Font).ToSize().Height;
+            using (Graphics g = btn.CreateGraphics())
+            {
+                text_size = g.MeasureString(btn.Text, btn.Font).ToSize();
+                ll = g.MeasureString("_", btn.Font).ToSize().Width;
+                ht = g.MeasureString("|", btn.Font).ToSize().Height;
+            }
             btn.Height = ht * 2;
             btn.Width = text_size.Width + (ll * 4);
 
@@ -291,9 +297,12 @@ namespace FendaNex
             Int32 ht;
 
             chk.Font = this.Change_Font_Size(chk, new_size);
-            text_size = chk.CreateGraphics().MeasureString(chk.Text, chk.Font).ToSize();
-            ll = chk.CreateGraphics().MeasureString("_", chk.Font).ToSize().Width;
-            ht = chk.CreateGraphics().MeasureString("|", chk.Font).ToSize().Height;
+            using (Graphics g = chk.CreateGraphics())
+            {
+                text_size = g.MeasureString(chk.Text, chk.Font).ToSize();
+                ll = g.MeasureString("_", chk.Font).ToSize().Width;
+                ht = g.MeasureString("|", chk.Font).ToSize().Height;
+            }
             chk.Height = ht * 2;
             chk.Width = text_size.Width + (ll * 3);
 
@@ -313,9 +322,12 @@ namespace FendaNex
             Int32 ht;
 
             rdb.Font = this.Change_Font_Size(rdb, new_size);
-            text_size = rdb.CreateGraphics().MeasureString(rdb.Text, rdb.Font).ToSize();
-            ll = rdb.CreateGraphics().MeasureString("_", rdb.Font).ToSize().Width;
-            ht = rdb.CreateGraphics().MeasureString("|", rdb.Font).ToSize().Height;
+            using (Graphics g = rdb.CreateGraphics())
+            {
+                text_size = g.MeasureString(rdb.Text, rdb.Font).ToSize();
+                ll = g.MeasureString("_", rdb.Font).ToSize().Width;
+                ht = g.MeasureString("|", rdb.Font).ToSize().Height;
+            }
             rdb.Height = ht * 2;
             rdb.Width = text_size.Width + (ll * 3);
         }
@@ -340,17 +352,20 @@ namespace FendaNex
             Int32 ht;
 
             cmb.Font = this.Change_Font_Size(cmb, new_size);
-            text_size = cmb.CreateGraphics().MeasureString(cmb.Text, cmb.Font).ToSize();
-            ll = cmb.CreateGraphics().MeasureString("_", cmb.Font).ToSize().Width;
-            ht = cmb.CreateGraphics().MeasureString("|", cmb.Font).ToSize().Height;
-            // iterate on all the item texts, get the maximum 
-            foreach (Object item in cmb.Items)
+            using (Graphics g = cmb.CreateGraphics())
             {
-                // Sized to the widest of the current text and every item's ToString().
-                var size_item = cmb.CreateGraphics().MeasureString(item.ToString(), cmb.Font).ToSize().Width;
-                if(size_item > text_size.Width)
+                text_size = g.MeasureString(cmb.Text, cmb.Font).ToSize();
+                ll = g.MeasureString("_", cmb.Font).ToSize().Width;
+                ht = g.MeasureString("|", cmb.Font).ToSize().Height;
+                // iterate on all the item texts, get the maximum 
+                foreach (Object item in cmb.Items)
                 {
-                    text_size.Width = size_item;
+                    // Sized to the widest of the current text and every item's ToString().
+                    var size_item = g.MeasureString(item.ToString(), cmb.Font).ToSize().Width;
+                    if(size_item > text_size.Width)
+                    {
+                        text_size.Width = size_item;
+                    }
                 }
             }
             cmb.Height = ht * 2;
@@ -372,9 +387,12 @@ namespace FendaNex
             Int32 ht;
 
             dtp.Font = this.Change_Font_Size(dtp, new_size);
-            text_size = dtp.CreateGraphics().MeasureString(dtp.Text, dtp.Font).ToSize();
-            ll = dtp.CreateGraphics().MeasureString("_", dtp.Font).ToSize().Width;
-            ht = dtp.CreateGraphics().MeasureString("|", dtp.Font).ToSize().Height;
+            using (Graphics g = dtp.CreateGraphics())
+            {
+                text_size = g.MeasureString(dtp.Text, dtp.Font).ToSize();
+                ll = g.MeasureString("_", dtp.Font).ToSize().Width;
+                ht = g.MeasureString("|", dtp.Font).ToSize().Height;
+            }
             dtp.Height = ht * 2;
             // Width is a fixed twelve character units whatever the text.
             dtp.Width = ll * 12;
@@ -389,15 +407,21 @@ namespace FendaNex
 
             // Ratios are taken with the old font so the box keeps its size in characters. Example:
             // width 150 with "_" 6 wide is 25 characters; with "_" 8 wide it becomes 200.
-            ll = txt.CreateGraphics().MeasureString("_", txt.Font).ToSize().Width;
-            ht = txt.CreateGraphics().MeasureString("|", txt.Font).ToSize().Height;
+            using (Graphics g = txt.CreateGraphics())
+            {
+                ll = g.MeasureString("_", txt.Font).ToSize().Width;
+                ht = g.MeasureString("|", txt.Font).ToSize().Height;
+            }
             ht_ratio = (float)(txt.Height) / (float)(ht);
             ll_ratio = (float)(txt.Width) / (float)(ll);
 
             txt.Font = this.Change_Font_Size(txt, new_size);
 
-            ll = txt.CreateGraphics().MeasureString("_", txt.Font).ToSize().Width;
-            ht = txt.CreateGraphics().MeasureString("|", txt.Font).ToSize().Height;
+            using (Graphics g = txt.CreateGraphics())
+            {
+                ll = g.MeasureString("_", txt.Font).ToSize().Width;
+                ht = g.MeasureString("|", txt.Font).ToSize().Height;
+            }
             txt.Height = (int)(ht_ratio * ht);
             txt.Width = (int)(ll_ratio * ll);
             // Capped at the form width less four character widths.
