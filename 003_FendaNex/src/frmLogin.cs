@@ -83,7 +83,7 @@ namespace FendaNex
                 return;
             }
             IWebProxy currentProxy = null;
-            ServicePointManager.SecurityProtocol = (SecurityProtocolType.Ssl3 | SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12);
+            ServicePointManager.SecurityProtocol = (SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12);
             bool good_net_access = false;
             try
             {
