@@ -146,7 +146,7 @@ namespace PelviRia
             clientid = SlimCD.Utility.XMLExtractI(xml, "ClientId");
             siteid = SlimCD.Utility.XMLExtractI(xml, "SiteId");
             domain = SlimCD.Utility.XMLExtract(xml, "Domain", false, false);
-            realmId = SlimCD.Utility.XMLExtract(xml, "Realmid", false, false);
+            realmId = SlimCD.Utility.XMLExtract(xml, "RealmId", false, false);
             message = SlimCD.Utility.XMLExtract(xml, "message", false, false);
             senddata = SlimCD.Utility.XMLExtract(xml, "senddata", false, false);
             recvdata = SlimCD.Utility.XMLExtract(xml, "recvdata", false, false);
