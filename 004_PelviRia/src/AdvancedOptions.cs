@@ -14,8 +14,8 @@ namespace PelviRia {
         internal const string PutAdvancedOptionsSuffix = "/wsqbservices/wsSlimCDQB.asmx/PutAdvancedOptions";
 
         /// <summary>
-        /// Created on first use by any forwarding property below; the methods call Parent directly,
-        /// so with the parameterless constructor it stays null until such a property is touched.
+        /// Created on first use by any forwarding property or request method below, so with the
+        /// parameterless constructor it stays null until one of them is used.
         /// </summary>
         public GLAccounts Parent;
 
@@ -144,9 +144,8 @@ namespace PelviRia {
 
             var reply = new GetAdvancedOptionsReply();
 
-            // Dereferences Parent without the null guard the properties use, so this throws if
-            // nothing has set Parent yet.
-            string _URL = Parent.BuildQBServicesURL(GetAdvancedOptionsSuffix);
+            // Creates Parent the same way the properties do if nothing has set it yet.
+            string _URL = (Parent ?? (Parent = new GLAccounts())).BuildQBServicesURL(GetAdvancedOptionsSuffix);
             string _Body = request.AsParams();
 
             var _sendreply = Utility.HttpPost(_URL, _Body, timeout, Proxy, UsePreconfigProxy, false);
@@ -177,7 +176,7 @@ namespace PelviRia {
 
             var reply = new GetAdvancedOptionsReply();
 
-            string _URL = Parent.BuildQBServicesURL(GetAdvancedOptionsSuffix);
+            string _URL = (Parent ?? (Parent = new GLAccounts())).BuildQBServicesURL(GetAdvancedOptionsSuffix);
             string _Body = request.AsParams();
 
             var _sendreply = await Utility.HttpPostAsync(_URL, _Body, timeout, Proxy, UsePreconfigProxy, false);
@@ -207,7 +206,7 @@ namespace PelviRia {
 
             var reply = new PutAdvancedOptionsReply();
 
-            string _URL = Parent.BuildQBServicesURL(PutAdvancedOptionsSuffix);
+            string _URL = (Parent ?? (Parent = new GLAccounts())).BuildQBServicesURL(PutAdvancedOptionsSuffix);
             string _Body = request.AsParams();
 
             var _sendreply = Utility.HttpPost(_URL, _Body, timeout, Proxy, UsePreconfigProxy, false);
@@ -235,7 +234,7 @@ namespace PelviRia {
 
             var reply = new PutAdvancedOptionsReply();
 
-            string _URL = Parent.BuildQBServicesURL(PutAdvancedOptionsSuffix);
+            string _URL = (Parent ?? (Parent = new GLAccounts())).BuildQBServicesURL(PutAdvancedOptionsSuffix);
             string _Body = request.AsParams();
 
             var _sendreply = await Utility.HttpPostAsync(_URL, _Body, timeout, Proxy, UsePreconfigProxy, false);
