@@ -15,7 +15,7 @@ namespace PelviRia
       {
         /// <summary>
         /// Null until a constructor or a property accessor fills it. The parameterless constructor
-        /// leaves it null, and any property below then creates a default GLAccounts on first use.
+        /// fills it with a default GLAccounts, and any property below creates one if it is null.
         /// </summary>
         public GLAccounts Parent = null;
         public string transURL
@@ -62,11 +62,12 @@ namespace PelviRia
           }
 
         /// <summary>
-        /// Leaves Parent null. It is created lazily by the first property access, but the service
-        /// methods use Parent directly, so set a property or Parent before calling them.
+        /// Creates a default Parent, since the service methods use Parent directly. Setting a
+        /// property or Parent afterwards works as before.
         /// </summary>
         public CompanyRecord()
           {
+            Parent = new GLAccounts();
           }
 
         /// <summary>
