@@ -415,7 +415,7 @@ namespace PelviRia
 		public string Serialize() {
 			// Id, Priority and Gateid are written as their ToString text, the form Deserialize
 			// reads back with XMLExtractI.
-			return Utility.xml("PaySourceRecordData",
+			return Utility.xml("CustomerPaySourceData",
 				Utility.xml("Id", Id.ToString(), true) +
 				Utility.xml("QBCustomerId", QBCustomerId, true) +
 				Utility.xml("Priority", Priority.ToString(), true) +
