@@ -60,9 +60,9 @@ namespace PelviRia
 
         public string Serialize()
         {
-            SalesArea = new List<DepositEntityRecord>();
-            RefundsArea = new List<DepositEntityRecord>();
-            TotalsArea = new List<DepositEntityRecord>() ;
+            SalesArea = SalesArea ?? new List<DepositEntityRecord>();
+            RefundsArea = RefundsArea ?? new List<DepositEntityRecord>();
+            TotalsArea = TotalsArea ?? new List<DepositEntityRecord>() ;
             string s = SerializeDepositEntityList(this.SalesArea);
             string s2 = SerializeDepositEntityList(this.RefundsArea);
             string s3 = SerializeDepositEntityList(this.TotalsArea);
