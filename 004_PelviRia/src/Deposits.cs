@@ -364,7 +364,7 @@ namespace PelviRia
             return reply;
         }
         public async Task<GetTransactionDepositsReply> 
-            GetTransactionDepositsAsync(GetDepositsRequest request, int timeout = 0)
+            GetTransactionDepositsAsync(GetTransactionDepositsRequest request, int timeout = 0)
         {
             GetTransactionDepositsReply reply = new GetTransactionDepositsReply();
             string url = Parent.BuildQBServicesURL(GetTransactionDepositsSuffix);
