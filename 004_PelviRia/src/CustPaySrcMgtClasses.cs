@@ -293,7 +293,7 @@ namespace PelviRia
 		}
 		//-------------------------------------------------------
 		public string Serialize() {
-			return Utility.xml("CreateCustomerPaySourceRequest",
+			return Utility.xml("GetCompanyCustomerPaySourceListRequest",
 				Utility.xml("UserName", UserName, true) +
 				Utility.xml("Password", Password, true) +
 				Utility.xml("Domain", Domain, true) +
@@ -482,7 +482,7 @@ namespace PelviRia
 		}
 		//-------------------------------------------------------
 		public string Serialize() {
-			return Utility.xml("CreateCustomerPaySourceRequest",
+			return Utility.xml("GetCustomerPaySourceListRequest",
 				Utility.xml("UserName", UserName, true) +
 				Utility.xml("Password", Password, true) +
 				Utility.xml("Domain", Domain, true) +

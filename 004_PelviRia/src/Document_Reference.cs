@@ -49,7 +49,7 @@ namespace PelviRia
         public string Serialize()
         {
             return
-                Utility.xml("CreateCustomerPaySourceRequest",
+                Utility.xml("GetCustomerPaySourceRequest",
                     Utility.xml("UserName", UserName, true) +
                     Utility.xml("Password", Password, true) +
                     Utility.xml("Domain", Domain, true) +
@@ -190,7 +190,7 @@ namespace PelviRia
         public string Serialize()
         {
             return
-                Utility.xml("DeleteCustomerPaySourceRequest",
+                Utility.xml("UpdateCustomerPaySourceRequest",
                     Utility.xml("UserName", UserName, true) +
                     Utility.xml("Password", Password, true) +
                     Utility.xml("Domain", Domain, true) +
