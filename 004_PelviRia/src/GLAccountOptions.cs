@@ -84,8 +84,8 @@ namespace PelviRia
             GetGLAccountOptionsReply reply = new GetGLAccountOptionsReply();
 
             // The URL is built from Parent directly rather than through a property, so Parent is
-            // not created here when it is null.
-            string url = Parent.BuildQBServicesURL(GetGLAccountOptionsSuffix);
+            // created here first when it is null.
+            string url = (Parent ?? (Parent = new GLAccounts())).BuildQBServicesURL(GetGLAccountOptionsSuffix);
             string senddata = request.AsParams();
             HttpPostReply hppr = Utility.HttpPost(url, senddata, timeout, Proxy, UsePreconfigProxy, false);
 
@@ -120,7 +120,7 @@ namespace PelviRia
         {
             GetGLAccountOptionsReply reply = new GetGLAccountOptionsReply();
 
-            string url = Parent.BuildQBServicesURL(GetGLAccountOptionsSuffix);
+            string url = (Parent ?? (Parent = new GLAccounts())).BuildQBServicesURL(GetGLAccountOptionsSuffix);
             string senddata = request.AsParams();
             HttpPostReply hppr = await Utility.HttpPostAsync(url, senddata, timeout, Proxy, UsePreconfigProxy, false);
 
@@ -149,7 +149,7 @@ namespace PelviRia
         {
             PutGLAccountOptionsReply reply = new PutGLAccountOptionsReply();
 
-            string url = Parent.BuildQBServicesURL(PutGLAccountOptionsSuffix);
+            string url = (Parent ?? (Parent = new GLAccounts())).BuildQBServicesURL(PutGLAccountOptionsSuffix);
             string senddata = request.AsParams();
             HttpPostReply hppr = Utility.HttpPost(url, senddata, timeout, Proxy, UsePreconfigProxy, false);
 
@@ -178,7 +178,7 @@ namespace PelviRia
         {
             PutGLAccountOptionsReply reply = new PutGLAccountOptionsReply();
 
-            string url = Parent.BuildQBServicesURL(PutGLAccountOptionsSuffix);
+            string url = (Parent ?? (Parent = new GLAccounts())).BuildQBServicesURL(PutGLAccountOptionsSuffix);
             string senddata = request.AsParams();
             HttpPostReply hppr = await Utility.HttpPostAsync(url, senddata, timeout, Proxy, UsePreconfigProxy, false);
 
