@@ -44,8 +44,8 @@ namespace PelviRia
             status = "";
         }
         /// <summary>
-        /// Written under the tag "batch", while GetSettledBatchStatusReply.DeSerialize looks for
-        /// "BatchStatusItem" elements. Serialize and DeSerialize therefore do not round-trip the
+        /// Written under the tag "batch". GetSettledBatchStatusReply.DeSerialize reads both "batch"
+        /// and "BatchStatusItem" elements, so Serialize and DeSerialize round-trip the
         /// list.
         /// </summary>
         public string Serialize()
@@ -135,7 +135,8 @@ namespace PelviRia
             senddata = SlimCD.Utility.XMLExtract(xml, "senddata");
             recvdata = SlimCD.Utility.XMLExtract(xml, "recvdata");
             batches.Clear();
-            foreach (string dataitem in SlimCD.Utility.XMLExtractMulti(xml, "BatchStatusItem"))
+            foreach (string tag in new string[] { "BatchStatusItem", "batch" })
+            foreach (string dataitem in SlimCD.Utility.XMLExtractMulti(xml, tag))
             {
                 BatchStatusItem item = new BatchStatusItem();
                 item.DeSerialize(dataitem);
