@@ -102,7 +102,7 @@ namespace PelviRia
                 SlimCD.Utility.and(SlimCD.Utility.defaulted("Password", SlimCD.Utility.UrlEncode(Password), "")) +
                 SlimCD.Utility.and(SlimCD.Utility.defaulted("ClientId", SlimCD.Utility.UrlEncode(ClientId.ToString()), "0")) +
                 SlimCD.Utility.and(SlimCD.Utility.defaulted("SiteId", SlimCD.Utility.UrlEncode(SiteId.ToString()), "0")) +
-                SlimCD.Utility.and(SlimCD.Utility.defaulted("Domain", SlimCD.Utility.UrlEncode(Domain), Domain)) +
+                SlimCD.Utility.and(SlimCD.Utility.defaulted("Domain", SlimCD.Utility.UrlEncode(Domain), "QBO")) +
                 SlimCD.Utility.and(SlimCD.Utility.defaulted("RealmId", SlimCD.Utility.UrlEncode(RealmId), "")) +
                 SlimCD.Utility.and(SlimCD.Utility.defaulted("DocumentType", SlimCD.Utility.UrlEncode(DocumentType.ToString()), "")) +
                 SlimCD.Utility.and(SlimCD.Utility.defaulted("DocumentIds", SlimCD.Utility.UrlEncode(DocumentIds_to_xml(DocumentIds)), "")
@@ -119,7 +119,7 @@ namespace PelviRia
                 SlimCD.Utility.xml("Domain", Domain, true) +
                 SlimCD.Utility.xml("RealmId", RealmId, true) +
                 SlimCD.Utility.xml("DocumentType", DocumentType.ToString(), true) +
-                SlimCD.Utility.xml("DocumentIds", DocumentIds_to_xml(DocumentIds), false)
+                DocumentIds_to_xml(DocumentIds)
             , false);
         }
 
