@@ -55,7 +55,7 @@ namespace PelviRia
             return SlimCD.Utility.parameters(
                 SlimCD.Utility.required("UserName", SlimCD.Utility.UrlEncode(UserName)) +
                 SlimCD.Utility.and(SlimCD.Utility.defaulted("Password", SlimCD.Utility.UrlEncode(Password), "")) +
-                SlimCD.Utility.and(SlimCD.Utility.defaulted("Domain", SlimCD.Utility.UrlEncode(Domain), Domain)) +
+                SlimCD.Utility.and(SlimCD.Utility.defaulted("Domain", SlimCD.Utility.UrlEncode(Domain), "")) +
                 SlimCD.Utility.and(SlimCD.Utility.defaulted("RealmId", SlimCD.Utility.UrlEncode(RealmId), "")) +
                 SlimCD.Utility.and(SlimCD.Utility.defaulted("DocumentType", SlimCD.Utility.UrlEncode(DocumentType.ToString()), "")) +
                 SlimCD.Utility.and(SlimCD.Utility.defaulted("DocumentId", SlimCD.Utility.UrlEncode(DocumentId), ""))
