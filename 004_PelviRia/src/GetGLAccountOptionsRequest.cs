@@ -43,11 +43,12 @@ namespace PelviRia
 				Utility.and(Utility.defaulted("RealmId", Utility.UrlEncode(RealmId), "")));
 		}
 		public string Serialize(){
-			return Utility.xml("GetJournalEntryOptions",
+			return Utility.xml("GetGLAccountOptions",
 				Utility.xml("UserName", UserName, true) +
 				Utility.xml("Password", Password, true) +
 				Utility.xml("SiteId", SiteId.ToString(), true) +
-				Utility.xml("Domain", Domain, true)
+				Utility.xml("Domain", Domain, true) +
+				Utility.xml("RealmId", RealmId, true)
 				, false);
 		}
 		/// <summary>
