@@ -61,12 +61,11 @@ namespace PelviRia
 		//-------------------------------------------------------
 		public string AsParams() {
 			// UserName is the only field passed to required; the others go through defaulted with
-			// a fallback, "0" for the numeric GateId and "" for the string fields apart from
-			// Domain.
+			// a fallback, "0" for the numeric GateId and "" for the string fields.
 			return Utility.parameters(
 				Utility.required("UserName", Utility.UrlEncode(UserName)) +
 				Utility.and(Utility.defaulted("Password", Utility.UrlEncode(Password), "")) +
-				Utility.and(Utility.defaulted("Domain", Utility.UrlEncode(Domain), Domain)) +
+				Utility.and(Utility.defaulted("Domain", Utility.UrlEncode(Domain), "")) +
 				Utility.and(Utility.defaulted("RealmId", Utility.UrlEncode(RealmId), "")) +
 				Utility.and(Utility.defaulted("QBCustomerId", Utility.UrlEncode(QBCustomerId), "")) +
 				Utility.and(Utility.defaulted("Last4", Utility.UrlEncode(Last4), "")) +
@@ -288,7 +287,7 @@ namespace PelviRia
 			return Utility.parameters(
 				Utility.required("UserName", Utility.UrlEncode(UserName)) +
 				Utility.and(Utility.defaulted("Password", Utility.UrlEncode(Password), "")) +
-				Utility.and(Utility.defaulted("Domain", Utility.UrlEncode(Domain), Domain)) +
+				Utility.and(Utility.defaulted("Domain", Utility.UrlEncode(Domain), "")) +
 				Utility.and(Utility.defaulted("RealmId", Utility.UrlEncode(RealmId), "")));
 		}
 		//-------------------------------------------------------
@@ -476,7 +475,7 @@ namespace PelviRia
 			return Utility.parameters(
 				Utility.required("UserName", Utility.UrlEncode(UserName)) +
 				Utility.and(Utility.defaulted("Password", Utility.UrlEncode(Password), "")) +
-				Utility.and(Utility.defaulted("Domain", Utility.UrlEncode(Domain), Domain)) +
+				Utility.and(Utility.defaulted("Domain", Utility.UrlEncode(Domain), "")) +
 				Utility.and(Utility.defaulted("RealmId", Utility.UrlEncode(RealmId), "")) +
 				Utility.and(Utility.defaulted("QBCustomerId", Utility.UrlEncode(QBCustomerId), "")));
 		}

@@ -90,7 +90,7 @@ namespace PelviRia
             (
                 SlimCD.Utility.required("UserName", SlimCD.Utility.UrlEncode(UserName)) 
 				+ SlimCD.Utility.and(SlimCD.Utility.defaulted("Password", SlimCD.Utility.UrlEncode(Password), "")) 
-				+ SlimCD.Utility.and(SlimCD.Utility.defaulted("Domain", SlimCD.Utility.UrlEncode(Domain), Domain))
+				+ SlimCD.Utility.and(SlimCD.Utility.defaulted("Domain", SlimCD.Utility.UrlEncode(Domain), ""))
                 + SlimCD.Utility.and(SlimCD.Utility.defaulted("RealmId", SlimCD.Utility.UrlEncode(RealmId), ""))
                 + SlimCD.Utility.and(SlimCD.Utility.defaulted("DocumentType", SlimCD.Utility.UrlEncode(DocumentType.ToString()), ""))
                 + SlimCD.Utility.and(SlimCD.Utility.defaulted("ReverseOrder", SlimCD.Utility.UrlEncode(ReverseOrder.ToString()), "false"))
@@ -291,7 +291,7 @@ namespace PelviRia
             (
                 SlimCD.Utility.required("UserName", SlimCD.Utility.UrlEncode(UserName)) 
 				+ SlimCD.Utility.and(SlimCD.Utility.defaulted("Password", SlimCD.Utility.UrlEncode(Password), "")) 
-				+ SlimCD.Utility.and(SlimCD.Utility.defaulted("Domain", SlimCD.Utility.UrlEncode(Domain), Domain))
+				+ SlimCD.Utility.and(SlimCD.Utility.defaulted("Domain", SlimCD.Utility.UrlEncode(Domain), ""))
                 + SlimCD.Utility.and(SlimCD.Utility.defaulted("RealmId", SlimCD.Utility.UrlEncode(RealmId), ""))
                 + SlimCD.Utility.and(SlimCD.Utility.defaulted("DocumentType", SlimCD.Utility.UrlEncode(DocumentType.ToString()), ""))
                 + SlimCD.Utility.and(SlimCD.Utility.defaulted("DocumentId", SlimCD.Utility.UrlEncode(DocumentId), ""))

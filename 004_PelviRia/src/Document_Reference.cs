@@ -32,8 +32,7 @@ namespace PelviRia
         }
         /// <summary>
         /// Every value is URL-encoded before it is added. UserName goes through Utility.required
-        /// and the rest through Utility.defaulted. Domain's fallback is its own unencoded value,
-        /// while the other fields fall back to an empty string.
+        /// and the rest through Utility.defaulted, where every field falls back to an empty string.
         /// </summary>
         public string AsParams()
         {
@@ -41,7 +40,7 @@ namespace PelviRia
             Utility.parameters(
                 Utility.required("UserName", Utility.UrlEncode(UserName)) +
                 Utility.and(Utility.defaulted("Password", Utility.UrlEncode(Password), ""))+
-                Utility.and(Utility.defaulted("Domain", Utility.UrlEncode(Domain), Domain))+
+                Utility.and(Utility.defaulted("Domain", Utility.UrlEncode(Domain), ""))+
                 Utility.and(Utility.defaulted("RealmId", Utility.UrlEncode(RealmId), ""))+
                 Utility.and(Utility.defaulted("QBCustomerId", Utility.UrlEncode(QBCustomerId), ""))+
                 Utility.and(Utility.defaulted("GateId", Utility.UrlEncode(GateId), "")));
@@ -108,7 +107,7 @@ namespace PelviRia
             Utility.parameters(
                 Utility.required("UserName", Utility.UrlEncode(UserName)) +
                 Utility.and(Utility.defaulted("Password", Utility.UrlEncode(Password), ""))+
-                Utility.and(Utility.defaulted("Domain", Utility.UrlEncode(Domain), Domain))+
+                Utility.and(Utility.defaulted("Domain", Utility.UrlEncode(Domain), ""))+
                 Utility.and(Utility.defaulted("RealmId", Utility.UrlEncode(RealmId), ""))+
                 Utility.and(Utility.defaulted("PaySourceId", Utility.UrlEncode(PaySourceID), ""))+
                 Utility.and(Utility.defaulted("QBCustomerId", Utility.UrlEncode(QBCustomerId), "")));
@@ -179,7 +178,7 @@ namespace PelviRia
             Utility.parameters(
                 Utility.required("UserName", Utility.UrlEncode(UserName)) +
                 Utility.and(Utility.defaulted("Password", Utility.UrlEncode(Password), ""))+
-                Utility.and(Utility.defaulted("Domain", Utility.UrlEncode(Domain), Domain))+
+                Utility.and(Utility.defaulted("Domain", Utility.UrlEncode(Domain), ""))+
                 Utility.and(Utility.defaulted("RealmId", Utility.UrlEncode(RealmId), ""))+
                 Utility.and(Utility.defaulted("QBCustomerId", Utility.UrlEncode(QBCustomerId), ""))+
                 Utility.and(Utility.defaulted("PaySourceId", Utility.UrlEncode(PaySourceID), ""))+
