@@ -93,8 +93,8 @@ namespace PelviRia
         public void Deserialize(string xml)
             {
             // The fallback passed to safe_str_to_bool is set field by field and does not always
-            // match Clear. CustomerListAutoLoad falls back to false and AutoPaySource to true, the
-            // reverse of their Clear values.
+            // match Clear. CustomerListAutoLoad falls back to false, the reverse of its Clear
+            // value.
             InvoiceListAutoLoad = Utility.safe_str_to_bool(Utility.XMLExtract(xml,"InvoiceListAutoLoad",false,false),true);
             // Integers take whatever XMLExtractI yields for a missing tag, not the Clear defaults
             // such as 30 days or a page size of 10.
@@ -109,7 +109,7 @@ namespace PelviRia
             ActivityListAutoLoad = Utility.safe_str_to_bool(Utility.XMLExtract(xml,"ActivityListAutoLoad",false,false),true);
             ActivityListDays = Utility.XMLExtractI(xml, "ActivityListDays");
             ActivityListPageSize = Utility.XMLExtractI(xml, "ActivityListPageSize");
-            AutoPaySource = Utility.safe_str_to_bool(Utility.XMLExtract(xml,"AutoPaySource",false,false),true);
+            AutoPaySource = Utility.safe_str_to_bool(Utility.XMLExtract(xml,"AutoPaySource",false,false),false);
             SMSMessage = Utility.XMLExtract(xml, "SMSMessage",true,false);
             EmailMessage = Utility.XMLExtract(xml, "EmailMessage",true,false);
             // LogLevel travels as the enum member name, so renaming a member makes stored values
