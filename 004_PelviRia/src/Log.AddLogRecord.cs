@@ -69,9 +69,9 @@ namespace PelviRia
             string restOfSource;
             try
             {
-                // The whole body is URL-decoded before it is split, so an encoded CR/LF or '='
-                // inside a value becomes a real delimiter.
-                restOfSource = WebUtility.UrlDecode(source);
+                // Each line is split first and its parts are URL-decoded afterwards, so an encoded
+                // CR/LF or '=' inside a value stays part of that value.
+                restOfSource = source;
                 while (restOfSource.Length > 0)
                 {
                     n = restOfSource.IndexOf("\r\n");
@@ -82,6 +82,7 @@ namespace PelviRia
                     // the second '='. A line with no '=' leaves Split[1] missing; reading it for a
                     // known key throws, and the catch handles that.
                     var Split = restOfSource.Substring(0, p).Split(eq);
+                    for (int i = 0; i < Split.Length; i++) Split[i] = WebUtility.UrlDecode(Split[i]);
                     restOfSource = restOfSource.Substring(n);
                     // Keys are matched ignoring case, and unknown keys are skipped. A repeated key
                     // overwrites the earlier value.
