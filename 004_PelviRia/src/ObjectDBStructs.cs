@@ -27,6 +27,9 @@ namespace PelviRia {
             responseurl = "";
             senddata = "";
             recvdata = "";
+            if (documentRecord == null) {
+                documentRecord = new DocumentRecord();
+            }
             documentRecord.Clear();
         }
 
@@ -60,7 +63,7 @@ namespace PelviRia {
             if (string.IsNullOrEmpty(htmlwrapper)) {
                 documentRecord = null;
             } else {
-                // Reuses the instance made in the constructor; Clear above has already reset it
+                // Reuses the existing instance; Clear above has already reset it
                 // before the nested fields are read.
                 documentRecord.Deserialize(htmlwrapper);
             }
@@ -249,7 +252,7 @@ namespace PelviRia {
                 Utility.xml("senddata", "") + // not serialized
                 Utility.xml("recvdata", "") + // not serialized
                 (documentRecords == null ? "" :
-                    Utility.xml("DocumentRecord", drstr, false)), false);
+                    Utility.xml("DocumentRecords", drstr, false)), false);
         }
 
         public void Deserialize(string xml) {
