@@ -3,6 +3,7 @@ using PelviRia;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Globalization;
 using System.Web;
 using System.Net;
 
@@ -574,10 +575,9 @@ namespace DocumentSessionsLibrary
                 DateTime TheStartDateTime = today.AddDays(-1 * datelength);
                 DateTime TheEndDateTime = today.AddDays(1);
 
-                // Two-digit years in month/day/year order. ToString uses the current culture's
-                // date separator.
-                string startDate = TheStartDateTime.ToString("MM/dd/yy");
-                string endDate = TheEndDateTime.ToString("MM/dd/yy");
+                // Two-digit years in month/day/year order, with the invariant culture's "/" separator.
+                string startDate = TheStartDateTime.ToString("MM/dd/yy", CultureInfo.InvariantCulture);
+                string endDate = TheEndDateTime.ToString("MM/dd/yy", CultureInfo.InvariantCulture);
                 AddFields(fields, "StartDate", startDate);
                 AddFields(fields, "EndDate", endDate);
             }

@@ -1,5 +1,6 @@
 using System;
 using System.Net;
+using System.Globalization;
 using SlimCD;
 
 namespace PelviRia
@@ -153,8 +154,8 @@ namespace PelviRia
                + Utility.and(Utility.required("SiteId", Utility.UrlEncode(siteid.ToString())))
                + Utility.and(Utility.required("Domain", Utility.UrlEncode(domain)))
                + Utility.and(Utility.required("RealmId", Utility.UrlEncode(realmId)))
-               + Utility.and(Utility.required("StartDate", Utility.UrlEncode(startdate.ToString("MM/dd/yyyy"))))
-               + Utility.and(Utility.required("EndDate", Utility.UrlEncode(enddate.ToString("MM/dd/yyyy")))));
+               + Utility.and(Utility.required("StartDate", Utility.UrlEncode(startdate.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture))))
+               + Utility.and(Utility.required("EndDate", Utility.UrlEncode(enddate.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture)))));
         }
 
         public string Serialize()
@@ -218,8 +219,8 @@ namespace PelviRia
             return Utility.parameters(
                Utility.required("username", Utility.UrlEncode(username))
                + Utility.and(Utility.defaulted("password", Utility.UrlEncode(password), ""))
-               + Utility.and(Utility.required("startdate", Utility.UrlEncode(startdate.ToString("MM/dd/yyyy"))))
-               + Utility.and(Utility.required("enddate", Utility.UrlEncode(enddate.ToString("MM/dd/yyyy"))))
+               + Utility.and(Utility.required("startdate", Utility.UrlEncode(startdate.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture))))
+               + Utility.and(Utility.required("enddate", Utility.UrlEncode(enddate.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture))))
                + Utility.and(Utility.required("siteid", Utility.UrlEncode(siteid.ToString())))
                + Utility.and(Utility.required("domain", Utility.UrlEncode(domain))));
         }

@@ -3,6 +3,7 @@ using System.Linq;
 using System.Security.Principal;
 using System.Xml.Serialization;
 using System.Collections.Generic;
+using System.Globalization;
 using TaldeTo;
 
 namespace PelviRia
@@ -198,12 +199,12 @@ namespace PelviRia
         public string AsParams()
         {
             // The "/" in a custom DateTime format is the current culture's date separator, not a
-            // literal slash. On a culture whose separator is "." the value reads month.day.year.
+            // literal slash. The invariant culture is passed so the value always reads month/day/year.
             return
             Utility.parameters(Utility.required("username", Utility.UrlEncode(username)) +
             Utility.and(Utility.defaulted("password", Utility.UrlEncode(password), "")) +
-            Utility.and(Utility.required("startdate", Utility.UrlEncode(startdate.ToString("MM/dd/yyyy")))) +
-            Utility.and(Utility.required("enddate", Utility.UrlEncode(enddate.ToString("MM/dd/yyyy")))) +
+            Utility.and(Utility.required("startdate", Utility.UrlEncode(startdate.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture)))) +
+            Utility.and(Utility.required("enddate", Utility.UrlEncode(enddate.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture)))) +
             Utility.and(Utility.required("siteid", Utility.UrlEncode(siteid.ToString()))) +
             Utility.and(Utility.required("domain", Utility.UrlEncode(domain))) +
             Utility.and(Utility.required("RealmId", Utility.UrlEncode(realmId))));
@@ -290,8 +291,8 @@ namespace PelviRia
             return
             Utility.parameters(Utility.required("username", Utility.UrlEncode(username)) +
             Utility.and(Utility.defaulted("password", Utility.UrlEncode(password), "")) +
-            Utility.and(Utility.required("startdate", Utility.UrlEncode(startdate.ToString("MM/dd/yyyy")))) +
-            Utility.and(Utility.required("enddate", Utility.UrlEncode(enddate.ToString("MM/dd/yyyy")))) +
+            Utility.and(Utility.required("startdate", Utility.UrlEncode(startdate.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture)))) +
+            Utility.and(Utility.required("enddate", Utility.UrlEncode(enddate.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture)))) +
             Utility.and(Utility.required("siteid", Utility.UrlEncode(siteid.ToString()))) +
             Utility.and(Utility.required("domain", Utility.UrlEncode(domain))) +
             Utility.and(Utility.required("RealmId", Utility.UrlEncode(realmId))) +
@@ -400,7 +401,7 @@ namespace PelviRia
             gateid = Utility.XMLExtractI(xml, "GateId");
             siteid = Utility.XMLExtractI(xml, "SiteId");
             domain = Utility.XMLExtract(xml, "Domain");
-            realmId = Utility.XMLExtract(xml, "Realmid");
+            realmId = Utility.XMLExtract(xml, "RealmId");
         }
     }
 
@@ -548,7 +549,7 @@ namespace PelviRia
             // Ids are appended to the current list rather than replacing it. Calling DeSerialize
             // on an instance that already holds ids keeps the old ones as well, so call Clear
             // first for a fresh read.
-            List<string> gateid_list = Utility.XMLExtractMulti(Utility.XMLExtract(xml, "gateids"), "int");
+            List<string> gateid_list = Utility.XMLExtractMulti(Utility.XMLExtract(xml, "GateIds"), "int");
             foreach (string k in gateid_list)
             {
                 // Each item returned by XMLExtractMulti is passed back through XMLExtractI with
@@ -801,7 +802,7 @@ namespace PelviRia
             depositDate = Utility.safe_str_to_date(Utility.XMLExtract(xml, "DepositDate"), DateTime.MinValue);
             // Ids are appended to whatever gateids already holds; Clear beforehand gives a list
             // with only the ids from this XML.
-            List<string> gateid_list = Utility.XMLExtractMulti(Utility.XMLExtract(xml, "gateids"), "int");
+            List<string> gateid_list = Utility.XMLExtractMulti(Utility.XMLExtract(xml, "GateIds"), "int");
             foreach (string k in gateid_list)
             {
                 gateids.Add(Utility.XMLExtractI(k, "int"));
