@@ -79,7 +79,7 @@ namespace PelviRia
             batchid = Utility.XMLExtractI(xml, "BatchId");
             siteid = Utility.XMLExtractI(xml, "SiteId");
             domain = Utility.XMLExtract(xml, "Domain", false, false);
-            realmId = Utility.XMLExtract(xml, "Realmid", false, false);
+            realmId = Utility.XMLExtract(xml, "RealmId", false, false);
         }
     }
 }
