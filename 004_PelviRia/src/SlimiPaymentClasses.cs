@@ -41,14 +41,14 @@ namespace PelviRia {
 
       /// <summary>
       /// Builds the query string. UserName goes through required and the rest through defaulted.
-      /// Each default is "" except for Domain, which passes its own value as the default. Every
+      /// Each default is "". Every
       /// value is URL-encoded before it is added.
       /// </summary>
       public string AsParams() {
          return SlimCD.Utility.parameters(
              SlimCD.Utility.required( "UserName", SlimCD.Utility.UrlEncode( UserName ) ) +
              SlimCD.Utility.and( SlimCD.Utility.defaulted( "Password", SlimCD.Utility.UrlEncode( Password ), "" ) ) +
-             SlimCD.Utility.and( SlimCD.Utility.defaulted( "Domain", SlimCD.Utility.UrlEncode( Domain ), Domain ) ) +
+             SlimCD.Utility.and( SlimCD.Utility.defaulted( "Domain", SlimCD.Utility.UrlEncode( Domain ), "" ) ) +
              SlimCD.Utility.and( SlimCD.Utility.defaulted( "RealmId", SlimCD.Utility.UrlEncode( RealmId ), "" ) ) +
              SlimCD.Utility.and( SlimCD.Utility.defaulted( "QBCustomerId", SlimCD.Utility.UrlEncode( QBCustomerId ), "" ) ) +
              SlimCD.Utility.and( SlimCD.Utility.defaulted( "ReferenceNumber", SlimCD.Utility.UrlEncode( ReferenceNumber ), "" ) )
