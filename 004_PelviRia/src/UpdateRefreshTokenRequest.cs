@@ -87,9 +87,10 @@ namespace PelviRia
 
                   + Utility.xml("ClientId", ClientId.ToString(), true)
                   + Utility.xml("SiteId", SiteId.ToString(), true)
+                  + Utility.xml("Domain", Domain, true)
                   + Utility.xml("RealmId", RealmId, true)
                   + Utility.xml("RefreshToken", RefreshToken, true)
-                  + Utility.xml("RefresExpires", RefreshExpires.ToString(), true)
+                  + Utility.xml("RefreshExpires", RefreshExpires.ToString(), true)
                 , false
             );
         }
