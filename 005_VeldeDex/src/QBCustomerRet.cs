@@ -641,7 +641,7 @@ namespace VeldeDex
                 //<ClassRef> ... </ClassRef>
                 ClassRef.FromXMLNode(cusRefNode, "ClassRef");
                 //<ParentRef> ... </ParentRef>
-                ParentRef.FromXML(Utility2.XMLNodeExtract(cusRefNode, "ParentRef") ?? ""); //complex type
+                ParentRef.FromXMLNode(cusRefNode, "ParentRef"); //complex type
                 //<Sublevel>0</Sublevel>
                 Sublevel = Utility2.XMLNodeExtractI(cusRefNode, "Sublevel");
                 //<CompanyName>UPS</CompanyName>
