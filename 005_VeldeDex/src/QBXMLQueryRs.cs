@@ -1,6 +1,7 @@
 using TaldeTo;
 using System;
 using System.Xml;
+using System.Globalization;
 using System.Collections.Generic;
 using QBFC16Lib;
 using PelviRia;
@@ -85,9 +86,8 @@ namespace VeldeDex
             string temp;
             double tmplong;
             temp = XMLNodeExtract(cusRefNode, fieldname);
-            // Parsing uses the current culture, so under a comma-decimal culture "12.50" may not
-            // parse as 12.5.
-            if (!double.TryParse(temp, out tmplong))
+            // Parsing uses the invariant culture, as the XML writes amounts with a dot decimal.
+            if (!double.TryParse(temp, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out tmplong))
             {
                 tmplong = 0.0;
             }
