@@ -76,6 +76,7 @@ namespace PelveTor
 						}
 						catch (Exception ex)
 						{
+							qbObj.responseMsgSet = null;
 							depositPostingResult.success = false;
 							depositPostingResult.errorMsg = ret.errorMsg = ex.Message;
 							Add2Log(enumLogLevel.ERROR11, $"Apply_Deposits(1) - Exception : {ex.Message}");
@@ -420,6 +421,7 @@ namespace PelveTor
 					ret.success = false;
 					ret.errorMsg = ex.Message;
 					Add2Log(enumLogLevel.ERROR11, $"{calledby} - Exception : {ex.Message}");
+					qbObj.CloseConnection();
 				}
 				if (ret.success)
 				{
@@ -585,6 +587,7 @@ namespace PelveTor
 					ret.success = false;
 					ret.errorMsg = ex.Message;
 					Add2Log(enumLogLevel.ERROR11, $"AddGLAccount() - Exception : {ex.Message}");
+					qbObj.CloseConnection();
 				}
 				if (ret.success)
 				{
@@ -653,6 +656,7 @@ namespace PelveTor
 					ret.success = false;
 					ret.errorMsg = ex.Message;
 					Add2Log(enumLogLevel.ERROR11, $"GetPreferences() - Exception : {ex.Message}");
+					qbObj.CloseConnection();
 				}
 				if (ret.success)
 				{
