@@ -134,6 +134,7 @@ namespace PelveTor
                         // results.success is false here, so the parse block is skipped and the
                         // loop ends.
                         conn.iteratorDone = true;//get out
+                        conn.CloseConnection();
 
                     }
 
@@ -370,7 +371,25 @@ namespace PelveTor
                             // the loop after this pass.
                             results.success = false;
                             results.errorMsg = itr.errorMsg;
+                            if (conn.iteratorActive && !string.IsNullOrEmpty(conn.iteratorId))
+                            {
+                                try
+                                {
+                                    msgSetRequest.ClearRequests();
+                                    ICustomerQuery ciStopQ = msgSetRequest.AppendCustomerQueryRq();
+                                    ciStopQ.iterator.SetValue(ENiterator.itStop);
+                                    ciStopQ.iteratorID.SetValue(conn.iteratorId);
+                                    Add2Log(enumLogLevel.DEBUG, "Load_Customer_List() - Stopping Iterator", false);
+                                    conn.SlimCDXMLDoRequests(msgSetRequest.ToXMLString());
+                                }
+                                catch { }
+                                finally
+                                {
+                                    conn.iteratorActive = false;
+                                }
+                            }
                             conn.iteratorDone = true;//get out
+                            conn.CloseConnection();
                         }
                     }
                     catch (Exception e)
@@ -399,6 +418,7 @@ namespace PelveTor
                             }
                         }
                         conn.iteratorDone = true;//get out
+                        conn.CloseConnection();
 
                     }
 
