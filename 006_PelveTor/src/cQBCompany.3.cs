@@ -87,6 +87,8 @@ namespace PelveTor
                         {
                             result.success = false;
                             result.errorMsg = iResult.errorMsg;
+                            connect.iteratorDone = true;
+                            connect.CloseConnection();
                         }
                     }
                     catch (System.Exception ex)
@@ -121,6 +123,7 @@ namespace PelveTor
                         // This ends the loop after any exception. result keeps success false and
                         // the exception message, so the parse block below is skipped.
                         connect.iteratorDone = true;
+                        connect.CloseConnection();
                     }
 
                     if (result.success)
@@ -551,6 +554,7 @@ namespace PelveTor
                         // This ends the loop after any exception, and the parse block is skipped
                         // because success is false.
                         connect.iteratorDone = true;
+                        connect.CloseConnection();
                     }
 
                     if (result.success)
