@@ -607,6 +607,7 @@ namespace PelveTor
                   result.errorMsg = "StatusCode < 0 or StatusSeverity != INFO";
                   if (!String.IsNullOrEmpty(wsResponse.StatusSeverity))
                   {
+                    result.success = false;
                     result.StatusCode = wsResponse.StatusCode;
                     result.StatusMessage = wsResponse.StatusMessage;
                     result.StatusSeverity = wsResponse.StatusSeverity;
