@@ -445,7 +445,7 @@ namespace PelveTor
                         new_obj.Created = Detail3.TimeCreated.GetValue();
                         new_obj.Modified = Detail3.TimeModified.GetValue();
                         new_obj.EditSequence = Detail3.EditSequence.GetValue();
-                        if (Detail3.TxnNumber != null) { new_obj.TxnNumber = Detail3.RefNumber.GetValue(); }
+                        if (Detail3.TxnNumber != null) { new_obj.TxnNumber = Detail3.TxnNumber.GetValue().ToString(); }
                         if (Detail3.CustomerRef != null)
                         {
                             if (Detail3.CustomerRef.ListID != null) { new_obj.CustomerId = Detail3.CustomerRef.ListID.GetValue(); }
