@@ -81,6 +81,7 @@ namespace PelveTor
                     Results.success = false;
                     Results.errorMsg = ex.Message;
                     Add2Log(enumLogLevel.ERROR, $"Add_SingleItem_SalesReceipt() - Exception : {ex.Message}");
+                    QBTxn.CloseConnection();
                 }
 
                 if (Results.success)
@@ -209,6 +210,7 @@ namespace PelveTor
                     Results.success = false;
                     Results.errorMsg = ex.Message;
                     Add2Log(enumLogLevel.ERROR, $"Add_SalesReceipt() - Exception : {ex.Message}");
+                    QBTxn.CloseConnection();
                 }
 
                 if (Results.success)
