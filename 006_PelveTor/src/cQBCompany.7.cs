@@ -62,6 +62,7 @@ namespace PelveTor
                     result.success = false;
                     result.errorMsg = ex.Message;
                     Add2Log(PelviRia.enumLogLevel.SevError, "CreateCompanyDataExtension() - Exception : " + ex.Message, false);
+                    qbc.CloseConnection();
                 }
 
                 if (result.success == true)
@@ -211,11 +212,13 @@ namespace PelveTor
                 {
                     QBResults.success = false;
                     QBResults.errorMsg = ex.Message;
+                    result.errorMsg = ex.Message;
                     Add2Log(PelviRia.enumLogLevel.SevInfo, "QueryCompanyDataExtension() - Exception : " + ex.Message, false);
+                    qbc.CloseConnection();
                 }
 
                 // Only the success path produces a parsed result. If the request throws or the
-                // connection fails, the freshly created result object is returned unchanged.
+                // connection fails, the result carries only the error details.
                 if (QBResults.success == true)
                 {
                     // Parse response from TaldeToDoRequest
@@ -231,6 +234,11 @@ namespace PelveTor
                 // end session
                 qbc.CloseConnection();
                 QBResults.IsConnectionError = true;
+                result.errorMsg = QBResults.errorMsg;
+                result.StatusCode = QBResults.StatusCode;
+                result.StatusMessage = QBResults.StatusMessage;
+                result.StatusSeverity = QBResults.StatusSeverity;
+                result.IsConnectionError = true;
             }
 
             return result;
@@ -337,6 +345,7 @@ namespace PelveTor
                     result.success = false;
                     result.errorMsg = ex.Message;
                     Add2Log(PelviRia.enumLogLevel.SevError, "AddCompanyDataExtension() - Exception : " + ex.Message, false);
+                    qbc.CloseConnection();
                 }
 
                 if (result.success == true)
@@ -435,6 +444,7 @@ namespace PelveTor
                     result.success = false;
                     result.errorMsg = ex.Message;
                     Add2Log(PelviRia.enumLogLevel.SevInfo, "UpdateCompanyDataExtension() - Exception : " + ex.Message, false);
+                    qbc.CloseConnection();
                 }
 
                 if (result.success == true)
@@ -539,6 +549,7 @@ namespace PelveTor
                     result.success = false;
                     result.errorMsg = ex.Message;
                     Add2Log(PelviRia.enumLogLevel.SevError, "Add_Service_Item() - Exception : " + ex.Message, false);
+                    qbc.CloseConnection();
                 }
 
                 if (result.success == true)
@@ -639,6 +650,7 @@ namespace PelveTor
                     result.success = false;
                     result.errorMsg = ex.Message;
                     Add2Log(PelviRia.enumLogLevel.SevError, "Add_OtherCharge_Item() - Exception : " + ex.Message, false);
+                    qbc.CloseConnection();
                 }
 
                 if (result.success == true)
@@ -734,6 +746,7 @@ namespace PelveTor
                     result.success = false;
                     result.errorMsg = ex.Message;
                     Add2Log(PelviRia.enumLogLevel.SevInfo, "Load_All_PaymentMethods() - Exception : " + ex.Message, false);
+                    qbc.CloseConnection();
                 }
 
                 if (result.success == true)
@@ -861,6 +874,7 @@ namespace PelveTor
                     result.success = false;
                     result.errorMsg = ex.Message;
                     Add2Log(PelviRia.enumLogLevel.SevError, "Load_All_SalesTaxCodes() - Exception : " + ex.Message, false);
+                    qbc.CloseConnection();
                 }
 
                 if (result.success == true)
