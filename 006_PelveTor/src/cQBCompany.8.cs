@@ -60,7 +60,7 @@ namespace PelveTor
             // The query runs with the tax-agency filter on, so a vendor id that exists but is
             // inactive or of another type is not added to the collection.
             QBObjectResults results = LoadAllVendors("QBTaxVendorExists", vendorId, true);
-            if (results.success && results.GenericObject != null)
+            if (results.success && results.GenericObject != null && ((Dictionary<string, cQBVendor>)results.GenericObject).ContainsKey(vendorId))
                 return true;
             return false;
         }
@@ -200,6 +200,7 @@ namespace PelveTor
                         // Setting iteratorDone is what ends the while loop after an exception.
                         // Without it the same failing request would be retried.
                         conn.iteratorDone = true;
+                        conn.CloseConnection();
                     }
                     if (retval.success)
                     {
@@ -411,7 +412,7 @@ namespace PelveTor
                     // This rounds paidAmount to two decimals, for example 25.456 becomes 25.46. It
                     // reassigns paidAmount, so TotalAmount, the log lines and the balance
                     // comparisons below all use the rounded figure.
-                    paidAmount = Double.Parse(String.Format("{0:0.00;0.00-;0.00}", paidAmount), System.Globalization.CultureInfo.InvariantCulture.NumberFormat);
+                    paidAmount = Double.Parse(String.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:0.00;0.00-;0.00}", paidAmount), System.Globalization.CultureInfo.InvariantCulture.NumberFormat);
                     Add2Log(PelviRia.enumLogLevel.Information, " - paidAmount (after repair) = " + paidAmount.ToString(), false);
                     ReceivePaymentAddRq.TotalAmount.SetValue(paidAmount);
 
@@ -540,6 +541,7 @@ namespace PelveTor
                     retVal.success = false;
                     retVal.errorMsg = ex.Message;
                     Add2Log(PelviRia.enumLogLevel.Information, "Apply_A_Payment_To_An_Invoice() - Exception : " + ex.Message, false);
+                    conn.CloseConnection();
                 }
 
                 // The response set is already held on conn, so it is parsed after the session has
@@ -614,6 +616,7 @@ namespace PelveTor
                     retVal.success = false;
                     retVal.errorMsg = ex.Message;
                     Add2Log(PelviRia.enumLogLevel.Trace, "VerifyPmtTxnReadyForDeposit() - Exception : " + ex.Message, false);
+                    conn.CloseConnection();
                 }
 
                 if (retVal.success)
