@@ -192,6 +192,7 @@ namespace PelveTor
 
             // Any exception ends the loop after this pass.
             qbc.iteratorDone = true;
+            qbc.CloseConnection();
           }
 
           if (result.success)
@@ -424,6 +425,7 @@ namespace PelveTor
             result.errorMsg = ex.Message;
 
             Add2Log(enumLogLevel.Error, "InvoiceAddItem() - Exception : " + ex.Message);
+            qbc.CloseConnection();
           }
 
           // A response counts as a success only with a Detail and either code 0 or severity INFO,
@@ -575,6 +577,7 @@ namespace PelveTor
           {
             result.success = false;
             result.errorMsg = ex.Message;
+            qbc.CloseConnection();
           }
 
           if (result.success)

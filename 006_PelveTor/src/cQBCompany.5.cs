@@ -124,6 +124,7 @@ namespace PelveTor
                     qbresults.success = false;
                     qbresults.errorMsg = ex.Message;
                     Add2Log(enumLogLevel.ELL_Minimal, "VerifySalesReceiptExistsInQuickBooks() - Exception : " + ex.Message);
+                    qbConnection.CloseConnection();
                 }
 
                 if (qbresults.success)
@@ -297,6 +298,7 @@ namespace PelveTor
                         // This ends the while loop. Without it, the next pass would retry with the
                         // same iterator state.
                         qbConnection.iteratorDone = true;
+                        qbConnection.CloseConnection();
                     }
 
                     if (results.success)

@@ -43,6 +43,7 @@ namespace PelveTor
                     result.success = false;
                     result.errorMsg = ex.Message;
                     Add2Log(enumLogLevel.WARNING, "VerifyPmtTxnExistsInQuickBooks() - Exception : " + ex.Message);
+                    qbConn.CloseConnection();
                 }
                 // Parsing runs only when the request went through without an exception; otherwise
                 // the exception message is returned as errorMsg.
@@ -99,6 +100,7 @@ namespace PelveTor
                     result.success = false;
                     result.errorMsg = ex.Message;
                     Add2Log(enumLogLevel.WARNING, "GetPmtTxnLineId() - Exception : " + ex.Message);
+                    qbConn.CloseConnection();
                 }
                 // Parsing runs only when the request went through without an exception.
                 if (result.success)
@@ -645,6 +647,7 @@ namespace PelveTor
                     result.success = false;
                     result.errorMsg = ex.Message;
                     Add2Log(enumLogLevel.WARNING, "Apply_A_Payment_To_A_SalesReceipt() - Exception : " + ex.Message);
+                    qbConn.CloseConnection();
                 }
                 if (result.success)
                 {

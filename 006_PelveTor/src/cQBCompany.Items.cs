@@ -369,6 +369,7 @@ namespace PelveTor {
                     lRetVal.success = false;
                     lRetVal.errorMsg = exc.Message;
                     Add2Log(enumLogLevel.error, "Load_All_SalesTaxCode_Items() - Exception : " + exc.Message, false);
+                    PelveTor.CloseConnection();
                 }
                 if (lRetVal.success) {
                    // The parse result replaces the connection result, so the caller sees the
@@ -518,6 +519,7 @@ namespace PelveTor {
                     lRetVal.success = false;
                     lRetVal.errorMsg = exc.Message;
                     Add2Log(enumLogLevel.error, "CompanyDataExtensionExists() - Exception : " + exc.Message, false);
+                    QB.CloseConnection();
                 }
 
                 if (lRetVal.success) {

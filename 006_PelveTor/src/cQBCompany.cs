@@ -537,6 +537,7 @@ namespace PelveTor
                     detailResult.errorMsg = ex.Message;
 
                     Add2Log(PelviRia.enumLogLevel.ERROR, "Load_Company_Info() - Exception : " + ex.Message);
+                    qbc.CloseConnection();
                 }
 
                 if (detailResult.success)
