@@ -312,7 +312,7 @@ namespace PelveTor
                             // Billing address
                             VeldeDex.QBCustomerRetBillAddress address = new VeldeDex.QBCustomerRetBillAddress();
                             address.FromXMLNode(node, "BillAddress");
-                            if (address != null)
+                            if (node.SelectSingleNode("BillAddress") != null)
                             {
                                 thisCustomer.Street1 = address.Addr1 ?? "";
                                 thisCustomer.Street2 = address.Addr2 ?? "";
@@ -468,19 +468,19 @@ namespace PelveTor
                     (String.Compare(this.Name.Trim(), this.Street2.Trim(), true) != 0) &&
                     (String.Compare(this.CompanyName.Trim(), this.Street2.Trim(), true) != 0) &&
                     (String.Compare(name_address.Trim(),this.Street2.Trim(),true)!=0)))
-                    test_address += (" " + this.Street2).Trim();
+                    test_address += " " + this.Street2.Trim();
                 if ((!String.IsNullOrWhiteSpace(this.Street3)) &&
                     ((String.Compare(this.FullName.Trim(), this.Street3.Trim(), true) != 0) &&
                     (String.Compare(this.Name.Trim(), this.Street3.Trim(), true) != 0) &&
                     (String.Compare(this.CompanyName.Trim(), this.Street3.Trim(), true) != 0) &&
                     (String.Compare(name_address.Trim(),this.Street3.Trim(),true)!=0)))
-                    test_address += (" " + this.Street3).Trim();
+                    test_address += " " + this.Street3.Trim();
                 if ((!String.IsNullOrWhiteSpace(this.Street4)) &&
                     ((String.Compare(this.FullName.Trim(), this.Street4.Trim(), true) != 0) &&
                     (String.Compare(this.Name.Trim(), this.Street4.Trim(), true) != 0) &&
                     (String.Compare(this.CompanyName.Trim(), this.Street4.Trim(), true) != 0) &&
                     (String.Compare(name_address.Trim(),this.Street4.Trim(),true)!=0)))
-                    test_address += (" " + this.Street4).Trim();
+                    test_address += " " + this.Street4.Trim();
                 if (!String.IsNullOrWhiteSpace(test_address))
                     result.Address = test_address.Trim();
                 // The postal code is taken as is, even when every street line was dropped.
