@@ -143,8 +143,8 @@ namespace RalriRex
                 "\r\n" +
                 cSharedUtilities.xml("ProxyIP", proxy_ip, tab, 0) + "\r\n" +
                 cSharedUtilities.xml("ProxyPort", proxy_port.ToString(), tab, 0) + "\r\n" +
-                cSharedUtilities.xml("ProxyUsername", proxy_username, tab, 0) + "\r\n" +
-                cSharedUtilities.xml("ProxyPassword", proxy_password, tab, 0) + "\r\n" +
+                cSharedUtilities.xml("ProxyUsername", cSharedUtilities.Encrypt(proxy_username ?? ""), tab, 0) + "\r\n" +
+                cSharedUtilities.xml("ProxyPassword", cSharedUtilities.Encrypt(proxy_password ?? ""), tab, 0) + "\r\n" +
                 cSharedUtilities.xml("ProxyPreConfig", (proxy_preconfig) ? "Y" : "N", tab, 0) + "\r\n";
 
             String ClientXML = "\r\n" +
@@ -249,8 +249,8 @@ namespace RalriRex
             Allow_Launcher_Movement = (cSharedUtilities.XMLExtract(xml, "Allow_Launcher_Movement", "N") == "Y") ? true : false;
             proxy_ip = cSharedUtilities.XMLExtract(xml, "ProxyIP", "");
             proxy_port = cSharedUtilities.safe_str_to_int(cSharedUtilities.XMLExtract(xml, "ProxyPort", "0"), 0);
-            // Proxy credentials are passed through Decrypt on read, but ToXML writes them as they
-            // are held in memory.
+            // Proxy credentials are written encrypted by ToXML and passed through Decrypt on
+            // read.
             proxy_username = cSharedUtilities.Decrypt(cSharedUtilities.XMLExtract(xml, "ProxyUsername", ""));
             proxy_password = cSharedUtilities.Decrypt(cSharedUtilities.XMLExtract(xml, "ProxyPassword", ""));
             proxy_preconfig = cSharedUtilities.safe_str_to_bool(cSharedUtilities.XMLExtract(xml, "ProxyPreConfig", "N"), false);
