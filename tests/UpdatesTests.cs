@@ -65,5 +65,11 @@ namespace Tests
         {
             Assert.Equal(cUpdatesXML.VersionUpdateStatus.Required, Load(Entry(Ver(2), "Yes"), Entry(Ver(1), "No")).CheckForUpdates());
         }
+
+        [Fact]
+        public void CheckForUpdates_NewerOptionalBeforeNewerRequired_Required()
+        {
+            Assert.Equal(cUpdatesXML.VersionUpdateStatus.Required, Load(Entry(Ver(2), "No"), Entry(Ver(1), "Yes")).CheckForUpdates());
+        }
     }
 }
