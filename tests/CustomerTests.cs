@@ -79,7 +79,7 @@ namespace Tests
 
         static XElement Customer(string id, string name, double balance) => new XElement("CustomerRet", new XElement("ListID", id), new XElement("EditSequence", "1"),
             new XElement("Name", name), new XElement("FullName", name), new XElement("IsActive", "true"), new XElement("FirstName", name.Split(' ')[0]),
-            new XElement("LastName", name.Split(' ')[1]), new XElement("Email", name.Split(' ')[0].ToLower() + "@example.test"),
+            new XElement("LastName", name.Split(' ')[1]), new XElement("Email", name.Split(' ')[0].ToLower() + "@example.test"), new XElement("AccountNumber", name.Split(' ')[0].ToUpper() + "-7"),
             new XElement("Balance", balance.ToString("0.00")), new XElement("TotalBalance", balance.ToString("0.00")));
 
         static XElement Invoice(string txn, string customer, string number, double amount) => new XElement("InvoiceRet", new XElement("TxnID", txn), new XElement("EditSequence", "1"),
@@ -241,6 +241,15 @@ namespace Tests
             Assert.DoesNotContain(StoredCards(Acme), p => p.Id == first);
             Assert.Empty(flow.Controls.Find("pnlPaymentSource_" + first, true));
             Assert.Single(flow.Controls.OfType<Panel>());
+        }
+
+        [Fact]
+        public void CustomerList_SearchByCustomerNumber_FindsThatCustomer()
+        {
+            var list = CustomerList();
+            Get<TextBox>(list, "txtCustomerPaymentsFindByCustomerNumber").Text = "cole-7";
+            Get<Button>(list, "btnCustomerPaymentsSearch").PerformClick();
+            Assert.Equal(Cole, Get<DataGridView>(list, "gridCustomerPayments").Rows.Cast<DataGridViewRow>().Single().Cells[0].Value);
         }
 
         [Fact]
