@@ -89,6 +89,21 @@ namespace Tests
         }
 
         [Fact]
+        public void DepositsRequest_OnACultureWithDotDates_SendsMonthDayYearWithSlashes()
+        {
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            try
+            {
+                var form = System.Web.HttpUtility.ParseQueryString(
+                    new GetDepositsRequest("demo", "demo123", 2001, "QBD", "R-1", new DateTime(2026, 3, 4), new DateTime(2026, 3, 5)).AsParams());
+                Assert.Equal("03/04/2026", form["startdate"]);
+                Assert.Equal("03/05/2026", form["enddate"]);
+            }
+            finally { System.Threading.Thread.CurrentThread.CurrentCulture = culture; }
+        }
+
+        [Fact]
         public void Options_NamingAnAccountMissingFromQuickBooks_FailValidateDepositOptions()
         {
             var frm = MapAccounts();
