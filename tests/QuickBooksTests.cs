@@ -24,7 +24,7 @@ namespace Tests
   <CustomerRet><ListID>C1</ListID><EditSequence>1</EditSequence><Name>Acme</Name><FullName>Acme</FullName><IsActive>true</IsActive><Balance>1000.00</Balance><TotalBalance>1500.00</TotalBalance></CustomerRet>
   <CustomerRet><ListID>C2</ListID><EditSequence>1</EditSequence><Name>Job</Name><FullName>Acme:Job</FullName><IsActive>true</IsActive><ParentRef><ListID>C1</ListID><FullName>Acme</FullName></ParentRef><Balance>500.00</Balance><TotalBalance>500.00</TotalBalance></CustomerRet>
   <CustomerRet><ListID>C3</ListID><EditSequence>1</EditSequence><Name>Old Co</Name><FullName>Old Co</FullName><IsActive>false</IsActive></CustomerRet>
-  <CustomerRet><ListID>C4</ListID><EditSequence>1</EditSequence><Name>Bell</Name><FullName>Bell</FullName><IsActive>true</IsActive><Balance>0.00</Balance></CustomerRet>
+  <CustomerRet><ListID>C4</ListID><EditSequence>1</EditSequence><Name>Bell</Name><FullName>Bell</FullName><IsActive>true</IsActive><ShipAddress><Addr1>5 Oak Rd</Addr1><Addr2>Unit 2</Addr2><City>Lakeview</City><PostalCode>55003</PostalCode></ShipAddress><Balance>0.00</Balance></CustomerRet>
   <InvoiceRet><TxnID>N1</TxnID><TimeCreated>2024-05-02T10:00:00</TimeCreated><TimeModified>2024-05-02T10:00:00</TimeModified><EditSequence>1</EditSequence><CustomerRef><ListID>C1</ListID><FullName>Acme</FullName></CustomerRef><TxnDate>2024-05-02</TxnDate><RefNumber>1001</RefNumber><Subtotal>1000.00</Subtotal><AppliedAmount>0.00</AppliedAmount><BalanceRemaining>1000.00</BalanceRemaining><IsPaid>false</IsPaid>
     <InvoiceLineRet><TxnLineID>L1</TxnLineID><ItemRef><ListID>I1</ListID><FullName>Design</FullName></ItemRef><Quantity>10</Quantity><Rate>100.00</Rate><Amount>1000.00</Amount></InvoiceLineRet></InvoiceRet>
   <InvoiceRet><TxnID>N2</TxnID><TimeCreated>2024-05-03T10:00:00</TimeCreated><TimeModified>2024-05-03T10:00:00</TimeModified><EditSequence>1</EditSequence><CustomerRef><ListID>C2</ListID><FullName>Acme:Job</FullName></CustomerRef><TxnDate>2024-05-03</TxnDate><RefNumber>1002</RefNumber><Subtotal>500.00</Subtotal><BalanceRemaining>500.00</BalanceRemaining><IsPaid>false</IsPaid></InvoiceRet>
@@ -97,6 +97,16 @@ namespace Tests
         }
 
         [Fact]
+        public void CustomerWithOnlyAShippingAddressGivesItToTheCard()
+        {
+            Assert.True(qb.Load_All_Customers().success);
+            var card = qb.Customers["C4"].ToSimplifiedCustomer();
+
+            Assert.Equal("5 Oak Rd Unit 2", card.Address);
+            Assert.Equal("55003", card.Zip);
+        }
+
+        [Fact]
         public void PaymentExistsCheckFindsOnlyRecordedPayments()
         {
             string payment = PayAcme(100);
@@ -104,6 +114,17 @@ namespace Tests
             Assert.True(qb.VerifyPmtTxnExistsInQuickBooks(payment).success);
             Assert.False(qb.VerifyPmtTxnExistsInQuickBooks("NO-SUCH-TXN").success);
             Assert.True(qb.VerifyPmtTxnReadyForDeposit(payment).success);
+        }
+
+        [Fact]
+        public void PaymentUnderACommaDecimalCultureKeepsItsAmount()
+        {
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            try { PayAcme(25.46); }
+            finally { System.Threading.Thread.CurrentThread.CurrentCulture = culture; }
+
+            Assert.Equal(974.54, qb.Load_An_Invoice("N1", false).BalanceRemaining, 2);
         }
 
         [Fact]
