@@ -61,12 +61,11 @@ namespace PelviRia
 		//-------------------------------------------------------
 		public string AsParams() {
 			// UserName is the only field passed to required; the others go through defaulted with
-			// a fallback, "0" for the numeric GateId and "" for the string fields apart from
-			// Domain.
+			// a fallback, "0" for the numeric GateId and "" for the string fields.
 			return Utility.parameters(
 				Utility.required("UserName", Utility.UrlEncode(UserName)) +
 				Utility.and(Utility.defaulted("Password", Utility.UrlEncode(Password), "")) +
-				Utility.and(Utility.defaulted("Domain", Utility.UrlEncode(Domain), Domain)) +
+				Utility.and(Utility.defaulted("Domain", Utility.UrlEncode(Domain), "")) +
 				Utility.and(Utility.defaulted("RealmId", Utility.UrlEncode(RealmId), "")) +
 				Utility.and(Utility.defaulted("QBCustomerId", Utility.UrlEncode(QBCustomerId), "")) +
 				Utility.and(Utility.defaulted("Last4", Utility.UrlEncode(Last4), "")) +
@@ -288,12 +287,12 @@ namespace PelviRia
 			return Utility.parameters(
 				Utility.required("UserName", Utility.UrlEncode(UserName)) +
 				Utility.and(Utility.defaulted("Password", Utility.UrlEncode(Password), "")) +
-				Utility.and(Utility.defaulted("Domain", Utility.UrlEncode(Domain), Domain)) +
+				Utility.and(Utility.defaulted("Domain", Utility.UrlEncode(Domain), "")) +
 				Utility.and(Utility.defaulted("RealmId", Utility.UrlEncode(RealmId), "")));
 		}
 		//-------------------------------------------------------
 		public string Serialize() {
-			return Utility.xml("CreateCustomerPaySourceRequest",
+			return Utility.xml("GetCompanyCustomerPaySourceListRequest",
 				Utility.xml("UserName", UserName, true) +
 				Utility.xml("Password", Password, true) +
 				Utility.xml("Domain", Domain, true) +
@@ -415,7 +414,7 @@ namespace PelviRia
 		public string Serialize() {
 			// Id, Priority and Gateid are written as their ToString text, the form Deserialize
 			// reads back with XMLExtractI.
-			return Utility.xml("PaySourceRecordData",
+			return Utility.xml("CustomerPaySourceData",
 				Utility.xml("Id", Id.ToString(), true) +
 				Utility.xml("QBCustomerId", QBCustomerId, true) +
 				Utility.xml("Priority", Priority.ToString(), true) +
@@ -476,13 +475,13 @@ namespace PelviRia
 			return Utility.parameters(
 				Utility.required("UserName", Utility.UrlEncode(UserName)) +
 				Utility.and(Utility.defaulted("Password", Utility.UrlEncode(Password), "")) +
-				Utility.and(Utility.defaulted("Domain", Utility.UrlEncode(Domain), Domain)) +
+				Utility.and(Utility.defaulted("Domain", Utility.UrlEncode(Domain), "")) +
 				Utility.and(Utility.defaulted("RealmId", Utility.UrlEncode(RealmId), "")) +
 				Utility.and(Utility.defaulted("QBCustomerId", Utility.UrlEncode(QBCustomerId), "")));
 		}
 		//-------------------------------------------------------
 		public string Serialize() {
-			return Utility.xml("CreateCustomerPaySourceRequest",
+			return Utility.xml("GetCustomerPaySourceListRequest",
 				Utility.xml("UserName", UserName, true) +
 				Utility.xml("Password", Password, true) +
 				Utility.xml("Domain", Domain, true) +

@@ -124,6 +124,7 @@ namespace PelveTor
                     qbresults.success = false;
                     qbresults.errorMsg = ex.Message;
                     Add2Log(enumLogLevel.ELL_Minimal, "VerifySalesReceiptExistsInQuickBooks() - Exception : " + ex.Message);
+                    qbConnection.CloseConnection();
                 }
 
                 if (qbresults.success)
@@ -297,6 +298,7 @@ namespace PelveTor
                         // This ends the while loop. Without it, the next pass would retry with the
                         // same iterator state.
                         qbConnection.iteratorDone = true;
+                        qbConnection.CloseConnection();
                     }
 
                     if (results.success)
@@ -445,7 +447,7 @@ namespace PelveTor
                         new_obj.Created = Detail3.TimeCreated.GetValue();
                         new_obj.Modified = Detail3.TimeModified.GetValue();
                         new_obj.EditSequence = Detail3.EditSequence.GetValue();
-                        if (Detail3.TxnNumber != null) { new_obj.TxnNumber = Detail3.RefNumber.GetValue(); }
+                        if (Detail3.TxnNumber != null) { new_obj.TxnNumber = Detail3.TxnNumber.GetValue().ToString(); }
                         if (Detail3.CustomerRef != null)
                         {
                             if (Detail3.CustomerRef.ListID != null) { new_obj.CustomerId = Detail3.CustomerRef.ListID.GetValue(); }
