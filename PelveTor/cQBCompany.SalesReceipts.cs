@@ -436,134 +436,134 @@ namespace PelveTor
                 {
                     Add2Log(enumLogLevel.ELL_Verbose, "Load_All_SalesReceipts() - SalesReceipt " + (i + 1).ToString() + " of " + DetailList.Count.ToString());
 
-                    ISalesReceiptRet Detail3 = (ISalesReceiptRet)DetailList.GetAt(i);
+                    ISalesReceiptRet salesReceiptRet = (ISalesReceiptRet)DetailList.GetAt(i);
                     // Null entries are skipped, so the returned list can be shorter than
                     // DetailList.Count.
-                    if (Detail3 != null)
+                    if (salesReceiptRet != null)
                     {
                         cQBSalesReceipt new_obj = new cQBSalesReceipt();
 
-                        new_obj.TxnID = Detail3.TxnID.GetValue();
-                        new_obj.Created = Detail3.TimeCreated.GetValue();
-                        new_obj.Modified = Detail3.TimeModified.GetValue();
-                        new_obj.EditSequence = Detail3.EditSequence.GetValue();
-                        if (Detail3.TxnNumber != null) { new_obj.TxnNumber = Detail3.TxnNumber.GetValue().ToString(); }
-                        if (Detail3.CustomerRef != null)
+                        new_obj.TxnID = salesReceiptRet.TxnID.GetValue();
+                        new_obj.Created = salesReceiptRet.TimeCreated.GetValue();
+                        new_obj.Modified = salesReceiptRet.TimeModified.GetValue();
+                        new_obj.EditSequence = salesReceiptRet.EditSequence.GetValue();
+                        if (salesReceiptRet.TxnNumber != null) { new_obj.TxnNumber = salesReceiptRet.TxnNumber.GetValue().ToString(); }
+                        if (salesReceiptRet.CustomerRef != null)
                         {
-                            if (Detail3.CustomerRef.ListID != null) { new_obj.CustomerId = Detail3.CustomerRef.ListID.GetValue(); }
-                            if (Detail3.CustomerRef.FullName != null) { new_obj.CustomerName = Detail3.CustomerRef.FullName.GetValue(); }
+                            if (salesReceiptRet.CustomerRef.ListID != null) { new_obj.CustomerId = salesReceiptRet.CustomerRef.ListID.GetValue(); }
+                            if (salesReceiptRet.CustomerRef.FullName != null) { new_obj.CustomerName = salesReceiptRet.CustomerRef.FullName.GetValue(); }
                         }
-                        if (Detail3.ClassRef != null)
+                        if (salesReceiptRet.ClassRef != null)
                         {
-                            if (Detail3.ClassRef.ListID != null) { new_obj.ClassId = Detail3.ClassRef.ListID.GetValue(); }
-                            if (Detail3.ClassRef.FullName != null) { new_obj.ClassName = Detail3.ClassRef.FullName.GetValue(); }
+                            if (salesReceiptRet.ClassRef.ListID != null) { new_obj.ClassId = salesReceiptRet.ClassRef.ListID.GetValue(); }
+                            if (salesReceiptRet.ClassRef.FullName != null) { new_obj.ClassName = salesReceiptRet.ClassRef.FullName.GetValue(); }
                         }
-                        new_obj.TxnDate = Detail3.TxnDate.GetValue();
-                        if (Detail3.RefNumber != null) { new_obj.RefNumber = Detail3.RefNumber.GetValue(); }
+                        new_obj.TxnDate = salesReceiptRet.TxnDate.GetValue();
+                        if (salesReceiptRet.RefNumber != null) { new_obj.RefNumber = salesReceiptRet.RefNumber.GetValue(); }
 
                         // BillAddress is preferred. BillAddressBlock is used only when BillAddress
                         // is absent, and it supplies street lines only, so city, state, postal
                         // code, country and note stay unset.
-                        if (Detail3.BillAddress != null)
+                        if (salesReceiptRet.BillAddress != null)
                         {
-                            if (Detail3.BillAddress.Addr1 != null) { new_obj.BillingStreet1 = Detail3.BillAddress.Addr1.GetValue(); }
-                            if (Detail3.BillAddress.Addr2 != null) { new_obj.BillingStreet2 = Detail3.BillAddress.Addr2.GetValue(); }
-                            if (Detail3.BillAddress.Addr3 != null) { new_obj.BillingStreet3 = Detail3.BillAddress.Addr3.GetValue(); }
-                            if (Detail3.BillAddress.Addr4 != null) { new_obj.BillingStreet4 = Detail3.BillAddress.Addr4.GetValue(); }
-                            if (Detail3.BillAddress.Addr5 != null) { new_obj.BillingStreet5 = Detail3.BillAddress.Addr5.GetValue(); }
-                            if (Detail3.BillAddress.City != null) { new_obj.BillingCity = Detail3.BillAddress.City.GetValue(); }
-                            if (Detail3.BillAddress.State != null) { new_obj.BillingState = Detail3.BillAddress.State.GetValue(); }
-                            if (Detail3.BillAddress.PostalCode != null) { new_obj.BillingPostalCode = Detail3.BillAddress.PostalCode.GetValue(); }
-                            if (Detail3.BillAddress.Country != null) { new_obj.BillingCountry = Detail3.BillAddress.Country.GetValue(); }
-                            if (Detail3.BillAddress.Note != null) { new_obj.BillingNote = Detail3.BillAddress.Note.GetValue(); }
+                            if (salesReceiptRet.BillAddress.Addr1 != null) { new_obj.BillingStreet1 = salesReceiptRet.BillAddress.Addr1.GetValue(); }
+                            if (salesReceiptRet.BillAddress.Addr2 != null) { new_obj.BillingStreet2 = salesReceiptRet.BillAddress.Addr2.GetValue(); }
+                            if (salesReceiptRet.BillAddress.Addr3 != null) { new_obj.BillingStreet3 = salesReceiptRet.BillAddress.Addr3.GetValue(); }
+                            if (salesReceiptRet.BillAddress.Addr4 != null) { new_obj.BillingStreet4 = salesReceiptRet.BillAddress.Addr4.GetValue(); }
+                            if (salesReceiptRet.BillAddress.Addr5 != null) { new_obj.BillingStreet5 = salesReceiptRet.BillAddress.Addr5.GetValue(); }
+                            if (salesReceiptRet.BillAddress.City != null) { new_obj.BillingCity = salesReceiptRet.BillAddress.City.GetValue(); }
+                            if (salesReceiptRet.BillAddress.State != null) { new_obj.BillingState = salesReceiptRet.BillAddress.State.GetValue(); }
+                            if (salesReceiptRet.BillAddress.PostalCode != null) { new_obj.BillingPostalCode = salesReceiptRet.BillAddress.PostalCode.GetValue(); }
+                            if (salesReceiptRet.BillAddress.Country != null) { new_obj.BillingCountry = salesReceiptRet.BillAddress.Country.GetValue(); }
+                            if (salesReceiptRet.BillAddress.Note != null) { new_obj.BillingNote = salesReceiptRet.BillAddress.Note.GetValue(); }
                         }
-                        else if (Detail3.BillAddressBlock != null)
+                        else if (salesReceiptRet.BillAddressBlock != null)
                         {
-                            if (Detail3.BillAddressBlock.Addr1 != null) { new_obj.BillingStreet1 = Detail3.BillAddressBlock.Addr1.GetValue(); }
-                            if (Detail3.BillAddressBlock.Addr2 != null) { new_obj.BillingStreet2 = Detail3.BillAddressBlock.Addr2.GetValue(); }
-                            if (Detail3.BillAddressBlock.Addr3 != null) { new_obj.BillingStreet3 = Detail3.BillAddressBlock.Addr3.GetValue(); }
-                            if (Detail3.BillAddressBlock.Addr4 != null) { new_obj.BillingStreet4 = Detail3.BillAddressBlock.Addr4.GetValue(); }
-                            if (Detail3.BillAddressBlock.Addr5 != null) { new_obj.BillingStreet5 = Detail3.BillAddressBlock.Addr5.GetValue(); }
+                            if (salesReceiptRet.BillAddressBlock.Addr1 != null) { new_obj.BillingStreet1 = salesReceiptRet.BillAddressBlock.Addr1.GetValue(); }
+                            if (salesReceiptRet.BillAddressBlock.Addr2 != null) { new_obj.BillingStreet2 = salesReceiptRet.BillAddressBlock.Addr2.GetValue(); }
+                            if (salesReceiptRet.BillAddressBlock.Addr3 != null) { new_obj.BillingStreet3 = salesReceiptRet.BillAddressBlock.Addr3.GetValue(); }
+                            if (salesReceiptRet.BillAddressBlock.Addr4 != null) { new_obj.BillingStreet4 = salesReceiptRet.BillAddressBlock.Addr4.GetValue(); }
+                            if (salesReceiptRet.BillAddressBlock.Addr5 != null) { new_obj.BillingStreet5 = salesReceiptRet.BillAddressBlock.Addr5.GetValue(); }
                         }
 
                         // Same rule as billing: ShipAddressBlock is a fallback that fills only the
                         // five street lines.
-                        if (Detail3.ShipAddress != null)
+                        if (salesReceiptRet.ShipAddress != null)
                         {
-                            if (Detail3.ShipAddress.Addr1 != null) { new_obj.ShippingStreet1 = Detail3.ShipAddress.Addr1.GetValue(); }
-                            if (Detail3.ShipAddress.Addr2 != null) { new_obj.ShippingStreet2 = Detail3.ShipAddress.Addr2.GetValue(); }
-                            if (Detail3.ShipAddress.Addr3 != null) { new_obj.ShippingStreet3 = Detail3.ShipAddress.Addr3.GetValue(); }
-                            if (Detail3.ShipAddress.Addr4 != null) { new_obj.ShippingStreet4 = Detail3.ShipAddress.Addr4.GetValue(); }
-                            if (Detail3.ShipAddress.Addr5 != null) { new_obj.ShippingStreet5 = Detail3.ShipAddress.Addr5.GetValue(); }
-                            if (Detail3.ShipAddress.City != null) { new_obj.ShippingCity = Detail3.ShipAddress.City.GetValue(); }
-                            if (Detail3.ShipAddress.State != null) { new_obj.ShippingState = Detail3.ShipAddress.State.GetValue(); }
-                            if (Detail3.ShipAddress.PostalCode != null) { new_obj.ShippingPostalCode = Detail3.ShipAddress.PostalCode.GetValue(); }
-                            if (Detail3.ShipAddress.Country != null) { new_obj.ShippingCountry = Detail3.ShipAddress.Country.GetValue(); }
-                            if (Detail3.ShipAddress.Note != null) { new_obj.ShippingNote = Detail3.ShipAddress.Note.GetValue(); }
+                            if (salesReceiptRet.ShipAddress.Addr1 != null) { new_obj.ShippingStreet1 = salesReceiptRet.ShipAddress.Addr1.GetValue(); }
+                            if (salesReceiptRet.ShipAddress.Addr2 != null) { new_obj.ShippingStreet2 = salesReceiptRet.ShipAddress.Addr2.GetValue(); }
+                            if (salesReceiptRet.ShipAddress.Addr3 != null) { new_obj.ShippingStreet3 = salesReceiptRet.ShipAddress.Addr3.GetValue(); }
+                            if (salesReceiptRet.ShipAddress.Addr4 != null) { new_obj.ShippingStreet4 = salesReceiptRet.ShipAddress.Addr4.GetValue(); }
+                            if (salesReceiptRet.ShipAddress.Addr5 != null) { new_obj.ShippingStreet5 = salesReceiptRet.ShipAddress.Addr5.GetValue(); }
+                            if (salesReceiptRet.ShipAddress.City != null) { new_obj.ShippingCity = salesReceiptRet.ShipAddress.City.GetValue(); }
+                            if (salesReceiptRet.ShipAddress.State != null) { new_obj.ShippingState = salesReceiptRet.ShipAddress.State.GetValue(); }
+                            if (salesReceiptRet.ShipAddress.PostalCode != null) { new_obj.ShippingPostalCode = salesReceiptRet.ShipAddress.PostalCode.GetValue(); }
+                            if (salesReceiptRet.ShipAddress.Country != null) { new_obj.ShippingCountry = salesReceiptRet.ShipAddress.Country.GetValue(); }
+                            if (salesReceiptRet.ShipAddress.Note != null) { new_obj.ShippingNote = salesReceiptRet.ShipAddress.Note.GetValue(); }
                         }
-                        else if (Detail3.ShipAddressBlock != null)
+                        else if (salesReceiptRet.ShipAddressBlock != null)
                         {
-                            if (Detail3.ShipAddressBlock.Addr1 != null) { new_obj.ShippingStreet1 = Detail3.ShipAddressBlock.Addr1.GetValue(); }
-                            if (Detail3.ShipAddressBlock.Addr2 != null) { new_obj.ShippingStreet2 = Detail3.ShipAddressBlock.Addr2.GetValue(); }
-                            if (Detail3.ShipAddressBlock.Addr3 != null) { new_obj.ShippingStreet3 = Detail3.ShipAddressBlock.Addr3.GetValue(); }
-                            if (Detail3.ShipAddressBlock.Addr4 != null) { new_obj.ShippingStreet4 = Detail3.ShipAddressBlock.Addr4.GetValue(); }
-                            if (Detail3.ShipAddressBlock.Addr5 != null) { new_obj.ShippingStreet5 = Detail3.ShipAddressBlock.Addr5.GetValue(); }
+                            if (salesReceiptRet.ShipAddressBlock.Addr1 != null) { new_obj.ShippingStreet1 = salesReceiptRet.ShipAddressBlock.Addr1.GetValue(); }
+                            if (salesReceiptRet.ShipAddressBlock.Addr2 != null) { new_obj.ShippingStreet2 = salesReceiptRet.ShipAddressBlock.Addr2.GetValue(); }
+                            if (salesReceiptRet.ShipAddressBlock.Addr3 != null) { new_obj.ShippingStreet3 = salesReceiptRet.ShipAddressBlock.Addr3.GetValue(); }
+                            if (salesReceiptRet.ShipAddressBlock.Addr4 != null) { new_obj.ShippingStreet4 = salesReceiptRet.ShipAddressBlock.Addr4.GetValue(); }
+                            if (salesReceiptRet.ShipAddressBlock.Addr5 != null) { new_obj.ShippingStreet5 = salesReceiptRet.ShipAddressBlock.Addr5.GetValue(); }
                         }
 
-                        if (Detail3.IsPending != null) { new_obj.IsPending = Detail3.IsPending.GetValue(); }
-                        if (Detail3.CheckNumber != null) { new_obj.CheckNumber = Detail3.CheckNumber.GetValue(); }
-                        if (Detail3.PaymentMethodRef != null)
+                        if (salesReceiptRet.IsPending != null) { new_obj.IsPending = salesReceiptRet.IsPending.GetValue(); }
+                        if (salesReceiptRet.CheckNumber != null) { new_obj.CheckNumber = salesReceiptRet.CheckNumber.GetValue(); }
+                        if (salesReceiptRet.PaymentMethodRef != null)
                         {
-                            if (Detail3.PaymentMethodRef.ListID != null) { new_obj.PaymentMethodId = Detail3.PaymentMethodRef.ListID.GetValue(); }
-                            if (Detail3.PaymentMethodRef.FullName != null) { new_obj.PaymentMethodName = Detail3.PaymentMethodRef.FullName.GetValue(); }
+                            if (salesReceiptRet.PaymentMethodRef.ListID != null) { new_obj.PaymentMethodId = salesReceiptRet.PaymentMethodRef.ListID.GetValue(); }
+                            if (salesReceiptRet.PaymentMethodRef.FullName != null) { new_obj.PaymentMethodName = salesReceiptRet.PaymentMethodRef.FullName.GetValue(); }
                         }
-                        if (Detail3.DueDate != null) { new_obj.DueDate = Detail3.DueDate.GetValue(); }
-                        if (Detail3.SalesRepRef != null)
+                        if (salesReceiptRet.DueDate != null) { new_obj.DueDate = salesReceiptRet.DueDate.GetValue(); }
+                        if (salesReceiptRet.SalesRepRef != null)
                         {
-                            if (Detail3.SalesRepRef.ListID != null) { new_obj.SalesRepId = Detail3.SalesRepRef.ListID.GetValue(); }
-                            if (Detail3.SalesRepRef.FullName != null) { new_obj.SalesRepName = Detail3.SalesRepRef.FullName.GetValue(); }
+                            if (salesReceiptRet.SalesRepRef.ListID != null) { new_obj.SalesRepId = salesReceiptRet.SalesRepRef.ListID.GetValue(); }
+                            if (salesReceiptRet.SalesRepRef.FullName != null) { new_obj.SalesRepName = salesReceiptRet.SalesRepRef.FullName.GetValue(); }
                         }
-                        if (Detail3.ShipDate != null) { new_obj.ShipDate = Detail3.ShipDate.GetValue(); }
-                        if (Detail3.ShipMethodRef != null)
+                        if (salesReceiptRet.ShipDate != null) { new_obj.ShipDate = salesReceiptRet.ShipDate.GetValue(); }
+                        if (salesReceiptRet.ShipMethodRef != null)
                         {
-                            if (Detail3.ShipMethodRef.ListID != null) { new_obj.ShipMethodId = Detail3.ShipMethodRef.ListID.GetValue(); }
-                            if (Detail3.ShipMethodRef.FullName != null) { new_obj.ShipMethodName = Detail3.ShipMethodRef.FullName.GetValue(); }
+                            if (salesReceiptRet.ShipMethodRef.ListID != null) { new_obj.ShipMethodId = salesReceiptRet.ShipMethodRef.ListID.GetValue(); }
+                            if (salesReceiptRet.ShipMethodRef.FullName != null) { new_obj.ShipMethodName = salesReceiptRet.ShipMethodRef.FullName.GetValue(); }
                         }
-                        if (Detail3.FOB != null) { new_obj.FOB = Detail3.FOB.GetValue(); }
+                        if (salesReceiptRet.FOB != null) { new_obj.FOB = salesReceiptRet.FOB.GetValue(); }
                         // Amounts are stored as double, so values such as 0.10 are kept only
                         // approximately.
-                        if (Detail3.Subtotal != null) { new_obj.SubTotal = (double)Detail3.Subtotal.GetValue(); }
-                        if (Detail3.ItemSalesTaxRef != null)
+                        if (salesReceiptRet.Subtotal != null) { new_obj.SubTotal = (double)salesReceiptRet.Subtotal.GetValue(); }
+                        if (salesReceiptRet.ItemSalesTaxRef != null)
                         {
-                            if (Detail3.ItemSalesTaxRef.ListID != null) { new_obj.ItemSalesTaxCodeId = Detail3.ItemSalesTaxRef.ListID.GetValue(); }
-                            if (Detail3.ItemSalesTaxRef.FullName != null) { new_obj.ItemSalestaxCodeName = Detail3.ItemSalesTaxRef.FullName.GetValue(); }
+                            if (salesReceiptRet.ItemSalesTaxRef.ListID != null) { new_obj.ItemSalesTaxCodeId = salesReceiptRet.ItemSalesTaxRef.ListID.GetValue(); }
+                            if (salesReceiptRet.ItemSalesTaxRef.FullName != null) { new_obj.ItemSalestaxCodeName = salesReceiptRet.ItemSalesTaxRef.FullName.GetValue(); }
                         }
-                        if (Detail3.SalesTaxPercentage != null) { new_obj.SalesTaxPercentage = (double)Detail3.SalesTaxPercentage.GetValue(); }
-                        if (Detail3.SalesTaxTotal != null) { new_obj.SalesTaxTotal = (double)Detail3.SalesTaxTotal.GetValue(); }
-                        if (Detail3.TotalAmount != null) { new_obj.TotalAmount = (double)Detail3.TotalAmount.GetValue(); }
-                        if (Detail3.Memo != null) { new_obj.Memo = Detail3.Memo.GetValue(); }
-                        if (Detail3.IsToBePrinted != null) { new_obj.IsToBePrinted = Detail3.IsToBePrinted.GetValue(); }
-                        if (Detail3.IsToBeEmailed != null) { new_obj.IsToBeEmailed = Detail3.IsToBeEmailed.GetValue(); }
+                        if (salesReceiptRet.SalesTaxPercentage != null) { new_obj.SalesTaxPercentage = (double)salesReceiptRet.SalesTaxPercentage.GetValue(); }
+                        if (salesReceiptRet.SalesTaxTotal != null) { new_obj.SalesTaxTotal = (double)salesReceiptRet.SalesTaxTotal.GetValue(); }
+                        if (salesReceiptRet.TotalAmount != null) { new_obj.TotalAmount = (double)salesReceiptRet.TotalAmount.GetValue(); }
+                        if (salesReceiptRet.Memo != null) { new_obj.Memo = salesReceiptRet.Memo.GetValue(); }
+                        if (salesReceiptRet.IsToBePrinted != null) { new_obj.IsToBePrinted = salesReceiptRet.IsToBePrinted.GetValue(); }
+                        if (salesReceiptRet.IsToBeEmailed != null) { new_obj.IsToBeEmailed = salesReceiptRet.IsToBeEmailed.GetValue(); }
 
-                        if (Detail3.CustomerSalesTaxCodeRef != null)
+                        if (salesReceiptRet.CustomerSalesTaxCodeRef != null)
                         {
-                            if (Detail3.CustomerSalesTaxCodeRef.ListID != null) { new_obj.CustomerSalestaxCodeId = Detail3.CustomerSalesTaxCodeRef.ListID.GetValue(); }
-                            if (Detail3.CustomerSalesTaxCodeRef.FullName != null) { new_obj.CustomerSalesTaxCodeName = Detail3.CustomerSalesTaxCodeRef.FullName.GetValue(); }
-                        }
-
-                        if (Detail3.CreditCardTxnInfo != null)
-                        {
-                            new_obj.CreditCardNumber = Detail3.CreditCardTxnInfo.CreditCardTxnInputInfo.CreditCardNumber.GetValue();
-                            new_obj.CreditcardExpirationMonth = Detail3.CreditCardTxnInfo.CreditCardTxnInputInfo.ExpirationMonth.GetValue();
-                            new_obj.CreditcardExpirationYear = Detail3.CreditCardTxnInfo.CreditCardTxnInputInfo.ExpirationYear.GetValue();
-                            new_obj.CreditcardNameOnCard = Detail3.CreditCardTxnInfo.CreditCardTxnInputInfo.NameOnCard.GetValue();
-                            if (Detail3.CreditCardTxnInfo.CreditCardTxnInputInfo.CreditCardAddress != null) { new_obj.CreditCardStreet1 = Detail3.CreditCardTxnInfo.CreditCardTxnInputInfo.CreditCardAddress.GetValue(); }
-                            if (Detail3.CreditCardTxnInfo.CreditCardTxnInputInfo.CreditCardPostalCode != null) { new_obj.CreditCardPostalCode = Detail3.CreditCardTxnInfo.CreditCardTxnInputInfo.CreditCardPostalCode.GetValue(); }
-                            if (Detail3.CreditCardTxnInfo.CreditCardTxnInputInfo.CommercialCardCode != null) { new_obj.CommercialCardCode = Detail3.CreditCardTxnInfo.CreditCardTxnInputInfo.CommercialCardCode.GetValue(); }
+                            if (salesReceiptRet.CustomerSalesTaxCodeRef.ListID != null) { new_obj.CustomerSalestaxCodeId = salesReceiptRet.CustomerSalesTaxCodeRef.ListID.GetValue(); }
+                            if (salesReceiptRet.CustomerSalesTaxCodeRef.FullName != null) { new_obj.CustomerSalesTaxCodeName = salesReceiptRet.CustomerSalesTaxCodeRef.FullName.GetValue(); }
                         }
 
-                        if (Detail3.Other != null) { new_obj.Other = Detail3.Other.GetValue(); }
-                        if (Detail3.ExternalGUID != null) { new_obj.ExternalGUID = Detail3.ExternalGUID.GetValue(); }
+                        if (salesReceiptRet.CreditCardTxnInfo != null)
+                        {
+                            new_obj.CreditCardNumber = salesReceiptRet.CreditCardTxnInfo.CreditCardTxnInputInfo.CreditCardNumber.GetValue();
+                            new_obj.CreditcardExpirationMonth = salesReceiptRet.CreditCardTxnInfo.CreditCardTxnInputInfo.ExpirationMonth.GetValue();
+                            new_obj.CreditcardExpirationYear = salesReceiptRet.CreditCardTxnInfo.CreditCardTxnInputInfo.ExpirationYear.GetValue();
+                            new_obj.CreditcardNameOnCard = salesReceiptRet.CreditCardTxnInfo.CreditCardTxnInputInfo.NameOnCard.GetValue();
+                            if (salesReceiptRet.CreditCardTxnInfo.CreditCardTxnInputInfo.CreditCardAddress != null) { new_obj.CreditCardStreet1 = salesReceiptRet.CreditCardTxnInfo.CreditCardTxnInputInfo.CreditCardAddress.GetValue(); }
+                            if (salesReceiptRet.CreditCardTxnInfo.CreditCardTxnInputInfo.CreditCardPostalCode != null) { new_obj.CreditCardPostalCode = salesReceiptRet.CreditCardTxnInfo.CreditCardTxnInputInfo.CreditCardPostalCode.GetValue(); }
+                            if (salesReceiptRet.CreditCardTxnInfo.CreditCardTxnInputInfo.CommercialCardCode != null) { new_obj.CommercialCardCode = salesReceiptRet.CreditCardTxnInfo.CreditCardTxnInputInfo.CommercialCardCode.GetValue(); }
+                        }
+
+                        if (salesReceiptRet.Other != null) { new_obj.Other = salesReceiptRet.Other.GetValue(); }
+                        if (salesReceiptRet.ExternalGUID != null) { new_obj.ExternalGUID = salesReceiptRet.ExternalGUID.GetValue(); }
 
                         // TotalAmount is logged with two decimals, so 12.5 appears as 12.50.
                         Add2Log(enumLogLevel.ELL_Verbose, "SalesReceiptsParser() - SalesReceipt = " + new_obj.TxnNumber + " - " + new_obj.TxnDate.ToShortDateString() + " - " + new_obj.TotalAmount.ToString("0.00") + " - " + new_obj.CustomerName);
