@@ -197,11 +197,11 @@ namespace PelveTor
                     // We have a deposit to account
                     if (ret.DepositToAccountRef.ListID != null)
                     {
-                        string accountListId = ((string)ret.DepositToAccountRef.ListID.GetValue());
+                        string accountListId = ret.DepositToAccountRef.ListID.GetValue();
                     }
                     if (ret.DepositToAccountRef.FullName != null)
                     {
-                        string accountFullName = ((string)ret.DepositToAccountRef.FullName.GetValue());
+                        string accountFullName = ret.DepositToAccountRef.FullName.GetValue();
                     }
                 }
                 results.success = true;

@@ -532,15 +532,15 @@ namespace PelveTor
                         if (salesReceiptRet.FOB != null) { new_obj.FOB = salesReceiptRet.FOB.GetValue(); }
                         // Amounts are stored as double, so values such as 0.10 are kept only
                         // approximately.
-                        if (salesReceiptRet.Subtotal != null) { new_obj.SubTotal = (double)salesReceiptRet.Subtotal.GetValue(); }
+                        if (salesReceiptRet.Subtotal != null) { new_obj.SubTotal = salesReceiptRet.Subtotal.GetValue(); }
                         if (salesReceiptRet.ItemSalesTaxRef != null)
                         {
                             if (salesReceiptRet.ItemSalesTaxRef.ListID != null) { new_obj.ItemSalesTaxCodeId = salesReceiptRet.ItemSalesTaxRef.ListID.GetValue(); }
                             if (salesReceiptRet.ItemSalesTaxRef.FullName != null) { new_obj.ItemSalestaxCodeName = salesReceiptRet.ItemSalesTaxRef.FullName.GetValue(); }
                         }
-                        if (salesReceiptRet.SalesTaxPercentage != null) { new_obj.SalesTaxPercentage = (double)salesReceiptRet.SalesTaxPercentage.GetValue(); }
-                        if (salesReceiptRet.SalesTaxTotal != null) { new_obj.SalesTaxTotal = (double)salesReceiptRet.SalesTaxTotal.GetValue(); }
-                        if (salesReceiptRet.TotalAmount != null) { new_obj.TotalAmount = (double)salesReceiptRet.TotalAmount.GetValue(); }
+                        if (salesReceiptRet.SalesTaxPercentage != null) { new_obj.SalesTaxPercentage = salesReceiptRet.SalesTaxPercentage.GetValue(); }
+                        if (salesReceiptRet.SalesTaxTotal != null) { new_obj.SalesTaxTotal = salesReceiptRet.SalesTaxTotal.GetValue(); }
+                        if (salesReceiptRet.TotalAmount != null) { new_obj.TotalAmount = salesReceiptRet.TotalAmount.GetValue(); }
                         if (salesReceiptRet.Memo != null) { new_obj.Memo = salesReceiptRet.Memo.GetValue(); }
                         if (salesReceiptRet.IsToBePrinted != null) { new_obj.IsToBePrinted = salesReceiptRet.IsToBePrinted.GetValue(); }
                         if (salesReceiptRet.IsToBeEmailed != null) { new_obj.IsToBeEmailed = salesReceiptRet.IsToBeEmailed.GetValue(); }

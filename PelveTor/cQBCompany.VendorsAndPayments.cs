@@ -338,7 +338,7 @@ namespace PelveTor
 
                     item.VendorTaxIdent = VendorRet.VendorTaxIdent != null ? VendorRet.VendorTaxIdent.GetValue() : "";
 
-                    item.Balance = VendorRet.Balance != null ? (double)VendorRet.Balance.GetValue() : 0;
+                    item.Balance = VendorRet.Balance != null ? VendorRet.Balance.GetValue() : 0;
 
                     item.SalesTaxCodeRef.id = VendorRet.SalesTaxCodeRef != null && VendorRet.SalesTaxCodeRef.ListID != null? VendorRet.SalesTaxCodeRef.ListID.GetValue() : "";
                     item.SalesTaxCodeRef.fullname = VendorRet.SalesTaxCodeRef != null && VendorRet.SalesTaxCodeRef.FullName != null ? VendorRet.SalesTaxCodeRef.FullName.GetValue() : "";
