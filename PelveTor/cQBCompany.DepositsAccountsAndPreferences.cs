@@ -304,8 +304,8 @@ namespace PelveTor
 		private QBObjectResults AddCardOnFileParser(IQBBase Detail, string parameter, dlgAdd2Log Add2Log)
 		{
 			QBObjectResults results = new QBObjectResults();
-			ICustomerRet? retso = (ICustomerRet?)Detail;
-			if (retso != null)
+			ICustomerRet? customer = (ICustomerRet?)Detail;
+			if (customer != null)
 			{
 				Add2Log.Invoke(enumLogLevel.VERBOSE, "Add_Card_On_File() - Success");
 				results.success = true;
@@ -361,12 +361,12 @@ namespace PelveTor
 			QBObjectResults results = LoadAccounts("LoadAnAccount()", accountid);
 			if (results.success)
 			{
-				Dictionary<string, cQBGLAccount>? tmp = ((Dictionary<string, cQBGLAccount> ?)results.GenericObject);
-				if (tmp != null)
+				Dictionary<string, cQBGLAccount>? accounts = ((Dictionary<string, cQBGLAccount> ?)results.GenericObject);
+				if (accounts != null)
 				{ 
-					if(tmp.Values.Count > 0)
+					if(accounts.Values.Count > 0)
 					{ 
-						results.GenericObject = tmp.Values.First();
+						results.GenericObject = accounts.Values.First();
 					}
 					else
 					{ 
@@ -456,8 +456,8 @@ namespace PelveTor
 		private QBObjectResults LoadAllAccountsParser(IQBBase Detail, string parameter, dlgAdd2Log Add2Log)
 		{
 			QBObjectResults results = new QBObjectResults();
-			IAccountRetList? tmpRetList = (IAccountRetList?)Detail;
-			if (tmpRetList == null)
+			IAccountRetList? accountList = (IAccountRetList?)Detail;
+			if (accountList == null)
 			{
 				results.errorMsg = "No Load All Accounts Data Returned";
 				return results;
@@ -465,16 +465,16 @@ namespace PelveTor
 
 			Dictionary<string, cQBGLAccount> glAccounts = new Dictionary<string, cQBGLAccount>();
 
-			for (int i = 0; i < tmpRetList.Count; i++)
+			for (int i = 0; i < accountList.Count; i++)
 			{
-				IAccountRet tmpRet = tmpRetList.GetAt(i);
-				string id = tmpRet.ListID.GetValue();
-				string name = tmpRet.Name.GetValue();
-				string fullname = tmpRet.FullName.GetValue();
-				bool active = tmpRet.IsActive.GetValue();
+				IAccountRet account = accountList.GetAt(i);
+				string id = account.ListID.GetValue();
+				string name = account.Name.GetValue();
+				string fullname = account.FullName.GetValue();
+				bool active = account.IsActive.GetValue();
 				// The enum name keeps its case here, for example "atBank". AddGLAccountParser
 				// stores it upper-cased.
-				string accountType = tmpRet.AccountType.GetValue().ToString();
+				string accountType = account.AccountType.GetValue().ToString();
 				results.success = true;
 				glAccounts.Add(id,
 					new cQBGLAccount
@@ -614,23 +614,23 @@ namespace PelveTor
 		private QBObjectResults AddGLAccountParser(IQBBase Detail, string parameter, dlgAdd2Log Add2Log)
 		{
 			QBObjectResults results = new QBObjectResults();
-			IAccountRet? retso = (IAccountRet?)Detail;
-			if (retso == null)
+			IAccountRet? account = (IAccountRet?)Detail;
+			if (account == null)
 			{
 				results.errorMsg = "No AddGLAccount Data Returned";
 				return results;
 			}
 			cQBGLAccount glAccount = new cQBGLAccount();
-			glAccount.Id = retso.ListID.GetValue();
+			glAccount.Id = account.ListID.GetValue();
 			// Name is set to the full name here, while LoadAllAccountsParser stores the short
 			// name.
-			glAccount.FullyQualifiedName = glAccount.Name = retso.FullName.GetValue();
+			glAccount.FullyQualifiedName = glAccount.Name = account.FullName.GetValue();
 			// Active is set to true because the add request always sets IsActive to true.
 			glAccount.Active = true;
-			glAccount.AccountType = retso.AccountType.GetValue().ToString().ToUpper();
+			glAccount.AccountType = account.AccountType.GetValue().ToString().ToUpper();
 			results.GenericObject = glAccount;
 			results.success = true;
-			Add2Log.Invoke(enumLogLevel.VERBOSE, $"AddGLAccountParser() - {retso.FullName.GetValue()}");
+			Add2Log.Invoke(enumLogLevel.VERBOSE, $"AddGLAccountParser() - {account.FullName.GetValue()}");
 			return results;
 
 		}
