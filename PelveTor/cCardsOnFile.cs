@@ -32,13 +32,13 @@ namespace PelveTor
                         as_string = as_string.Remove(0, as_string.ToUpper().IndexOf("[TALDETO GATEID:"));
                     if (as_string.Contains(']'))
                     {
-                        string as_string2 = as_string.Substring(0, (as_string.IndexOf(']') + 1));
-                        cCardOnFile card1 = new cCardOnFile(as_string2);
+                        string cardEntry = as_string.Substring(0, (as_string.IndexOf(']') + 1));
+                        cCardOnFile card = new cCardOnFile(cardEntry);
                         // A repeated card with the same key replaces the earlier one, so the last
                         // occurrence in the notes wins.
-                        if (!cards.ContainsKey(card1.ToKey()))
-                            cards.Add(card1.ToKey(), card1);
-                        else cards[card1.ToKey()] = card1;
+                        if (!cards.ContainsKey(card.ToKey()))
+                            cards.Add(card.ToKey(), card);
+                        else cards[card.ToKey()] = card;
                         // Parsing resumes after the closing bracket, so several entries in one
                         // notes field are all read.
                         as_string = as_string.Substring(as_string.IndexOf(']') + 1);

@@ -245,13 +245,13 @@ namespace PelveTor
                 if (QBXCustomerXMLNodeList != null)
                 {
                     int i = 0;
-                    foreach (XmlNode childRef1 in   QBXCustomerXMLNodeList)
+                    foreach (XmlNode customerNode in   QBXCustomerXMLNodeList)
                     {
                         i += 1;
                         Add2Log.Invoke (PelviRia.enumLogLevel.extracodedebug, "Read_An_Entity() - Customer " + i.ToString() + " of " + QBXCustomerXMLNodeList.Count.ToString(), false);
-                        if (!object.ReferenceEquals(childRef1, null))
+                        if (!object.ReferenceEquals(customerNode, null))
                         {
-                            var xmlId = VeldeDex.Utility2.XMLNodeExtract(childRef1, "ListID");
+                            var xmlId = VeldeDex.Utility2.XMLNodeExtract(customerNode, "ListID");
                             // Only the default case exists, so every parameter value adds the
                             // ListID.
                             switch (parameter)

@@ -57,9 +57,9 @@ namespace PelveTor
 						MakeJournalEntryAreaRecords(JournalEntryAddRq, deposit.RefundsArea, salesTaxVendorListId);
 						MakeJournalEntryAreaRecords(JournalEntryAddRq, deposit.TotalsArea, salesTaxVendorListId);
 
-						IORJournalLine JournalLineAdd2 = JournalEntryAddRq.ORJournalLineList.Append();
-						JournalLineAdd2.JournalCreditLine.AccountRef.ListID.SetValue(deposit.DepositToAccountRef.id);
-						JournalLineAdd2.JournalCreditLine.AccountRef.FullName.SetValue(deposit.DepositToAccountRef.fullname);
+						IORJournalLine creditLine = JournalEntryAddRq.ORJournalLineList.Append();
+						creditLine.JournalCreditLine.AccountRef.ListID.SetValue(deposit.DepositToAccountRef.id);
+						creditLine.JournalCreditLine.AccountRef.FullName.SetValue(deposit.DepositToAccountRef.fullname);
 						// A refund's Amount is negative, so subtracting the item sales widens it.
 						// For example, Amount -50.00 with 20.00 of item sales gives |-70.00| =
 						// 70.00 credited to the deposit account.
@@ -67,8 +67,8 @@ namespace PelveTor
 						// Formatting and parsing in the same culture cuts the credit to two
 						// decimals, so 70.004 becomes 70.00.
 						totalAmount = double.Parse(totalAmount.ToString("0.00"));
-						JournalLineAdd2.JournalCreditLine.Amount.SetValue(totalAmount);
-						JournalLineAdd2.JournalCreditLine.Memo.SetValue(deposit.Description);
+						creditLine.JournalCreditLine.Amount.SetValue(totalAmount);
+						creditLine.JournalCreditLine.Memo.SetValue(deposit.Description);
 
 						try
 						{

@@ -210,12 +210,12 @@ namespace PelveTor
 
             if (response.success)
             {
-              Dictionary<string, cQBInvoice> object1 = (Dictionary<string, cQBInvoice>)response.GenericObject;
-              if (object1 != null)
+              Dictionary<string, cQBInvoice> pageInvoices = (Dictionary<string, cQBInvoice>)response.GenericObject;
+              if (pageInvoices != null)
               {
                 // Invoices collect across pages keyed by TxnID. A TxnID repeated across pages
                 // would make Add throw.
-                foreach (cQBInvoice item in object1.Values)
+                foreach (cQBInvoice item in pageInvoices.Values)
                   localInvoices.Add(item.TxnID, item);              
               }
 

@@ -67,21 +67,21 @@ namespace PelveTor
             }
 
             List<cQBCustomerWithInvoiceCount> resultslist = new List<cQBCustomerWithInvoiceCount>();
-            foreach (cQBCustomerWithInvoiceCount customerwithinvoicecount2 in customerwithinvoicecount.Values)
+            foreach (cQBCustomerWithInvoiceCount customerWithCount in customerwithinvoicecount.Values)
             {
                 // With includeZeroBalances false, a customer is kept if it has an unpaid invoice
                 // or a nonzero TotalBalance. A customer with no unpaid invoices but a nonzero
                 // TotalBalance still appears.
-                if (includeZeroBalances || customerwithinvoicecount2.UnpaidInvoiceCount > 0 || customerwithinvoicecount2.TotalBalance != 0.00) // Remove Zero Balances From List
+                if (includeZeroBalances || customerWithCount.UnpaidInvoiceCount > 0 || customerWithCount.TotalBalance != 0.00) // Remove Zero Balances From List
                 {
-                    if (companycustomerpaysourcelist.Any(n => n.QBCustomerId == customerwithinvoicecount2.ListID))
+                    if (companycustomerpaysourcelist.Any(n => n.QBCustomerId == customerWithCount.ListID))
                     {
                         // Only the first gateway record matching the ListID is counted. Pay
                         // sources in any further records for the same customer are not added.
-                        customerwithinvoicecount2.PaysourceCount = companycustomerpaysourcelist.Where(n => n.QBCustomerId == customerwithinvoicecount2.ListID).ToList<CompanyCustomerPaySourceData>()[0].PaySourceRecords.Count();
+                        customerWithCount.PaysourceCount = companycustomerpaysourcelist.Where(n => n.QBCustomerId == customerWithCount.ListID).ToList<CompanyCustomerPaySourceData>()[0].PaySourceRecords.Count();
                     }
 
-                    resultslist.Add(customerwithinvoicecount2);
+                    resultslist.Add(customerWithCount);
                 }
             }
 
