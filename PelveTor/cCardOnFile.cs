@@ -111,15 +111,13 @@ namespace PelveTor
         {
             // Builds the same bracketed layout the constructor parses. The year is cut to two
             // digits, so 2027 is written as "27".
-            string result = "[TaldeTo GateID:" + this.GateId.ToString() + ":" + this.ExpireMonth.ToString() + "/" + (this.ExpireYear % 100).ToString() + ":" + this.CardType.ToString() + ":" + this.Last4 + "]";
-            return result;
+            return "[TaldeTo GateID:" + this.GateId.ToString() + ":" + this.ExpireMonth.ToString() + "/" + (this.ExpireYear % 100).ToString() + ":" + this.CardType.ToString() + ":" + this.Last4 + "]";
         }
         public string ToKey()
         {
             // The key starts with the two-digit year and month, so sorted keys order cards by
             // expiry. For example, year 27, month 3, 'V', "1234" and gate 55 give "2703V123455".
-            string result = (this.ExpireYear % 100).ToString("00") + this.ExpireMonth.ToString("00") + this.CardType.ToString() + this.Last4 + this.GateId.ToString();
-            return result;
+            return (this.ExpireYear % 100).ToString("00") + this.ExpireMonth.ToString("00") + this.CardType.ToString() + this.Last4 + this.GateId.ToString();
         }
     }
 }

@@ -46,8 +46,7 @@ namespace PelveTor
 						{
 							// The invoice result goes into the list ahead of the journal entry's
 							// result. A refund with item sales therefore yields two entries.
-							var x = MakeInvoiceOnlyDeposit(qbObj.sessionManager, qbObj.requestMsgSet, deposit, totalSalesAmount);
-							depositPostingResults.Add(x);
+							depositPostingResults.Add(MakeInvoiceOnlyDeposit(qbObj.sessionManager, qbObj.requestMsgSet, deposit, totalSalesAmount));
 						}
 
 						depositPostingResult.depositRecordType = DepositRecordType.INVOICE_ONLY;
