@@ -51,16 +51,16 @@ namespace VeldeDex
         // bool
         public static bool XMLNodeExtractBool(XmlNode cusRefNode, string fieldname)
         {
-            string temp;
-            bool tmplong;
-            temp = XMLNodeExtract(cusRefNode, fieldname);
+            string text;
+            bool value;
+            text = XMLNodeExtract(cusRefNode, fieldname);
             // Only "true" or "false" in any case parse; QuickBooks values otherwise read as false,
             // as does a missing field.
-            if (!bool.TryParse(temp, out tmplong))
+            if (!bool.TryParse(text, out value))
             {
-                tmplong = false;
+                value = false;
             }
-            return tmplong;
+            return value;
         }
 
 
@@ -69,29 +69,29 @@ namespace VeldeDex
         // int
         public static int XMLNodeExtractI(XmlNode cusRefNode, string fieldname)
         {
-            string temp;
-            int tmplong;
-            temp = XMLNodeExtract(cusRefNode, fieldname);
-            if (!int.TryParse(temp, out tmplong))
+            string text;
+            int value;
+            text = XMLNodeExtract(cusRefNode, fieldname);
+            if (!int.TryParse(text, out value))
             {
-                tmplong = 0;
+                value = 0;
             }
-            return tmplong;
+            return value;
         }
 
         //----------------
         // double
         public static double XMLNodeExtractDouble(XmlNode cusRefNode, string fieldname)
         {
-            string temp;
-            double tmplong;
-            temp = XMLNodeExtract(cusRefNode, fieldname);
+            string text;
+            double value;
+            text = XMLNodeExtract(cusRefNode, fieldname);
             // Parsing uses the invariant culture, as the XML writes amounts with a dot decimal.
-            if (!double.TryParse(temp, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out tmplong))
+            if (!double.TryParse(text, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out value))
             {
-                tmplong = 0.0;
+                value = 0.0;
             }
-            return tmplong;
+            return value;
         }
 
 
