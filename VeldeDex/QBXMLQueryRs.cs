@@ -34,11 +34,11 @@ namespace VeldeDex
     {
         // ------------ extraction methods from pulled-back data ---------------------
         //----------------------------
-        public static string XMLNodeExtract(XmlNode cusRefNode, string fieldname)
+        public static string XMLNodeExtract(XmlNode node, string fieldname)
         {
             // fieldname is an XPath relative to the node; a missing element reads as empty, so the
             // typed readers below return their defaults.
-            XmlNode tmpNode = cusRefNode.SelectSingleNode(fieldname);
+            XmlNode tmpNode = node.SelectSingleNode(fieldname);
             if (tmpNode == null)
             {
                 return "";
@@ -49,11 +49,11 @@ namespace VeldeDex
 
         //----------------------------
         // bool
-        public static bool XMLNodeExtractBool(XmlNode cusRefNode, string fieldname)
+        public static bool XMLNodeExtractBool(XmlNode node, string fieldname)
         {
             string text;
             bool value;
-            text = XMLNodeExtract(cusRefNode, fieldname);
+            text = XMLNodeExtract(node, fieldname);
             // Only "true" or "false" in any case parse; QuickBooks values otherwise read as false,
             // as does a missing field.
             if (!bool.TryParse(text, out value))
@@ -67,11 +67,11 @@ namespace VeldeDex
 
         //----------------
         // int
-        public static int XMLNodeExtractI(XmlNode cusRefNode, string fieldname)
+        public static int XMLNodeExtractI(XmlNode node, string fieldname)
         {
             string text;
             int value;
-            text = XMLNodeExtract(cusRefNode, fieldname);
+            text = XMLNodeExtract(node, fieldname);
             if (!int.TryParse(text, out value))
             {
                 value = 0;
@@ -81,11 +81,11 @@ namespace VeldeDex
 
         //----------------
         // double
-        public static double XMLNodeExtractDouble(XmlNode cusRefNode, string fieldname)
+        public static double XMLNodeExtractDouble(XmlNode node, string fieldname)
         {
             string text;
             double value;
-            text = XMLNodeExtract(cusRefNode, fieldname);
+            text = XMLNodeExtract(node, fieldname);
             // Parsing uses the invariant culture, as the XML writes amounts with a dot decimal.
             if (!double.TryParse(text, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out value))
             {
@@ -99,9 +99,9 @@ namespace VeldeDex
 
         //------------
         // DateTime
-        public static DateTime XMLNodeExtractDateTime(XmlNode cusRefNode, string fieldname)
+        public static DateTime XMLNodeExtractDateTime(XmlNode node, string fieldname)
         {
-            string tmpstr = XMLNodeExtract(cusRefNode, fieldname);
+            string tmpstr = XMLNodeExtract(node, fieldname);
             DateTime answer = DateTime.MinValue;
             // Missing or unparsable dates return DateTime.MinValue, which callers can test for.
             if (!DateTime.TryParse(tmpstr, out answer))
