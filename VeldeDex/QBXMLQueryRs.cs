@@ -119,14 +119,14 @@ namespace VeldeDex
         public static QBObjectResults GetQueryRs(XmlDocument xDoc, string typeQueryRs)
         {
             QBObjectResults results = new QBObjectResults();
-            List<QBXMLQueryRs> results2 = null;
+            List<QBXMLQueryRs> queryResponses = null;
 
             // SelectNodes returns an empty list rather than null when nothing matches, so this
             // normally reports success with an empty list.
             XmlNodeList myList = xDoc.SelectNodes("//QBXML/QBXMLMsgsRs/" + typeQueryRs);
             if (myList != null)
             {
-                results2 = new List<QBXMLQueryRs>();
+                queryResponses = new List<QBXMLQueryRs>();
                 foreach (XmlNode node in myList)
                 {
                     QBXMLQueryRs tmpRs = new QBXMLQueryRs();
@@ -142,7 +142,7 @@ namespace VeldeDex
 
                     //----------------
                     tmpRs.xmlNode = node;           // load up oringial xmldata
-                    results2.Add(tmpRs);            // add to list all the entries found
+                    queryResponses.Add(tmpRs);            // add to list all the entries found
 
                 }
                 results.success = true;
@@ -151,7 +151,7 @@ namespace VeldeDex
             {
                 results.errorMsg = "No Data Returned for query type: " + typeQueryRs;
             }
-            results.GenericObject = results2;    // return our set of filtered xml objects
+            results.GenericObject = queryResponses;    // return our set of filtered xml objects
             return (results);
         }
 
