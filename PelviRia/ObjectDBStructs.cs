@@ -57,15 +57,15 @@ namespace PelviRia {
             responsecode = Utility.XMLExtract(xml, "responsecode");
             description = Utility.XMLExtract(xml, "description");
             responseurl = Utility.XMLExtract(xml, "responseurl");
-            string htmlwrapper = Utility.XMLExtract(xml, "DocumentRecord");
+            string recordXml = Utility.XMLExtract(xml, "DocumentRecord");
             // A missing or empty DocumentRecord element sets documentRecord to null, so callers
             // must check for null after reading a reply that carries no record.
-            if (string.IsNullOrEmpty(htmlwrapper)) {
+            if (string.IsNullOrEmpty(recordXml)) {
                 documentRecord = null;
             } else {
                 // Reuses the existing instance; Clear above has already reset it
                 // before the nested fields are read.
-                documentRecord.Deserialize(htmlwrapper);
+                documentRecord.Deserialize(recordXml);
             }
         }
     }
