@@ -594,13 +594,13 @@ namespace PelviRia
             description = Utility.XMLExtract(xml, "description", false, false);
             responseurl = Utility.XMLExtract(xml, "responseurl", false, false);
 
-            string oglaos = Utility.XMLExtract(xml, "settings", false, false);
+            string settingsXml = Utility.XMLExtract(xml, "settings", false, false);
             // Settings are created only when the element holds non-whitespace text. Otherwise
             // settings remains null, and callers must check for null.
-            if (!string.IsNullOrWhiteSpace(oglaos))
+            if (!string.IsNullOrWhiteSpace(settingsXml))
             {
                 if (settings == null) settings = new GLAccountSettings();
-                settings.Deserialize(oglaos);
+                settings.Deserialize(settingsXml);
             }
         }
     }
