@@ -609,10 +609,10 @@ namespace PelviRia
             var str = Utility.XMLExtract(xml, "CompanyRecords", false, false);
             // Each CompanyRecordData element becomes one new object added in document order. No
             // element yields an empty list, and duplicates are kept as separate entries.
-            foreach (var cbindiv in Utility.XMLExtractMulti(str, "CompanyRecordData", false))
+            foreach (var recordXml in Utility.XMLExtractMulti(str, "CompanyRecordData", false))
               {
                 var inst = new CompanyRecordData();
-                inst.Deserialize(cbindiv);
+                inst.Deserialize(recordXml);
                 companyrecords.Add(inst);
               };
           }
