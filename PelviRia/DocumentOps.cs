@@ -84,7 +84,7 @@ namespace PelviRia
             // Field elements are added in list order, so duplicate keys are all sent and none is
             // merged.
             foreach (KeyValuePair<string,string> p in fields) fields_xml += SlimCD.Utility.xml("Field",SlimCD.Utility.xml("Key",p.Key,true) + SlimCD.Utility.xml("Value",p.Value,true),false);
-            string fields_xml_urlencode = SlimCD.Utility.xml("Fields", fields_xml, false);
+            string fields_element = SlimCD.Utility.xml("Fields", fields_xml, false);
 
             return SlimCD.Utility.parameters
             (
@@ -95,7 +95,7 @@ namespace PelviRia
                 + SlimCD.Utility.and(SlimCD.Utility.defaulted("DocumentType", SlimCD.Utility.UrlEncode(DocumentType.ToString()), ""))
                 + SlimCD.Utility.and(SlimCD.Utility.defaulted("ReverseOrder", SlimCD.Utility.UrlEncode(ReverseOrder.ToString()), "false"))
                 + SlimCD.Utility.and(SlimCD.Utility.defaulted("CountOnly", SlimCD.Utility.UrlEncode(CountOnly.ToString()), "false"))
-                + SlimCD.Utility.and(SlimCD.Utility.defaulted("Fields", SlimCD.Utility.UrlEncode(fields_xml_urlencode), ""))
+                + SlimCD.Utility.and(SlimCD.Utility.defaulted("Fields", SlimCD.Utility.UrlEncode(fields_element), ""))
             );
         }
 
@@ -285,7 +285,7 @@ namespace PelviRia
         {
             string fields_xml = "";
             foreach (KeyValuePair<string,string> p in fields) fields_xml += SlimCD.Utility.xml("Field",SlimCD.Utility.xml("Key",p.Key,true) + SlimCD.Utility.xml("Value",p.Value,true),false);
-            string fields_xml_urlencode = SlimCD.Utility.xml("Fields", fields_xml, false);
+            string fields_element = SlimCD.Utility.xml("Fields", fields_xml, false);
 
             return SlimCD.Utility.parameters
             (
@@ -295,7 +295,7 @@ namespace PelviRia
                 + SlimCD.Utility.and(SlimCD.Utility.defaulted("RealmId", SlimCD.Utility.UrlEncode(RealmId), ""))
                 + SlimCD.Utility.and(SlimCD.Utility.defaulted("DocumentType", SlimCD.Utility.UrlEncode(DocumentType.ToString()), ""))
                 + SlimCD.Utility.and(SlimCD.Utility.defaulted("DocumentId", SlimCD.Utility.UrlEncode(DocumentId), ""))
-                + SlimCD.Utility.and(SlimCD.Utility.defaulted("Fields", SlimCD.Utility.UrlEncode(fields_xml_urlencode), ""))
+                + SlimCD.Utility.and(SlimCD.Utility.defaulted("Fields", SlimCD.Utility.UrlEncode(fields_element), ""))
             );
         }
 
@@ -392,7 +392,7 @@ namespace PelviRia
         {
             string fields_xml = "";
             foreach (KeyValuePair<string,string> p in fields) fields_xml += SlimCD.Utility.xml("Field",SlimCD.Utility.xml("Key",p.Key,true) + SlimCD.Utility.xml("Value",p.Value,true),false);
-            string fields_xml_urlencode = SlimCD.Utility.xml("Fields", fields_xml, false);
+            string fields_element = SlimCD.Utility.xml("Fields", fields_xml, false);
 
             return SlimCD.Utility.parameters
             (
@@ -401,7 +401,7 @@ namespace PelviRia
 				+ SlimCD.Utility.and(SlimCD.Utility.defaulted("Domain", SlimCD.Utility.UrlEncode(Domain), ""))
                 + SlimCD.Utility.and(SlimCD.Utility.defaulted("RealmId", SlimCD.Utility.UrlEncode(RealmId), ""))
                 + SlimCD.Utility.and(SlimCD.Utility.defaulted("SessionId", SlimCD.Utility.UrlEncode(SessionId), ""))
-                + SlimCD.Utility.and(SlimCD.Utility.defaulted("Fields", SlimCD.Utility.UrlEncode(fields_xml_urlencode), ""))
+                + SlimCD.Utility.and(SlimCD.Utility.defaulted("Fields", SlimCD.Utility.UrlEncode(fields_element), ""))
             );
         }
 
@@ -498,7 +498,7 @@ namespace PelviRia
         {
             string lds = "";
             foreach (LinkedDocument ld in LinkedDocuments) lds += ld.Serialize();
-            string lds_urlencode = SlimCD.Utility.xml("LinkedDocuments", lds, false);
+            string lds_element = SlimCD.Utility.xml("LinkedDocuments", lds, false);
 
             return SlimCD.Utility.parameters
             (
@@ -507,7 +507,7 @@ namespace PelviRia
 				+ SlimCD.Utility.and(SlimCD.Utility.defaulted("Domain", SlimCD.Utility.UrlEncode(Domain), ""))
                 + SlimCD.Utility.and(SlimCD.Utility.defaulted("RealmId", SlimCD.Utility.UrlEncode(RealmId), ""))
                 + SlimCD.Utility.and(SlimCD.Utility.defaulted("SessionId", SlimCD.Utility.UrlEncode(SessionId), ""))
-                + SlimCD.Utility.and(SlimCD.Utility.defaulted("LinkedDocuments", SlimCD.Utility.UrlEncode(lds_urlencode), ""))
+                + SlimCD.Utility.and(SlimCD.Utility.defaulted("LinkedDocuments", SlimCD.Utility.UrlEncode(lds_element), ""))
             );
         }
 
