@@ -749,7 +749,7 @@ namespace PelviRia
                 {
                     rows += "<tr>";
                     rows += "<td>" + rowid.ToString() + "</td>";
-                    string nm = "";
+                    string customerName = "";
                     // This is a linear search for the first reference whose PaymentId matches the
                     // linked transaction. The first match wins, so duplicate PaymentIds never
                     // change the name shown. With no match the Account cell is left blank rather
@@ -758,11 +758,11 @@ namespace PelviRia
                     {
                         if (DocumentReferences[i].PaymentId == d.linkedTx.id)
                         {
-                            nm = DocumentReferences[i].CustomerName;
+                            customerName = DocumentReferences[i].CustomerName;
                             break;
                         }
                     }
-                    rows += "<td>" + WebUtility.HtmlEncode(nm)  + "</td>";
+                    rows += "<td>" + WebUtility.HtmlEncode(customerName)  + "</td>";
                     rows += "<td>" + WebUtility.HtmlEncode(d.Description) + "</td>";
                     rows += "<td>" + d.Count.ToString() + "</td>";
                     // The sale row shows the amount minus the separate sales-receipt portion, so
@@ -777,7 +777,7 @@ namespace PelviRia
                     {
                         rows += "<tr>";
                         rows += "<td>" + rowid.ToString() + "</td>";
-                        rows += "<td>" + WebUtility.HtmlEncode(nm) + "</td>";
+                        rows += "<td>" + WebUtility.HtmlEncode(customerName) + "</td>";
                         rows += "<td>" + WebUtility.HtmlEncode(d.SalesReceiptDescription) + "</td>";
                         // The sales-receipt row always shows a count of 1, whatever d.Count holds.
                         rows += "<td>" + "1" + "</td>";
