@@ -649,7 +649,7 @@ namespace PelviRia
                 // Transaction-linked rows show the linked transaction id and line id. Other rows
                 // show the line item's account name and id. Both branches emit two cells, so every
                 // row has the same column count.
-                if (d.rowtype == 0 ||
+                if (d.rowtype == DepositRowType.Invoice ||
                     d.rowtype == DepositRowType.SalesReceipt ||
                     d.rowtype == DepositRowType.CreditMemo ||
                     d.rowtype == DepositRowType.CustomerPayment)
@@ -738,11 +738,11 @@ namespace PelviRia
             string rows = "";
             foreach (DepositEntityRecord d in area)
             {
-                // These row types, and rowtype 0, are tied to a customer transaction, so the name
+                // These row types are tied to a customer transaction, so the name
                 // comes from the document references. Every other row type takes its name from the
                 // line item's account. This condition matches the one in MakeItemRows; keep the
                 // two in step.
-                if (d.rowtype == 0 ||
+                if (d.rowtype == DepositRowType.Invoice ||
                     d.rowtype == DepositRowType.SalesReceipt ||
                     d.rowtype == DepositRowType.CreditMemo ||
                     d.rowtype == DepositRowType.CustomerPayment)
