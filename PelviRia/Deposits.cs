@@ -731,7 +731,7 @@ namespace PelviRia
         /// continues from one area to the next instead of restarting. The columns are #, Account,
         /// Description, Count and Amount, matching the header row written in CreateHTMLDeposits2.
         /// </summary>
-        private string MakeItemRows2(List<DepositEntityRecord> area,
+        private string MakeNumberedItemRows(List<DepositEntityRecord> area,
                                      List<DocumentReference> DocumentReferences,
                                      ref int rowid)
         {
@@ -931,15 +931,15 @@ namespace PelviRia
                     // uses no numbers.
                     if (d != null && d.SalesArea.Count > 0)
                     {
-                        s += MakeItemRows2(d.SalesArea, d.DocumentReferences, ref rowid);
+                        s += MakeNumberedItemRows(d.SalesArea, d.DocumentReferences, ref rowid);
                     }
                     if (d != null && d.RefundsArea.Count > 0)
                     {
-                        s += MakeItemRows2(d.RefundsArea, d.DocumentReferences, ref rowid);
+                        s += MakeNumberedItemRows(d.RefundsArea, d.DocumentReferences, ref rowid);
                     }
                     if (d != null && d.TotalsArea.Count > 0)
                     {
-                        s += MakeItemRows2(d.TotalsArea, d.DocumentReferences, ref rowid);
+                        s += MakeNumberedItemRows(d.TotalsArea, d.DocumentReferences, ref rowid);
                     }
                     s += "            </table>";
                     s += "            <hr/>";
