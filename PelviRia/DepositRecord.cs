@@ -63,9 +63,9 @@ namespace PelviRia
             SalesArea = SalesArea ?? new List<DepositEntityRecord>();
             RefundsArea = RefundsArea ?? new List<DepositEntityRecord>();
             TotalsArea = TotalsArea ?? new List<DepositEntityRecord>() ;
-            string s = SerializeDepositEntityList(this.SalesArea);
-            string s2 = SerializeDepositEntityList(this.RefundsArea);
-            string s3 = SerializeDepositEntityList(this.TotalsArea);
+            string salesXml = SerializeDepositEntityList(this.SalesArea);
+            string refundsXml = SerializeDepositEntityList(this.RefundsArea);
+            string totalsXml = SerializeDepositEntityList(this.TotalsArea);
 
             string ids = "";
             foreach( int i in batchids )
@@ -85,9 +85,9 @@ namespace PelviRia
                 Utility.xml("DepositToAccountRef", DepositToAccountRef.Serialize(), false) +
                 Utility.xml("Date", Date.ToString(), true) +
                 Utility.xml("Amount", Amount.ToString("0.00"), true) +
-                Utility.xml("SalesArea", s, false) +
-                Utility.xml("RefundsArea", s2, false) +
-                Utility.xml("TotalsArea", s3, false) +
+                Utility.xml("SalesArea", salesXml, false) +
+                Utility.xml("RefundsArea", refundsXml, false) +
+                Utility.xml("TotalsArea", totalsXml, false) +
                 Utility.xml("batchids", ids, false) +
                 Utility.xml("DocumentReferences", refs, false) +
                 Utility.xml("ErrorCount", this.ErrorCount.ToString(), false)
