@@ -247,7 +247,7 @@ namespace PelviRia
                 ltxserialized = linkedTx.Serialize();
             }
 
-            var rv = Utility.xml("rowtype", rowtype.ToString(), true) +
+            return Utility.xml("rowtype", rowtype.ToString(), true) +
                 Utility.xml("Amount", Amount.ToString("0.00"), true) +
                 Utility.xml("Count", Count.ToString(), true) +
                 Utility.xml("Description", this.Description, true) +
@@ -256,8 +256,6 @@ namespace PelviRia
                 Utility.xml("LineItem", liserialized, false ) +
                 Utility.xml("LinkedTx", ltxserialized, false ) +
                 Utility.xml("GateId", gateid.ToString(), true);
-
-            return rv;
         }
 
         public void Deserialize(string xml)
