@@ -277,13 +277,13 @@ namespace PelviRia
             this.SalesReceiptAmount = Utility.safe_str_to_double(Utility.XMLExtract(xml, "SalesReceiptAmount", false, false), 0, 2);
             this.SalesReceiptDescription = Utility.XMLExtract(xml, "SalesReceiptDescription", false, false);
 
-            string s = Utility.XMLExtract(xml, "LineItem", false, false);
+            string lineItemXml = Utility.XMLExtract(xml, "LineItem", false, false);
             // Deserialize calls into LineItem and linkedTx directly, so both must be non-null
             // here.
-            LineItem.Deserialize(s);
+            LineItem.Deserialize(lineItemXml);
 
-            string s2 = Utility.XMLExtract(xml, "LinkedTx", false, false);
-            linkedTx.Deserialize(s2);
+            string linkedTxXml = Utility.XMLExtract(xml, "LinkedTx", false, false);
+            linkedTx.Deserialize(linkedTxXml);
 
             // The gateid field is read from the element named GateId, matching the capitalised tag
             // used in Serialize.
