@@ -1571,7 +1571,7 @@ namespace PelviRia
                 // The applied-to target and payment type are stored only for approved payments. A
                 // decline leaves the earlier values.
                 fields.Add(new KeyValuePair<string, string>("PaymentAppliedTo", paymentAppliedTo.ToString()));
-                fields.Add(new KeyValuePair<string, string>("PaymentType", paymenttype.ToString()));
+                fields.Add(new KeyValuePair<string, string>("PaymentType", paymenttype));
             } else if (approved.ToLower() == "n"){
                 // A decline sets only the status. The payment status and type keep their earlier
                 // values.
