@@ -107,9 +107,9 @@ namespace PelviRia
         /// </summary>
         public string Serialize()
         {
-            string tmp = "";
-            foreach (BatchStatusItem item in batches) tmp = tmp + item.Serialize();
-            string b = SlimCD.Utility.xml("batches", tmp, false);
+            string batchesXml = "";
+            foreach (BatchStatusItem item in batches) batchesXml = batchesXml + item.Serialize();
+            string b = SlimCD.Utility.xml("batches", batchesXml, false);
 
             return SlimCD.Utility.xml("GetSettledBatchStatusReply",
                 SlimCD.Utility.xml("response", response) +

@@ -287,9 +287,9 @@ namespace PelviRia
         /// </summary>
         public string Serialize()
         {
-            string tmp = "";
-            foreach (JournalEntrySubtotalItem item in subtotals) tmp = tmp + item.Serialize();
-            string b = SlimCD.Utility.xml("subtotals", tmp, false);
+            string subtotalsXml = "";
+            foreach (JournalEntrySubtotalItem item in subtotals) subtotalsXml = subtotalsXml + item.Serialize();
+            string b = SlimCD.Utility.xml("subtotals", subtotalsXml, false);
 
             return SlimCD.Utility.xml("GetJournalEntrySubtotalsReply",
                 SlimCD.Utility.xml("response", response) +
