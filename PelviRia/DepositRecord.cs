@@ -63,9 +63,9 @@ namespace PelviRia
             SalesArea = SalesArea ?? new List<DepositEntityRecord>();
             RefundsArea = RefundsArea ?? new List<DepositEntityRecord>();
             TotalsArea = TotalsArea ?? new List<DepositEntityRecord>() ;
-            string s = SerializeDepositEntityList(this.SalesArea);
-            string s2 = SerializeDepositEntityList(this.RefundsArea);
-            string s3 = SerializeDepositEntityList(this.TotalsArea);
+            string salesXml = SerializeDepositEntityList(this.SalesArea);
+            string refundsXml = SerializeDepositEntityList(this.RefundsArea);
+            string totalsXml = SerializeDepositEntityList(this.TotalsArea);
 
             string ids = "";
             foreach( int i in batchids )
@@ -85,9 +85,9 @@ namespace PelviRia
                 Utility.xml("DepositToAccountRef", DepositToAccountRef.Serialize(), false) +
                 Utility.xml("Date", Date.ToString(), true) +
                 Utility.xml("Amount", Amount.ToString("0.00"), true) +
-                Utility.xml("SalesArea", s, false) +
-                Utility.xml("RefundsArea", s2, false) +
-                Utility.xml("TotalsArea", s3, false) +
+                Utility.xml("SalesArea", salesXml, false) +
+                Utility.xml("RefundsArea", refundsXml, false) +
+                Utility.xml("TotalsArea", totalsXml, false) +
                 Utility.xml("batchids", ids, false) +
                 Utility.xml("DocumentReferences", refs, false) +
                 Utility.xml("ErrorCount", this.ErrorCount.ToString(), false)
@@ -247,7 +247,7 @@ namespace PelviRia
                 ltxserialized = linkedTx.Serialize();
             }
 
-            var rv = Utility.xml("rowtype", rowtype.ToString(), true) +
+            return Utility.xml("rowtype", rowtype.ToString(), true) +
                 Utility.xml("Amount", Amount.ToString("0.00"), true) +
                 Utility.xml("Count", Count.ToString(), true) +
                 Utility.xml("Description", this.Description, true) +
@@ -256,8 +256,6 @@ namespace PelviRia
                 Utility.xml("LineItem", liserialized, false ) +
                 Utility.xml("LinkedTx", ltxserialized, false ) +
                 Utility.xml("GateId", gateid.ToString(), true);
-
-            return rv;
         }
 
         public void Deserialize(string xml)
@@ -279,13 +277,13 @@ namespace PelviRia
             this.SalesReceiptAmount = Utility.safe_str_to_double(Utility.XMLExtract(xml, "SalesReceiptAmount", false, false), 0, 2);
             this.SalesReceiptDescription = Utility.XMLExtract(xml, "SalesReceiptDescription", false, false);
 
-            string s = Utility.XMLExtract(xml, "LineItem", false, false);
+            string lineItemXml = Utility.XMLExtract(xml, "LineItem", false, false);
             // Deserialize calls into LineItem and linkedTx directly, so both must be non-null
             // here.
-            LineItem.Deserialize(s);
+            LineItem.Deserialize(lineItemXml);
 
-            string s2 = Utility.XMLExtract(xml, "LinkedTx", false, false);
-            linkedTx.Deserialize(s2);
+            string linkedTxXml = Utility.XMLExtract(xml, "LinkedTx", false, false);
+            linkedTx.Deserialize(linkedTxXml);
 
             // The gateid field is read from the element named GateId, matching the capitalised tag
             // used in Serialize.

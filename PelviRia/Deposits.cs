@@ -649,7 +649,7 @@ namespace PelviRia
                 // Transaction-linked rows show the linked transaction id and line id. Other rows
                 // show the line item's account name and id. Both branches emit two cells, so every
                 // row has the same column count.
-                if (d.rowtype == 0 ||
+                if (d.rowtype == DepositRowType.Invoice ||
                     d.rowtype == DepositRowType.SalesReceipt ||
                     d.rowtype == DepositRowType.CreditMemo ||
                     d.rowtype == DepositRowType.CustomerPayment)
@@ -731,25 +731,25 @@ namespace PelviRia
         /// continues from one area to the next instead of restarting. The columns are #, Account,
         /// Description, Count and Amount, matching the header row written in CreateHTMLDeposits2.
         /// </summary>
-        private string MakeItemRows2(List<DepositEntityRecord> area,
+        private string MakeNumberedItemRows(List<DepositEntityRecord> area,
                                      List<DocumentReference> DocumentReferences,
                                      ref int rowid)
         {
             string rows = "";
             foreach (DepositEntityRecord d in area)
             {
-                // These row types, and rowtype 0, are tied to a customer transaction, so the name
+                // These row types are tied to a customer transaction, so the name
                 // comes from the document references. Every other row type takes its name from the
                 // line item's account. This condition matches the one in MakeItemRows; keep the
                 // two in step.
-                if (d.rowtype == 0 ||
+                if (d.rowtype == DepositRowType.Invoice ||
                     d.rowtype == DepositRowType.SalesReceipt ||
                     d.rowtype == DepositRowType.CreditMemo ||
                     d.rowtype == DepositRowType.CustomerPayment)
                 {
                     rows += "<tr>";
                     rows += "<td>" + rowid.ToString() + "</td>";
-                    string nm = "";
+                    string customerName = "";
                     // This is a linear search for the first reference whose PaymentId matches the
                     // linked transaction. The first match wins, so duplicate PaymentIds never
                     // change the name shown. With no match the Account cell is left blank rather
@@ -758,11 +758,11 @@ namespace PelviRia
                     {
                         if (DocumentReferences[i].PaymentId == d.linkedTx.id)
                         {
-                            nm = DocumentReferences[i].CustomerName;
+                            customerName = DocumentReferences[i].CustomerName;
                             break;
                         }
                     }
-                    rows += "<td>" + WebUtility.HtmlEncode(nm)  + "</td>";
+                    rows += "<td>" + WebUtility.HtmlEncode(customerName)  + "</td>";
                     rows += "<td>" + WebUtility.HtmlEncode(d.Description) + "</td>";
                     rows += "<td>" + d.Count.ToString() + "</td>";
                     // The sale row shows the amount minus the separate sales-receipt portion, so
@@ -777,7 +777,7 @@ namespace PelviRia
                     {
                         rows += "<tr>";
                         rows += "<td>" + rowid.ToString() + "</td>";
-                        rows += "<td>" + WebUtility.HtmlEncode(nm) + "</td>";
+                        rows += "<td>" + WebUtility.HtmlEncode(customerName) + "</td>";
                         rows += "<td>" + WebUtility.HtmlEncode(d.SalesReceiptDescription) + "</td>";
                         // The sales-receipt row always shows a count of 1, whatever d.Count holds.
                         rows += "<td>" + "1" + "</td>";
@@ -931,15 +931,15 @@ namespace PelviRia
                     // uses no numbers.
                     if (d != null && d.SalesArea.Count > 0)
                     {
-                        s += MakeItemRows2(d.SalesArea, d.DocumentReferences, ref rowid);
+                        s += MakeNumberedItemRows(d.SalesArea, d.DocumentReferences, ref rowid);
                     }
                     if (d != null && d.RefundsArea.Count > 0)
                     {
-                        s += MakeItemRows2(d.RefundsArea, d.DocumentReferences, ref rowid);
+                        s += MakeNumberedItemRows(d.RefundsArea, d.DocumentReferences, ref rowid);
                     }
                     if (d != null && d.TotalsArea.Count > 0)
                     {
-                        s += MakeItemRows2(d.TotalsArea, d.DocumentReferences, ref rowid);
+                        s += MakeNumberedItemRows(d.TotalsArea, d.DocumentReferences, ref rowid);
                     }
                     s += "            </table>";
                     s += "            <hr/>";

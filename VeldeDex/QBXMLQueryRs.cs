@@ -34,11 +34,11 @@ namespace VeldeDex
     {
         // ------------ extraction methods from pulled-back data ---------------------
         //----------------------------
-        public static string XMLNodeExtract(XmlNode cusRefNode, string fieldname)
+        public static string XMLNodeExtract(XmlNode node, string fieldname)
         {
             // fieldname is an XPath relative to the node; a missing element reads as empty, so the
             // typed readers below return their defaults.
-            XmlNode tmpNode = cusRefNode.SelectSingleNode(fieldname);
+            XmlNode tmpNode = node.SelectSingleNode(fieldname);
             if (tmpNode == null)
             {
                 return "";
@@ -49,49 +49,49 @@ namespace VeldeDex
 
         //----------------------------
         // bool
-        public static bool XMLNodeExtractBool(XmlNode cusRefNode, string fieldname)
+        public static bool XMLNodeExtractBool(XmlNode node, string fieldname)
         {
-            string temp;
-            bool tmplong;
-            temp = XMLNodeExtract(cusRefNode, fieldname);
+            string text;
+            bool value;
+            text = XMLNodeExtract(node, fieldname);
             // Only "true" or "false" in any case parse; QuickBooks values otherwise read as false,
             // as does a missing field.
-            if (!bool.TryParse(temp, out tmplong))
+            if (!bool.TryParse(text, out value))
             {
-                tmplong = false;
+                value = false;
             }
-            return tmplong;
+            return value;
         }
 
 
 
         //----------------
         // int
-        public static int XMLNodeExtractI(XmlNode cusRefNode, string fieldname)
+        public static int XMLNodeExtractI(XmlNode node, string fieldname)
         {
-            string temp;
-            int tmplong;
-            temp = XMLNodeExtract(cusRefNode, fieldname);
-            if (!int.TryParse(temp, out tmplong))
+            string text;
+            int value;
+            text = XMLNodeExtract(node, fieldname);
+            if (!int.TryParse(text, out value))
             {
-                tmplong = 0;
+                value = 0;
             }
-            return tmplong;
+            return value;
         }
 
         //----------------
         // double
-        public static double XMLNodeExtractDouble(XmlNode cusRefNode, string fieldname)
+        public static double XMLNodeExtractDouble(XmlNode node, string fieldname)
         {
-            string temp;
-            double tmplong;
-            temp = XMLNodeExtract(cusRefNode, fieldname);
+            string text;
+            double value;
+            text = XMLNodeExtract(node, fieldname);
             // Parsing uses the invariant culture, as the XML writes amounts with a dot decimal.
-            if (!double.TryParse(temp, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out tmplong))
+            if (!double.TryParse(text, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out value))
             {
-                tmplong = 0.0;
+                value = 0.0;
             }
-            return tmplong;
+            return value;
         }
 
 
@@ -99,9 +99,9 @@ namespace VeldeDex
 
         //------------
         // DateTime
-        public static DateTime XMLNodeExtractDateTime(XmlNode cusRefNode, string fieldname)
+        public static DateTime XMLNodeExtractDateTime(XmlNode node, string fieldname)
         {
-            string tmpstr = XMLNodeExtract(cusRefNode, fieldname);
+            string tmpstr = XMLNodeExtract(node, fieldname);
             DateTime answer = DateTime.MinValue;
             // Missing or unparsable dates return DateTime.MinValue, which callers can test for.
             if (!DateTime.TryParse(tmpstr, out answer))
@@ -119,14 +119,14 @@ namespace VeldeDex
         public static QBObjectResults GetQueryRs(XmlDocument xDoc, string typeQueryRs)
         {
             QBObjectResults results = new QBObjectResults();
-            List<QBXMLQueryRs> results2 = null;
+            List<QBXMLQueryRs> queryResponses = null;
 
             // SelectNodes returns an empty list rather than null when nothing matches, so this
             // normally reports success with an empty list.
             XmlNodeList myList = xDoc.SelectNodes("//QBXML/QBXMLMsgsRs/" + typeQueryRs);
             if (myList != null)
             {
-                results2 = new List<QBXMLQueryRs>();
+                queryResponses = new List<QBXMLQueryRs>();
                 foreach (XmlNode node in myList)
                 {
                     QBXMLQueryRs tmpRs = new QBXMLQueryRs();
@@ -142,7 +142,7 @@ namespace VeldeDex
 
                     //----------------
                     tmpRs.xmlNode = node;           // load up oringial xmldata
-                    results2.Add(tmpRs);            // add to list all the entries found
+                    queryResponses.Add(tmpRs);            // add to list all the entries found
 
                 }
                 results.success = true;
@@ -151,7 +151,7 @@ namespace VeldeDex
             {
                 results.errorMsg = "No Data Returned for query type: " + typeQueryRs;
             }
-            results.GenericObject = results2;    // return our set of filtered xml objects
+            results.GenericObject = queryResponses;    // return our set of filtered xml objects
             return (results);
         }
 
