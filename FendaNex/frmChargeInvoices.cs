@@ -530,43 +530,43 @@ namespace FendaNex
 
         private void GridInvoices_ColumnHeaderMouseClick(object sender, DataGridViewCellMouseEventArgs e)
         {
-            string m0c = GridInvoices.Columns[e.ColumnIndex].Name.ToLower();
-            string c = "";
-            string t1 = "";
-            string t2 = "";
-            switch (m0c)
+            string colname = GridInvoices.Columns[e.ColumnIndex].Name.ToLower();
+            string othercol = "";
+            string sorttype = "";
+            string othersorttype = "";
+            switch (colname)
             {
                 case "colinvoicenumber":
-                    c = "colCustomer";
-                    t1 = "alphanumeric";
-                    t2 = "";
+                    othercol = "colCustomer";
+                    sorttype = "alphanumeric";
+                    othersorttype = "";
                     break;
                 case "colcustomer":
                 case "coldate":
                 case "duedate":
-                    c = "colInvoiceNumber";
-                    t1 = "";
-                    t2 = "alphanumeric";
+                    othercol = "colInvoiceNumber";
+                    sorttype = "";
+                    othersorttype = "alphanumeric";
                     break;
                 case "coltotalamount":
-                    c = "colBalance";
-                    t1 = "amount";
-                    t2 = "amount";
+                    othercol = "colBalance";
+                    sorttype = "amount";
+                    othersorttype = "amount";
                     break;
                 case "colbalance":
-                    c = "colTotalAmount";
-                    t1 = "amount";
-                    t2 = "amount";
+                    othercol = "colTotalAmount";
+                    sorttype = "amount";
+                    othersorttype = "amount";
                     break;
                 default:
-                    c = "colCustomer";
-                    t1 = "";
-                    t2 = "";
+                    othercol = "colCustomer";
+                    sorttype = "";
+                    othersorttype = "";
                     break;
             }
             // Sorting passes a second column with its own comparison type. samecol is the toggle
             // state that GridSotring returns, kept between header clicks.
-            samecol = Global.GridSotring(GridInvoices, e, samecol, c, t1, t2);
+            samecol = Global.GridSotring(GridInvoices, e, samecol, othercol, sorttype, othersorttype);
         }
         #endregion //Events
     }
