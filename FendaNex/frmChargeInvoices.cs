@@ -124,7 +124,7 @@ namespace FendaNex
                 string email = "";
                 string sitename = "";
                 string checkstring = "";
-                int countckstrings = 0;
+                int paysourcecount = 0;
                 cQBCustomer customer = null;
 
                 if(Global.QBCompany.Customers!=null)
@@ -164,7 +164,7 @@ namespace FendaNex
                         // Dictionary.Add throws when the key already exists, so the same TxnID
                         // must not be added twice.
                         SelectableInvoices.Add(invoice.TxnID, si);
-                        checkstring = CalculateStatus(si, out countckstrings);
+                        checkstring = CalculateStatus(si, out paysourcecount);
 
                         DataGridViewRow row = new DataGridViewRow();
                         // The cell order must match the column order in the designer. Index 0 is
@@ -177,7 +177,7 @@ namespace FendaNex
                         si.Sales_Date.ToString("yyyy/MM/dd"),
                         si.Due_Date.ToString("yyyy/MM/dd"),
                         si.Customer,
-                        countckstrings.ToString(),
+                        paysourcecount.ToString(),
                         (invoice.Subtotal+invoice.SalesTaxTotal).ToString("C"), si.Balance.ToString("C"),
                         si.SiteName,
                         checkstring,"",
@@ -420,8 +420,8 @@ namespace FendaNex
                                         sessionid = docsession.SessionId,
                                     };
 
-                                    TaldeTo.Sessions currForm = new Sessions(Global.TaldeTo_Trans_URL, Global.TaldeTo_Stats_URL);
-                                    TaldeTo.Sessions.CancelSessionReply cancelReply = currForm.CancelSession(cancelRequest, 60);
+                                    TaldeTo.Sessions sessions = new Sessions(Global.TaldeTo_Trans_URL, Global.TaldeTo_Stats_URL);
+                                    TaldeTo.Sessions.CancelSessionReply cancelReply = sessions.CancelSession(cancelRequest, 60);
                                 }
                             }
 
@@ -441,7 +441,7 @@ namespace FendaNex
                                 customerId = Global.GetPaysourceCustomer(customer).ListID;
 
                                 Application.DoEvents();
-                                CustomerPaySourceData gcpspdres = pbps.GetCustomerDefaultPaysource(cSharedConfiguration.TaldeTo_Username, cSharedConfiguration.TaldeTo_Password, "QBD", Global.QBCompany.TaldeToGuid, customerId, 0);
+                                CustomerPaySourceData defaultpaysource = pbps.GetCustomerDefaultPaysource(cSharedConfiguration.TaldeTo_Username, cSharedConfiguration.TaldeTo_Password, "QBD", Global.QBCompany.TaldeToGuid, customerId, 0);
                                 string refnumber = "";
                                 if (Global.QBCompany.Invoices.ContainsKey(txnid))
                                 {
@@ -451,7 +451,7 @@ namespace FendaNex
                                 // The balance is passed as the grid's display text, which
                                 // AddInvoice formatted as currency. Anything that changes that
                                 // format changes what this call receives.
-                                UsePaySourceResults useresults =  Global.MakePaymentByPayPaySource(txnid, customer, refnumber, balance, gcpspdres, "TaldeTo_QuickBooks", Global.GetFirstEmail(txtEmailFrom.Text), chkSendReceipts.Checked ? "yes" : "no", chkSendCC.Checked ? "yes" : "no", false);
+                                UsePaySourceResults useresults =  Global.MakePaymentByPayPaySource(txnid, customer, refnumber, balance, defaultpaysource, "TaldeTo_QuickBooks", Global.GetFirstEmail(txtEmailFrom.Text), chkSendReceipts.Checked ? "yes" : "no", chkSendCC.Checked ? "yes" : "no", false);
                                 if(useresults.success)
                                 {
                                     approvedcount++;
@@ -459,12 +459,12 @@ namespace FendaNex
                                     // on every later repaint. It also makes later runs skip the
                                     // row.
                                     row.Cells["Result"].Value = "Paid";
-                                    DataGridViewCell hcb = row.Cells[0];
-                                    DataGridViewCheckBoxCell hcbc = hcb as DataGridViewCheckBoxCell;
-                                    hcb.Value = false;
-                                    hcbc.FlatStyle = FlatStyle.Flat;
-                                    hcbc.Style.ForeColor = Color.DarkGray;
-                                    hcbc.ReadOnly = true;
+                                    DataGridViewCell checkcell = row.Cells[0];
+                                    DataGridViewCheckBoxCell checkboxcell = checkcell as DataGridViewCheckBoxCell;
+                                    checkcell.Value = false;
+                                    checkboxcell.FlatStyle = FlatStyle.Flat;
+                                    checkboxcell.Style.ForeColor = Color.DarkGray;
+                                    checkboxcell.ReadOnly = true;
                                     // The totals shown are replaced with the amounts returned from
                                     // the payment call. They no longer come from the invoice read
                                     // at load time.
