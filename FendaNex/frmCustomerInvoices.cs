@@ -262,10 +262,10 @@ namespace FendaNex
             if (e.RowIndex >= 0 && this.gridInvoices.Rows[e.RowIndex].Cells.Count > 10)
             {
                 var cell = this.gridInvoices.Rows[e.RowIndex].Cells[0];
-                var cell2 = this.gridInvoices.Rows[e.RowIndex].Cells[10];
+                var statuscell = this.gridInvoices.Rows[e.RowIndex].Cells[10];
                 DataGridViewCheckBoxCell check = cell as DataGridViewCheckBoxCell;
 
-                if (string.IsNullOrEmpty(cell2.Value?.ToString()??""))
+                if (string.IsNullOrEmpty(statuscell.Value?.ToString()??""))
                 {
                     e.CellStyle.ForeColor = e.CellStyle.SelectionForeColor = Color.Black;
                 }
@@ -384,13 +384,13 @@ namespace FendaNex
             {
                 if (this.gridInvoices.Rows[x].Cells.Count > 0 && Convert.ToBoolean(this.gridInvoices.Rows[x].Cells[0].Value) == true)
                 {
-                    var txtnid = Convert.ToString(this.gridInvoices.Rows[x].Cells[1].Value) ?? "";
-                    if (SelectableInvoices.ContainsKey(txtnid))
+                    var txnid = Convert.ToString(this.gridInvoices.Rows[x].Cells[1].Value) ?? "";
+                    if (SelectableInvoices.ContainsKey(txnid))
                     {
                         // Records the grid row index on the shared invoice object as a side effect
                         // of building the list.
-                        SelectableInvoices[txtnid].RowNum = x;
-                        selected.Add(SelectableInvoices[txtnid]);
+                        SelectableInvoices[txnid].RowNum = x;
+                        selected.Add(SelectableInvoices[txnid]);
                     }
                 }
             }
