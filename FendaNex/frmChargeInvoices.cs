@@ -100,8 +100,6 @@ namespace FendaNex
 
             if (GridInvoices.Rows.Count > 0)
             {
-                DataGridViewCheckBoxCell hcb = (DataGridViewCheckBoxCell)GridInvoices.Rows[0].Cells[0];  
-
                 for (int x = 0; x < GridInvoices.Rows.Count; x++)
                 {
                     if (Convert.ToBoolean(GridInvoices.Rows[x].Cells[0].Value))
