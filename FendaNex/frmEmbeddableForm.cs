@@ -169,8 +169,7 @@ namespace FendaNex
         public Font Change_Font_Size(Control ctrl, int new_size)
         {
             // Family and style are kept; the size is in points.
-            Font font = new Font(ctrl.Font.FontFamily, new_size, ctrl.Font.Style);
-            return font;
+            return new Font(ctrl.Font.FontFamily, new_size, ctrl.Font.Style);
         }
 
 

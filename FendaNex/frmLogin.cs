@@ -104,8 +104,7 @@ namespace FendaNex
                             {
                                 webProxy.UseDefaultCredentials = true;
                             }
-                            IWebProxy webProxy2 = webProxy as IWebProxy;
-                            currentProxy = webProxy2;
+                            currentProxy = webProxy;
                         }
                     }
                     else
