@@ -134,8 +134,7 @@ namespace FendaNex
 
         public void WriteRight(DrawItemEventArgs e, Font font, Brush pencolor, string text, int x, int y)
         {
-            SizeF size = new SizeF();
-            size = e.Graphics.MeasureString(text, font);
+            SizeF size = e.Graphics.MeasureString(text, font);
             // x is the right edge. Example: text 40.7 wide truncates to 40, so x = 200 draws from
             // 160.
             int left_x = x - (int)size.Width;
