@@ -197,7 +197,7 @@ namespace FendaNex
         {
             if (GridInvoices.Rows.Count > 0)
             {
-                DataGridViewCheckBoxCell hcb = (DataGridViewCheckBoxCell)GridInvoices.Rows[0].Cells[0];  
+                DataGridViewCheckBoxCell checkbox = (DataGridViewCheckBoxCell)GridInvoices.Rows[0].Cells[0];  
                 for (int x = 0; x < GridInvoices.Rows.Count; x++)
                 {
                     // Rows with fewer than 11 cells have no Issues cell, so they are skipped. Only
@@ -208,7 +208,7 @@ namespace FendaNex
                         {
                             if ((!Convert.ToBoolean(GridInvoices.Rows[x].Cells[0].Value)))
                             {
-                                GridInvoices.Rows[x].Cells[0].Value = hcb.TrueValue;
+                                GridInvoices.Rows[x].Cells[0].Value = checkbox.TrueValue;
                             }
                         }
                     }
@@ -220,14 +220,14 @@ namespace FendaNex
         {
             if (GridInvoices.Rows.Count > 0)
             {
-                DataGridViewCheckBoxCell hcb = (DataGridViewCheckBoxCell)GridInvoices.Rows[0].Cells[0];  
+                DataGridViewCheckBoxCell checkbox = (DataGridViewCheckBoxCell)GridInvoices.Rows[0].Cells[0];  
                 for (int x = 0; x < GridInvoices.Rows.Count; x++)
                 {
                     if (GridInvoices.Rows[x].Cells.Count > 0)
                     {
                         if (Convert.ToBoolean(GridInvoices.Rows[x].Cells[0].Value))
                         {
-                            GridInvoices.Rows[x].Cells[0].Value = hcb.FalseValue;
+                            GridInvoices.Rows[x].Cells[0].Value = checkbox.FalseValue;
                         }
                     }
                 }
@@ -240,7 +240,7 @@ namespace FendaNex
             int RowIndex = e.RowIndex;
             if (RowIndex >= 0)
             {  
-                DataGridViewCheckBoxCell hcb = (DataGridViewCheckBoxCell)GridInvoices.Rows[RowIndex].Cells[0];
+                DataGridViewCheckBoxCell checkbox = (DataGridViewCheckBoxCell)GridInvoices.Rows[RowIndex].Cells[0];
                 // A click on a row with an issue always clears its box, so such a row can never be
                 // selected by clicking. Clicks on the header row (index -1) only refresh the
                 // counts.
@@ -248,11 +248,11 @@ namespace FendaNex
                 {
                     if (string.IsNullOrEmpty(GridInvoices.Rows[e.RowIndex].Cells[10].Value?.ToString() ?? ""))
                     {
-                        hcb.Value = Convert.ToBoolean(hcb.Value) ? hcb.FalseValue : hcb.TrueValue;
+                        checkbox.Value = Convert.ToBoolean(checkbox.Value) ? checkbox.FalseValue : checkbox.TrueValue;
                     }
                     else
                     {
-                        hcb.Value = hcb.FalseValue;
+                        checkbox.Value = checkbox.FalseValue;
                     }
                 }
             }
