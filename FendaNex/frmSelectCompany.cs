@@ -81,7 +81,7 @@ namespace FendaNex
                 Tag = realmId
             };
             {
-                Label o = new Label()
+                Label lblcompanyname = new Label()
                 {
                     AutoSize = true,
                     Font = new Font("Microsoft Sans Serif", 14F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0))),
@@ -91,9 +91,9 @@ namespace FendaNex
                     TabIndex = 0,
                     Text = companyname
                 };
-                p.Controls.Add(o);
+                p.Controls.Add(lblcompanyname);
 
-                Label l1 = new Label()
+                Label lblcompanyfilename = new Label()
                 {
                     AutoSize = true,
                     Font = new Font("Microsoft Sans Serif", 12F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0))),
@@ -104,7 +104,7 @@ namespace FendaNex
                     TabIndex = 1,
                     Text = companyfilename
                 };
-                p.Controls.Add(l1);
+                p.Controls.Add(lblcompanyfilename);
 
                 Label lblsitesprompt = new Label()
                 {
