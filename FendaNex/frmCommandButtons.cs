@@ -682,10 +682,10 @@ namespace FendaNex
         /// Sets the enabled state of the buttons from ButtonControl. When the session is paid, it
         /// also fills in the card-on-file panel using a live session check.
         /// </summary>
-        public void SetFormLabelsAndButtons(bool paidInQuicBooks, string QBCustomerId, DocumentRecord document, DocumentSession docsession, double BalanceRemaining)
+        public void SetFormLabelsAndButtons(bool paidInQuickBooks, string QBCustomerId, DocumentRecord document, DocumentSession docsession, double BalanceRemaining)
         {
             ButtonControl buttoncontrol = new ButtonControl();
-            ButtonControlReply Reply = buttoncontrol.GetButtonControlSettings(paidInQuicBooks, BalanceRemaining, document, docsession);
+            ButtonControlReply Reply = buttoncontrol.GetButtonControlSettings(paidInQuickBooks, BalanceRemaining, document, docsession);
             if (document != null && docsession != null)
             {
                 if (docsession.paymentStatus == PaymentStatus.Paid ||
