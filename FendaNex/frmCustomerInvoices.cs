@@ -456,12 +456,12 @@ namespace FendaNex
 
         private void CancelOldInvoiceSessions()
         {
-            List<InvoicePayable> invoiceJE = GetGridInvoicePayableSelected();
+            List<InvoicePayable> selectedinvoices = GetGridInvoicePayableSelected();
             // Sessions are looked up again for each selected invoice. Only sessions still Open are
             // cancelled, with a 60 timeout argument per request.
-            if (invoiceJE != null)
+            if (selectedinvoices != null)
             {
-                foreach (var x in invoiceJE)
+                foreach (var x in selectedinvoices)
                 {
                     DocumentRecord docRecord = Global.Get_TaldeTo_DocumentRecord(Global.QBCompany.TaldeToGuid, x.documentId, DocumentType.Invoice);
                     DocumentSession docSession = Global.Get_TaldeTo_DocumentSession(docRecord);
@@ -473,7 +473,7 @@ namespace FendaNex
                         cancelReq.sessionid = docSession.SessionId;
 
                         TaldeTo.Sessions sessions = new TaldeTo.Sessions(Global.TaldeTo_Trans_URL, Global.TaldeTo_Stats_URL);
-                        TaldeTo.Sessions.CancelSessionReply resSales = sessions.CancelSession(cancelReq, 60);
+                        TaldeTo.Sessions.CancelSessionReply cancelReply = sessions.CancelSession(cancelReq, 60);
                     }
                 }
             }
