@@ -635,7 +635,7 @@ namespace FendaNex
                     if (Global.DocumentDictionary != null && Global.DocumentDictionary.ContainsKey(Invoice.TxnID))
                         Global.DocumentDictionary[Invoice.TxnID] = doc;
 
-                    CallResults result2;
+                    CallResults paymentresult;
                     // Follow-up work happens only when the session reports Paid and the record was
                     // not cancelled. Any other outcome just closes the panel.
                     if (doc != null && doc.documentRecordStatus != DocumentRecordStatus.Cancelled
@@ -652,15 +652,15 @@ namespace FendaNex
                         // while BalanceRemaining is above zero keeps an already applied payment
                         // from being added a second time.
                         Invoice = Global.QBCompany.Load_An_Invoice(Invoice.TxnID, true);
-                        result2 = new CallResults();
+                        paymentresult = new CallResults();
                         if (Invoice.BalanceRemaining > 0)
                         {
-                            result2 = AddPaymentToQuickBooks(Invoice, false);
+                            paymentresult = AddPaymentToQuickBooks(Invoice, false);
 
-                            if (!result2.success)
+                            if (!paymentresult.success)
                             {
                                 PleaseWait.Close();
-                                FlatDialog.MessageBoxShow(result2.errorMsg, "Error Recording Payment");
+                                FlatDialog.MessageBoxShow(paymentresult.errorMsg, "Error Recording Payment");
                             }
                         }
 
@@ -730,29 +730,29 @@ namespace FendaNex
                             //find the qbcustomerid that is being used.  In this case, the customerid will be the qbcustomerid being used. It could be the parent QBCustomerId, but more likely it will be the child id.  So we check first.
                             //If it isn't the child, but it is the parent we will us the child id (if it exists of course).
                             string PaySourceCustomerId = document.QBCustomerId;
-                            QBCustomerResults result2 = Global.QBCompany.Read_A_Customer(document.QBCustomerId);
-                            if (result2.success)
+                            QBCustomerResults customerresult = Global.QBCompany.Read_A_Customer(document.QBCustomerId);
+                            if (customerresult.success)
                             {
-                                cQBCustomer customer = Global.GetPaysourceCustomer(result2.customer);
+                                cQBCustomer customer = Global.GetPaysourceCustomer(customerresult.customer);
                                 // If no pay-source customer is found, the document's own customer
                                 // id is used.
                                 PaySourceCustomerId = customer?.ListID ?? document.QBCustomerId;
                             }
 
-                            GetCustomerPaySourceRequest request2 = new GetCustomerPaySourceRequest();
-                            request2.UserName = cSharedConfiguration.SlimCD_Username;
-                            request2.Password = cSharedConfiguration.SlimCD_Password;
-                            request2.Domain = "QBD";
-                            request2.RealmId = Global.QBCompany.SlimCDGuid;
-                            request2.GateId = reply.gateid;
-                            request2.QBCustomerId = PaySourceCustomerId;
+                            GetCustomerPaySourceRequest paysourcerequest = new GetCustomerPaySourceRequest();
+                            paysourcerequest.UserName = cSharedConfiguration.SlimCD_Username;
+                            paysourcerequest.Password = cSharedConfiguration.SlimCD_Password;
+                            paysourcerequest.Domain = "QBD";
+                            paysourcerequest.RealmId = Global.QBCompany.SlimCDGuid;
+                            paysourcerequest.GateId = reply.gateid;
+                            paysourcerequest.QBCustomerId = PaySourceCustomerId;
                             CustomerPaySource customerpaysource = new CustomerPaySource(cSharedConfiguration.SlimCD_Trans_URL, cSharedConfiguration.SlimCD_Stats_URL, cSharedConfiguration.SlimCD_QBServices_URL);
-                            GetCustomerPaySourceReply reply2 = customerpaysource.GetCustomerPaySource(request2, 5);
-                            if (reply2.response.ToUpper() == "SUCCESS")
+                            GetCustomerPaySourceReply paysourcereply = customerpaysource.GetCustomerPaySource(paysourcerequest, 5);
+                            if (paysourcereply.response.ToUpper() == "SUCCESS")
                             {
                                 // Any matching record counts as on file. Only an empty result
                                 // offers the Add PaySource button.
-                                if (reply2.PaySourceRecords.Count > 0)
+                                if (paysourcereply.PaySourceRecords.Count > 0)
                                 {
                                     lblPaySource.Text = "Yes";
                                     lblPaySource.ForeColor = Color.Blue;
@@ -804,10 +804,10 @@ namespace FendaNex
                 CustomerPaySource paysource = new CustomerPaySource(Global.SlimCD_Trans_URL, Global.SlimCD_Stats_URL, Global.SlimCD_QBServices_URL);
                 //create a paysource
                 string paysourcecustomerid = doc.QBCustomerId;
-                QBCustomerResults result2 = Global.QBCompany.Read_A_Customer(doc.QBCustomerId);
-                if (result2.success)
+                QBCustomerResults customerresult = Global.QBCompany.Read_A_Customer(doc.QBCustomerId);
+                if (customerresult.success)
                 {
-                    cQBCustomer customer = Global.GetPaysourceCustomer(result2.customer);
+                    cQBCustomer customer = Global.GetPaysourceCustomer(customerresult.customer);
                     paysourcecustomerid = customer?.ListID ?? doc.QBCustomerId;
                 }
                 CreateCustomerPaySourceRequest request = new CreateCustomerPaySourceRequest(
