@@ -226,7 +226,7 @@ namespace FendaNex
         public void Scale_A_Label(Label lbl, int new_size)
         {
             Size text_size;
-            Int32 ll;
+            Int32 charwidth;
             Int32 heightLine;
             Int32 numLines;
 
@@ -236,14 +236,14 @@ namespace FendaNex
                 text_size = g.MeasureString(lbl.Text, lbl.Font).ToSize();
                 // The width of "_" serves as one character unit for padding, and the height of "|" as
                 // one line.
-                ll = g.MeasureString("_", lbl.Font).ToSize().Width;
+                charwidth = g.MeasureString("_", lbl.Font).ToSize().Width;
                 heightLine = g.MeasureString("|", lbl.Font).ToSize().Height;
             }
-            if ((lbl.Width - (ll * 4)) > 0 && text_size.Width > lbl.Width - (ll * 4))
+            if ((lbl.Width - (charwidth * 4)) > 0 && text_size.Width > lbl.Width - (charwidth * 4))
             {
                 // Example: text 500 wide, label 240 wide, "_" 10 wide gives 500 / 200 + 1 = 3
                 // lines, and the height gets one spare line on top of that.
-                numLines = (text_size.Width) / (lbl.Width - (ll * 4)) + 1; 
+                numLines = (text_size.Width) / (lbl.Width - (charwidth * 4)) + 1; 
                 lbl.Height = (heightLine * numLines) + heightLine;
             }
             else
@@ -265,18 +265,18 @@ namespace FendaNex
         public void Scale_A_Button(Button btn, int new_size)
         {
             Size text_size;
-            Int32 ll;
+            Int32 charwidth;
             Int32 ht;
 
             btn.Font = this.Change_Font_Size(btn, new_size);
             using (Graphics g = btn.CreateGraphics())
             {
                 text_size = g.MeasureString(btn.Text, btn.Font).ToSize();
-                ll = g.MeasureString("_", btn.Font).ToSize().Width;
+                charwidth = g.MeasureString("_", btn.Font).ToSize().Width;
                 ht = g.MeasureString("|", btn.Font).ToSize().Height;
             }
             btn.Height = ht * 2;
-            btn.Width = text_size.Width + (ll * 4);
+            btn.Width = text_size.Width + (charwidth * 4);
 
 
             if ((btn.Parent) is Panel)
@@ -291,18 +291,18 @@ namespace FendaNex
         private void Scale_A_CheckBox(CheckBox chk, int new_size)
         {
             Size text_size;
-            Int32 ll;
+            Int32 charwidth;
             Int32 ht;
 
             chk.Font = this.Change_Font_Size(chk, new_size);
             using (Graphics g = chk.CreateGraphics())
             {
                 text_size = g.MeasureString(chk.Text, chk.Font).ToSize();
-                ll = g.MeasureString("_", chk.Font).ToSize().Width;
+                charwidth = g.MeasureString("_", chk.Font).ToSize().Width;
                 ht = g.MeasureString("|", chk.Font).ToSize().Height;
             }
             chk.Height = ht * 2;
-            chk.Width = text_size.Width + (ll * 3);
+            chk.Width = text_size.Width + (charwidth * 3);
 
             if ((chk.Parent) is Panel)
             {
@@ -316,18 +316,18 @@ namespace FendaNex
         private void Scale_A_RadioButton(RadioButton rdb, int new_size)
         {
             Size text_size;
-            Int32 ll;
+            Int32 charwidth;
             Int32 ht;
 
             rdb.Font = this.Change_Font_Size(rdb, new_size);
             using (Graphics g = rdb.CreateGraphics())
             {
                 text_size = g.MeasureString(rdb.Text, rdb.Font).ToSize();
-                ll = g.MeasureString("_", rdb.Font).ToSize().Width;
+                charwidth = g.MeasureString("_", rdb.Font).ToSize().Width;
                 ht = g.MeasureString("|", rdb.Font).ToSize().Height;
             }
             rdb.Height = ht * 2;
-            rdb.Width = text_size.Width + (ll * 3);
+            rdb.Width = text_size.Width + (charwidth * 3);
         }
 
         private void Scale_A_ListBox(ListBox lbx, int new_size)
@@ -346,14 +346,14 @@ namespace FendaNex
         private void Scale_A_ComboBox(ComboBox cmb, int new_size)
         {
             Size text_size;
-            Int32 ll;
+            Int32 charwidth;
             Int32 ht;
 
             cmb.Font = this.Change_Font_Size(cmb, new_size);
             using (Graphics g = cmb.CreateGraphics())
             {
                 text_size = g.MeasureString(cmb.Text, cmb.Font).ToSize();
-                ll = g.MeasureString("_", cmb.Font).ToSize().Width;
+                charwidth = g.MeasureString("_", cmb.Font).ToSize().Width;
                 ht = g.MeasureString("|", cmb.Font).ToSize().Height;
                 // iterate on all the item texts, get the maximum 
                 foreach (Object item in cmb.Items)
@@ -367,7 +367,7 @@ namespace FendaNex
                 }
             }
             cmb.Height = ht * 2;
-            cmb.Width = text_size.Width + (ll * 4);
+            cmb.Width = text_size.Width + (charwidth * 4);
 
             if ((cmb.Parent) is Panel)
             {
@@ -381,51 +381,51 @@ namespace FendaNex
         private void Scale_A_DateTimePicker(DateTimePicker dtp, int new_size)
         {
             Size text_size;
-            Int32 ll;
+            Int32 charwidth;
             Int32 ht;
 
             dtp.Font = this.Change_Font_Size(dtp, new_size);
             using (Graphics g = dtp.CreateGraphics())
             {
                 text_size = g.MeasureString(dtp.Text, dtp.Font).ToSize();
-                ll = g.MeasureString("_", dtp.Font).ToSize().Width;
+                charwidth = g.MeasureString("_", dtp.Font).ToSize().Width;
                 ht = g.MeasureString("|", dtp.Font).ToSize().Height;
             }
             dtp.Height = ht * 2;
             // Width is a fixed twelve character units whatever the text.
-            dtp.Width = ll * 12;
+            dtp.Width = charwidth * 12;
         }
 
         private void Scale_A_TextBox(TextBox txt, int new_size)
         {
-            Int32 ll;
+            Int32 charwidth;
             Int32 ht;
             float ht_ratio;
-            float ll_ratio;
+            float charwidth_ratio;
 
             // Ratios are taken with the old font so the box keeps its size in characters. Example:
             // width 150 with "_" 6 wide is 25 characters; with "_" 8 wide it becomes 200.
             using (Graphics g = txt.CreateGraphics())
             {
-                ll = g.MeasureString("_", txt.Font).ToSize().Width;
+                charwidth = g.MeasureString("_", txt.Font).ToSize().Width;
                 ht = g.MeasureString("|", txt.Font).ToSize().Height;
             }
             ht_ratio = (float)(txt.Height) / (float)(ht);
-            ll_ratio = (float)(txt.Width) / (float)(ll);
+            charwidth_ratio = (float)(txt.Width) / (float)(charwidth);
 
             txt.Font = this.Change_Font_Size(txt, new_size);
 
             using (Graphics g = txt.CreateGraphics())
             {
-                ll = g.MeasureString("_", txt.Font).ToSize().Width;
+                charwidth = g.MeasureString("_", txt.Font).ToSize().Width;
                 ht = g.MeasureString("|", txt.Font).ToSize().Height;
             }
             txt.Height = (int)(ht_ratio * ht);
-            txt.Width = (int)(ll_ratio * ll);
+            txt.Width = (int)(charwidth_ratio * charwidth);
             // Capped at the form width less four character widths.
-            if (txt.Width > (this.Width - (ll * 4)))
+            if (txt.Width > (this.Width - (charwidth * 4)))
             {
-                txt.Width = (this.Width - (ll * 4));
+                txt.Width = (this.Width - (charwidth * 4));
             }
 
             if ((txt.Parent) is Panel)
