@@ -100,8 +100,6 @@ namespace FendaNex
 
             if (GridInvoices.Rows.Count > 0)
             {
-                DataGridViewCheckBoxCell hcb = (DataGridViewCheckBoxCell)GridInvoices.Rows[0].Cells[0];  
-
                 for (int x = 0; x < GridInvoices.Rows.Count; x++)
                 {
                     if (Convert.ToBoolean(GridInvoices.Rows[x].Cells[0].Value))
@@ -124,7 +122,7 @@ namespace FendaNex
                 string email = "";
                 string sitename = "";
                 string checkstring = "";
-                int countckstrings = 0;
+                int paysourcecount = 0;
                 cQBCustomer customer = null;
 
                 if(Global.QBCompany.Customers!=null)
@@ -164,7 +162,7 @@ namespace FendaNex
                         // Dictionary.Add throws when the key already exists, so the same TxnID
                         // must not be added twice.
                         SelectableInvoices.Add(invoice.TxnID, si);
-                        checkstring = CalculateStatus(si, out countckstrings);
+                        checkstring = CalculateStatus(si, out paysourcecount);
 
                         DataGridViewRow row = new DataGridViewRow();
                         // The cell order must match the column order in the designer. Index 0 is
@@ -177,7 +175,7 @@ namespace FendaNex
                         si.Sales_Date.ToString("yyyy/MM/dd"),
                         si.Due_Date.ToString("yyyy/MM/dd"),
                         si.Customer,
-                        countckstrings.ToString(),
+                        paysourcecount.ToString(),
                         (invoice.Subtotal+invoice.SalesTaxTotal).ToString("C"), si.Balance.ToString("C"),
                         si.SiteName,
                         checkstring,"",
@@ -199,7 +197,7 @@ namespace FendaNex
         {
             if (GridInvoices.Rows.Count > 0)
             {
-                DataGridViewCheckBoxCell hcb = (DataGridViewCheckBoxCell)GridInvoices.Rows[0].Cells[0];  
+                DataGridViewCheckBoxCell checkbox = (DataGridViewCheckBoxCell)GridInvoices.Rows[0].Cells[0];  
                 for (int x = 0; x < GridInvoices.Rows.Count; x++)
                 {
                     // Rows with fewer than 11 cells have no Issues cell, so they are skipped. Only
@@ -210,7 +208,7 @@ namespace FendaNex
                         {
                             if ((!Convert.ToBoolean(GridInvoices.Rows[x].Cells[0].Value)))
                             {
-                                GridInvoices.Rows[x].Cells[0].Value = hcb.TrueValue;
+                                GridInvoices.Rows[x].Cells[0].Value = checkbox.TrueValue;
                             }
                         }
                     }
@@ -222,14 +220,14 @@ namespace FendaNex
         {
             if (GridInvoices.Rows.Count > 0)
             {
-                DataGridViewCheckBoxCell hcb = (DataGridViewCheckBoxCell)GridInvoices.Rows[0].Cells[0];  
+                DataGridViewCheckBoxCell checkbox = (DataGridViewCheckBoxCell)GridInvoices.Rows[0].Cells[0];  
                 for (int x = 0; x < GridInvoices.Rows.Count; x++)
                 {
                     if (GridInvoices.Rows[x].Cells.Count > 0)
                     {
                         if (Convert.ToBoolean(GridInvoices.Rows[x].Cells[0].Value))
                         {
-                            GridInvoices.Rows[x].Cells[0].Value = hcb.FalseValue;
+                            GridInvoices.Rows[x].Cells[0].Value = checkbox.FalseValue;
                         }
                     }
                 }
@@ -242,7 +240,7 @@ namespace FendaNex
             int RowIndex = e.RowIndex;
             if (RowIndex >= 0)
             {  
-                DataGridViewCheckBoxCell hcb = (DataGridViewCheckBoxCell)GridInvoices.Rows[RowIndex].Cells[0];
+                DataGridViewCheckBoxCell checkbox = (DataGridViewCheckBoxCell)GridInvoices.Rows[RowIndex].Cells[0];
                 // A click on a row with an issue always clears its box, so such a row can never be
                 // selected by clicking. Clicks on the header row (index -1) only refresh the
                 // counts.
@@ -250,11 +248,11 @@ namespace FendaNex
                 {
                     if (string.IsNullOrEmpty(GridInvoices.Rows[e.RowIndex].Cells[10].Value?.ToString() ?? ""))
                     {
-                        hcb.Value = Convert.ToBoolean(hcb.Value) ? hcb.FalseValue : hcb.TrueValue;
+                        checkbox.Value = Convert.ToBoolean(checkbox.Value) ? checkbox.FalseValue : checkbox.TrueValue;
                     }
                     else
                     {
-                        hcb.Value = hcb.FalseValue;
+                        checkbox.Value = checkbox.FalseValue;
                     }
                 }
             }
@@ -420,8 +418,8 @@ namespace FendaNex
                                         sessionid = docsession.SessionId,
                                     };
 
-                                    TaldeTo.Sessions currForm = new Sessions(Global.TaldeTo_Trans_URL, Global.TaldeTo_Stats_URL);
-                                    TaldeTo.Sessions.CancelSessionReply cancelReply = currForm.CancelSession(cancelRequest, 60);
+                                    TaldeTo.Sessions sessions = new Sessions(Global.TaldeTo_Trans_URL, Global.TaldeTo_Stats_URL);
+                                    TaldeTo.Sessions.CancelSessionReply cancelReply = sessions.CancelSession(cancelRequest, 60);
                                 }
                             }
 
@@ -441,7 +439,7 @@ namespace FendaNex
                                 customerId = Global.GetPaysourceCustomer(customer).ListID;
 
                                 Application.DoEvents();
-                                CustomerPaySourceData gcpspdres = pbps.GetCustomerDefaultPaysource(cSharedConfiguration.TaldeTo_Username, cSharedConfiguration.TaldeTo_Password, "QBD", Global.QBCompany.TaldeToGuid, customerId, 0);
+                                CustomerPaySourceData defaultpaysource = pbps.GetCustomerDefaultPaysource(cSharedConfiguration.TaldeTo_Username, cSharedConfiguration.TaldeTo_Password, "QBD", Global.QBCompany.TaldeToGuid, customerId, 0);
                                 string refnumber = "";
                                 if (Global.QBCompany.Invoices.ContainsKey(txnid))
                                 {
@@ -451,7 +449,7 @@ namespace FendaNex
                                 // The balance is passed as the grid's display text, which
                                 // AddInvoice formatted as currency. Anything that changes that
                                 // format changes what this call receives.
-                                UsePaySourceResults useresults =  Global.MakePaymentByPayPaySource(txnid, customer, refnumber, balance, gcpspdres, "TaldeTo_QuickBooks", Global.GetFirstEmail(txtEmailFrom.Text), chkSendReceipts.Checked ? "yes" : "no", chkSendCC.Checked ? "yes" : "no", false);
+                                UsePaySourceResults useresults =  Global.MakePaymentByPayPaySource(txnid, customer, refnumber, balance, defaultpaysource, "TaldeTo_QuickBooks", Global.GetFirstEmail(txtEmailFrom.Text), chkSendReceipts.Checked ? "yes" : "no", chkSendCC.Checked ? "yes" : "no", false);
                                 if(useresults.success)
                                 {
                                     approvedcount++;
@@ -459,12 +457,12 @@ namespace FendaNex
                                     // on every later repaint. It also makes later runs skip the
                                     // row.
                                     row.Cells["Result"].Value = "Paid";
-                                    DataGridViewCell hcb = row.Cells[0];
-                                    DataGridViewCheckBoxCell hcbc = hcb as DataGridViewCheckBoxCell;
-                                    hcb.Value = false;
-                                    hcbc.FlatStyle = FlatStyle.Flat;
-                                    hcbc.Style.ForeColor = Color.DarkGray;
-                                    hcbc.ReadOnly = true;
+                                    DataGridViewCell checkcell = row.Cells[0];
+                                    DataGridViewCheckBoxCell checkboxcell = checkcell as DataGridViewCheckBoxCell;
+                                    checkcell.Value = false;
+                                    checkboxcell.FlatStyle = FlatStyle.Flat;
+                                    checkboxcell.Style.ForeColor = Color.DarkGray;
+                                    checkboxcell.ReadOnly = true;
                                     // The totals shown are replaced with the amounts returned from
                                     // the payment call. They no longer come from the invoice read
                                     // at load time.
@@ -530,43 +528,43 @@ namespace FendaNex
 
         private void GridInvoices_ColumnHeaderMouseClick(object sender, DataGridViewCellMouseEventArgs e)
         {
-            string m0c = GridInvoices.Columns[e.ColumnIndex].Name.ToLower();
-            string c = "";
-            string t1 = "";
-            string t2 = "";
-            switch (m0c)
+            string colname = GridInvoices.Columns[e.ColumnIndex].Name.ToLower();
+            string othercol = "";
+            string sorttype = "";
+            string othersorttype = "";
+            switch (colname)
             {
                 case "colinvoicenumber":
-                    c = "colCustomer";
-                    t1 = "alphanumeric";
-                    t2 = "";
+                    othercol = "colCustomer";
+                    sorttype = "alphanumeric";
+                    othersorttype = "";
                     break;
                 case "colcustomer":
                 case "coldate":
                 case "duedate":
-                    c = "colInvoiceNumber";
-                    t1 = "";
-                    t2 = "alphanumeric";
+                    othercol = "colInvoiceNumber";
+                    sorttype = "";
+                    othersorttype = "alphanumeric";
                     break;
                 case "coltotalamount":
-                    c = "colBalance";
-                    t1 = "amount";
-                    t2 = "amount";
+                    othercol = "colBalance";
+                    sorttype = "amount";
+                    othersorttype = "amount";
                     break;
                 case "colbalance":
-                    c = "colTotalAmount";
-                    t1 = "amount";
-                    t2 = "amount";
+                    othercol = "colTotalAmount";
+                    sorttype = "amount";
+                    othersorttype = "amount";
                     break;
                 default:
-                    c = "colCustomer";
-                    t1 = "";
-                    t2 = "";
+                    othercol = "colCustomer";
+                    sorttype = "";
+                    othersorttype = "";
                     break;
             }
             // Sorting passes a second column with its own comparison type. samecol is the toggle
             // state that GridSotring returns, kept between header clicks.
-            samecol = Global.GridSotring(GridInvoices, e, samecol, c, t1, t2);
+            samecol = Global.GridSotring(GridInvoices, e, samecol, othercol, sorttype, othersorttype);
         }
         #endregion //Events
     }

@@ -262,10 +262,10 @@ namespace FendaNex
             if (e.RowIndex >= 0 && this.gridInvoices.Rows[e.RowIndex].Cells.Count > 10)
             {
                 var cell = this.gridInvoices.Rows[e.RowIndex].Cells[0];
-                var cell2 = this.gridInvoices.Rows[e.RowIndex].Cells[10];
+                var statuscell = this.gridInvoices.Rows[e.RowIndex].Cells[10];
                 DataGridViewCheckBoxCell check = cell as DataGridViewCheckBoxCell;
 
-                if (string.IsNullOrEmpty(cell2.Value?.ToString()??""))
+                if (string.IsNullOrEmpty(statuscell.Value?.ToString()??""))
                 {
                     e.CellStyle.ForeColor = e.CellStyle.SelectionForeColor = Color.Black;
                 }
@@ -384,13 +384,13 @@ namespace FendaNex
             {
                 if (this.gridInvoices.Rows[x].Cells.Count > 0 && Convert.ToBoolean(this.gridInvoices.Rows[x].Cells[0].Value) == true)
                 {
-                    var txtnid = Convert.ToString(this.gridInvoices.Rows[x].Cells[1].Value) ?? "";
-                    if (SelectableInvoices.ContainsKey(txtnid))
+                    var txnid = Convert.ToString(this.gridInvoices.Rows[x].Cells[1].Value) ?? "";
+                    if (SelectableInvoices.ContainsKey(txnid))
                     {
                         // Records the grid row index on the shared invoice object as a side effect
                         // of building the list.
-                        SelectableInvoices[txtnid].RowNum = x;
-                        selected.Add(SelectableInvoices[txtnid]);
+                        SelectableInvoices[txnid].RowNum = x;
+                        selected.Add(SelectableInvoices[txnid]);
                     }
                 }
             }
@@ -456,12 +456,12 @@ namespace FendaNex
 
         private void CancelOldInvoiceSessions()
         {
-            List<InvoicePayable> invoiceJE = GetGridInvoicePayableSelected();
+            List<InvoicePayable> selectedinvoices = GetGridInvoicePayableSelected();
             // Sessions are looked up again for each selected invoice. Only sessions still Open are
             // cancelled, with a 60 timeout argument per request.
-            if (invoiceJE != null)
+            if (selectedinvoices != null)
             {
-                foreach (var x in invoiceJE)
+                foreach (var x in selectedinvoices)
                 {
                     DocumentRecord docRecord = Global.Get_TaldeTo_DocumentRecord(Global.QBCompany.TaldeToGuid, x.documentId, DocumentType.Invoice);
                     DocumentSession docSession = Global.Get_TaldeTo_DocumentSession(docRecord);
@@ -473,7 +473,7 @@ namespace FendaNex
                         cancelReq.sessionid = docSession.SessionId;
 
                         TaldeTo.Sessions sessions = new TaldeTo.Sessions(Global.TaldeTo_Trans_URL, Global.TaldeTo_Stats_URL);
-                        TaldeTo.Sessions.CancelSessionReply resSales = sessions.CancelSession(cancelReq, 60);
+                        TaldeTo.Sessions.CancelSessionReply cancelReply = sessions.CancelSession(cancelReq, 60);
                     }
                 }
             }
