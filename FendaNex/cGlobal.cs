@@ -206,7 +206,7 @@ namespace FendaNex
         /// Sorts the grid by the clicked column, then by othercol; a second click on the same
         /// column reverses the order.
         /// </summary>
-        public bool GridSotring(DataGridView grid, DataGridViewCellMouseEventArgs e, bool samecol, string othercol, string sorttype, string othersorttype)
+        public bool GridSorting(DataGridView grid, DataGridViewCellMouseEventArgs e, bool samecol, string othercol, string sorttype, string othersorttype)
         {
             DataGridViewColumn column = grid.Columns[e.ColumnIndex];
             SortOrder order = samecol ? SortOrder.Descending : SortOrder.Ascending;

@@ -565,8 +565,8 @@ namespace FendaNex
                     break;
             }
             // Sorting passes a second column with its own comparison type. samecol is the toggle
-            // state that GridSotring returns, kept between header clicks.
-            samecol = Global.GridSotring(GridInvoices, e, samecol, c, t1, t2);
+            // state that GridSorting returns, kept between header clicks.
+            samecol = Global.GridSorting(GridInvoices, e, samecol, c, t1, t2);
         }
         #endregion //Events
     }

@@ -825,7 +825,7 @@ namespace FendaNex
             string othersorttype;
 
             // Each sortable column is paired with a secondary column and sort types for
-            // GridSotring. Amount columns pair with each other, and date and customer columns fall
+            // GridSorting. Amount columns pair with each other, and date and customer columns fall
             // back to the invoice number.
             switch (colname)
             {
@@ -863,7 +863,7 @@ namespace FendaNex
             }
             // The returned flag is kept so the next header click can tell whether the same column
             // was clicked again.
-            this.samecol = Global.GridSotring(gridInvoices, e, samecol, othercol, sorttype, othersorttype);
+            this.samecol = Global.GridSorting(gridInvoices, e, samecol, othercol, sorttype, othersorttype);
         }
 
         #region Windows Form Designer generated code
