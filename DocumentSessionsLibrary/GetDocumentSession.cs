@@ -462,8 +462,7 @@ namespace DocumentSessionsLibrary
                             cancelSessionRequest.sessionid = docSession.SessionId;
 
                             SlimCD.Sessions sessions_webservice = new SlimCD.Sessions(transURL, statsURL);
-                            SlimCD.Sessions.CancelSessionReply cancelSessionReply = sessions_webservice.CancelSession(
-                                cancelSessionRequest, 60);
+                            sessions_webservice.CancelSession(cancelSessionRequest, 60);
                         }
                     }
 
@@ -524,9 +523,7 @@ namespace DocumentSessionsLibrary
                 }
             }
 
-            SlimCD.Sessions.CreateSessionReply session_reply = sessions_webservice.CreateSession(session_request, 60);
-
-            return session_reply;
+            return sessions_webservice.CreateSession(session_request, 60);
         }
 
 

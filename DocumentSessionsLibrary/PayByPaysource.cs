@@ -151,9 +151,7 @@ namespace DocumentSessionsLibrary
             req.industry_specifics.Add("cardonfile_usage", "Unscheduled");
 
             // The 60 is passed as the second argument to ProcessTransaction.
-            var res = transObject.ProcessTransaction(req, 60);
-
-            return res;
+            return transObject.ProcessTransaction(req, 60);
         }
 
         /// <summary>

@@ -35,7 +35,6 @@ namespace FendaNex
         {
             this.updatefile_version = cSharedUtilities.XMLExtract(xml, "updatefile_version", "");
             this.update_xml_format_version = cSharedUtilities.XMLExtract(xml, "update_xml_format_version", "");
-            string versions = cSharedUtilities.XMLExtract(xml, "versions", "");
             List<string> versionlist = cSharedUtilities.XMLMulti(xml, "version");
             foreach(string versionxml in versionlist)
             {

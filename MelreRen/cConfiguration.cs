@@ -103,14 +103,12 @@ namespace MelreRen
 
         public string ToText()
         {
-            string rslt = "" +
+            return "" +
                 "Proxy_IP = [" + proxy_ip + "]\r\n" +
                 "ProxyPort = [" + proxy_port.ToString() + "]\r\n" +
                 "Proxy_Username = [" + proxy_username + "]\r\n" +
                 "Proxy_Password = [" + (string.IsNullOrEmpty(proxy_password) ? "" : "********") + "]\r\n" +
                 "Proxy_PreConfig = [" + (proxy_preconfig ? "true" : "false") + "]\r\n";
-
-            return rslt;
         }
 
 

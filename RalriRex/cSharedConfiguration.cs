@@ -414,8 +414,7 @@ namespace RalriRex
         /// </summary>
         public static String Default_LogFileName()
         {
-            String filename = "";
-            return filename;
+            return "";
         }
 
         /// <summary>
