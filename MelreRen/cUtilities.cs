@@ -19,8 +19,8 @@ namespace MelreRen
             // Tags are matched on an uppercased copy, so matching ignores case, while the value is
             // cut from the original text and keeps its case.
             string rslt = raw_xml.ToUpper();
-            string strtoken = "<" + token.ToUpper().ToString() + ">";
-            string endtoken = "</" + token.ToUpper().ToString() + ">";
+            string strtoken = "<" + token.ToUpper() + ">";
+            string endtoken = "</" + token.ToUpper() + ">";
 
             if (rslt.Contains(strtoken) && rslt.Contains(endtoken))
             {

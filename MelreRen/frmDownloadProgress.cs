@@ -654,13 +654,13 @@ namespace MelreRen
             if (include_product_version)
             {
                 DATA_PATH =
-                    String.Format((IFormatProvider)CultureInfo.CurrentCulture, "{0}\\{1}\\{2}\\{3}", comapanydataPath,
+                    String.Format(CultureInfo.CurrentCulture, "{0}\\{1}\\{2}\\{3}", comapanydataPath,
                         Application.CompanyName, Application.ProductName, Application.ProductVersion);
             }
             else
             {
                 DATA_PATH =
-                    String.Format((IFormatProvider)CultureInfo.CurrentCulture, "{0}\\{1}\\{2}", comapanydataPath,
+                    String.Format(CultureInfo.CurrentCulture, "{0}\\{1}\\{2}", comapanydataPath,
                         Application.CompanyName, Application.ProductName);
             }
             lock (CommonAppDataPath)
