@@ -64,18 +64,18 @@ namespace MelreRen
 
         public static void FromXML_General(string xml)
         {
-            string pattern = cUtilities.XMLExtract(xml, "General");
+            string general = cUtilities.XMLExtract(xml, "General");
 
-            proxy_ip = cUtilities.XMLExtract(pattern, "ProxyIP");
+            proxy_ip = cUtilities.XMLExtract(general, "ProxyIP");
             // A missing, empty or non-numeric ProxyPort gives 0.
-            proxy_port = cUtilities.safe_str_to_int(cUtilities.XMLExtract(pattern, "ProxyPort", "0"), 0);
-            proxy_username = cUtilities.Decrypt(cUtilities.XMLExtract(pattern, "ProxyUsername"));
-            proxy_password = cUtilities.Decrypt(cUtilities.XMLExtract(pattern, "ProxyPassword"));
+            proxy_port = cUtilities.safe_str_to_int(cUtilities.XMLExtract(general, "ProxyPort", "0"), 0);
+            proxy_username = cUtilities.Decrypt(cUtilities.XMLExtract(general, "ProxyUsername"));
+            proxy_password = cUtilities.Decrypt(cUtilities.XMLExtract(general, "ProxyPassword"));
             // A missing ProxyPreConfig yields "N", which parses as false.
-            proxy_preconfig = cUtilities.safe_str_to_bool(cUtilities.XMLExtract(pattern, "ProxyPreConfig", "N"), false);
+            proxy_preconfig = cUtilities.safe_str_to_bool(cUtilities.XMLExtract(general, "ProxyPreConfig", "N"), false);
             // A missing Log element yields "N", which parses as false. The true fallback applies
             // only to text that is present but matches neither yes nor no words.
-            log = cUtilities.safe_str_to_bool(cUtilities.XMLExtract(pattern, "Log", "N"), true);
+            log = cUtilities.safe_str_to_bool(cUtilities.XMLExtract(general, "Log", "N"), true);
         }
 
         public static string Load_As_String(string configfilename = "")

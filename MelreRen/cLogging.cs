@@ -129,7 +129,7 @@ namespace MelreRen
         public static void SafeFileAppendAllText(string filename, string message)
         {
             int retries = 0;
-            bool safety = false;
+            bool written = false;
             string msg = "";
             string msg_ex = "";
 
@@ -141,7 +141,7 @@ namespace MelreRen
 
                 // Tries up to 10 times, 50 ms apart. If all attempts fail, it returns without
                 // throwing.
-                while (!safety && retries < 10)
+                while (!written && retries < 10)
                 {
                     try
                     {
@@ -152,7 +152,7 @@ namespace MelreRen
                             msg_ex = "\r\n[The log entry above took " + retries.ToString() + " attempts to write due to " + msg + " exception]\r\n";
                         }
                         System.IO.File.AppendAllText(filename, message + msg_ex);
-                        safety = true;
+                        written = true;
                     }
                     catch (Exception ge1)
                     {

@@ -17,7 +17,7 @@ namespace MelreRen
     {
         Stopwatch sw = new Stopwatch();
         private string fileAddress = "";    // this contains the download path and file, as supplied on the command line
-        private string TaldeToForPC_args = "";    // this will contain the arguments, if any, that need to be passed along to the launch of TaldeTo4PC
+        private string TaldeToForPC_args = "";    // this will contain the arguments, if any, that need to be passed along to the launch of TaldeToForQuickBooks
         private string downloaded_filename = "";   // this contains the downloaded file's actual filename - that is, in the current working directory
         private string lastError = "";
         private string base_path = System.IO.Path.GetDirectoryName(System.IO.Path.GetFullPath(Assembly.GetEntryAssembly().Location));
@@ -283,7 +283,7 @@ namespace MelreRen
                 logging.Add2Log(" - Command Parameter 1 = [" + this.fileAddress + "]");
                 fn = args[0].Substring(args[0].LastIndexOf('/') + 1); /* just the filename */
 
-                if (args.Length > 1)   // if more than just the location and download file was passed then it is assumed to be TaldeTo4PC program's command line arguments
+                if (args.Length > 1)   // if more than just the location and download file was passed then it is assumed to be TaldeToForQuickBooks program's command line arguments
                 {
                     for (int i = 1; i < args.Length; i++)
                     {
@@ -579,12 +579,12 @@ namespace MelreRen
             if (File.Exists(this.QBInstaller_filename))
             {
                 logging.Add2Log("Launching " + this.QBInstaller_filename);
-                var thisUpdater = Process.Start(new ProcessStartInfo(this.QBInstaller_filename)
+                var installer = Process.Start(new ProcessStartInfo(this.QBInstaller_filename)
                 {
                     Verb = "runas" // looks like they did this so the exe could be called in the Program Files folder 
                 });
 
-                this.WaitForAllToExit(thisUpdater);
+                this.WaitForAllToExit(installer);
                 logging.Add2Log(QBInstaller_filename + " Completed");
             }
             else // if the previous copy didnt exist then there was an error
@@ -646,7 +646,7 @@ namespace MelreRen
 
         public string GetCommonAppDataPath(bool include_product_version)
         {
-            string comapanydataPath
+            string commonDataPath
             = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData);
 
             // Create a directory path.
@@ -654,13 +654,13 @@ namespace MelreRen
             if (include_product_version)
             {
                 DATA_PATH =
-                    String.Format(CultureInfo.CurrentCulture, "{0}\\{1}\\{2}\\{3}", comapanydataPath,
+                    String.Format(CultureInfo.CurrentCulture, "{0}\\{1}\\{2}\\{3}", commonDataPath,
                         Application.CompanyName, Application.ProductName, Application.ProductVersion);
             }
             else
             {
                 DATA_PATH =
-                    String.Format(CultureInfo.CurrentCulture, "{0}\\{1}\\{2}", comapanydataPath,
+                    String.Format(CultureInfo.CurrentCulture, "{0}\\{1}\\{2}", commonDataPath,
                         Application.CompanyName, Application.ProductName);
             }
             lock (CommonAppDataPath)
