@@ -21,7 +21,7 @@ namespace DocumentSessionsLibrary
 
         public static string default_test_transURL = "http://test.slimcd.com";
         public static string default_test_statsURL = "http://test.slimcd.com";
-        public static string default_test_qbServicessURL = "http://test.slimcd.com";
+        public static string default_test_qbServicesURL = "http://test.slimcd.com";
 
         public bool _Debug = false;
 

@@ -82,7 +82,7 @@ namespace DocumentSessionsLibrary
                                                       decimal conveniencefee,
                                                       cSimplifiedCustomer csimplifiedcustomer,
                                                       string prod, string ver,
-                                                      CustomerPaySourceData paySourceRecords, string clerkName)
+                                                      CustomerPaySourceData paySource, string clerkName)
         {
             // Built from the fallback-aware URLs, unlike the fee lookups, which copy TransURL and
             // StatsURL directly.
@@ -98,17 +98,17 @@ namespace DocumentSessionsLibrary
                     priceid = priceId,
                     transtype = "SALE",
                     clienttransref = Invoicenumber,
-                    gateid = paySourceRecords.Gateid,
+                    gateid = paySource.Gateid,
                     clerkname = clerkName
 
                 };
             // Type is compared without regard to case, and anything other than "check" is charged
             // as a card. A null Type throws here.
-            if (paySourceRecords.Type.ToLower() != "check")
+            if (paySource.Type.ToLower() != "check")
             {
-                req.expmonth = paySourceRecords.Expmonth;
-                req.expyear = paySourceRecords.Expyear;
-                req.cardtype = paySourceRecords.Type;
+                req.expmonth = paySource.Expmonth;
+                req.expyear = paySource.Expyear;
+                req.cardtype = paySource.Type;
             }
             else
             {

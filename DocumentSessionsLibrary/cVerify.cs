@@ -25,7 +25,7 @@ namespace DocumentSessionsLibrary
         
         public static string default_test_transURL = "http://test.slimcd.com";
         public static string default_test_statsURL = "http://test.slimcd.com";
-        public static string default_test_qbServicessURL = "http://test.slimcd.com";
+        public static string default_test_qbServicesURL = "http://test.slimcd.com";
         /// <summary>
         /// The getter falls back to default_transURL when blank. The setter also stores the default
         /// for blank input, and throws on null input.
@@ -276,33 +276,33 @@ namespace DocumentSessionsLibrary
                         // agency is marked verified. An id of "0" counts as unset.
                         if (settings.Domain == "QBD")
                         {
-                            bool _v2 = false;
-                            string _m2 = "";
+                            bool vendorVerified = false;
+                            string vendorMsg = "";
                             if (VendorExists != null)
                             {
                                 if (string.IsNullOrWhiteSpace(settings.SalesTaxVendor.id) || settings.SalesTaxVendor.id == "0")
                                 {
-                                    _v2 = false;
-                                    _m2 = "Sales Tax Agency must be specified";
+                                    vendorVerified = false;
+                                    vendorMsg = "Sales Tax Agency must be specified";
                                 }
                                 else if (VendorExists != null && !VendorExists(realmId, settings.SalesTaxVendor.id))
                                 {
-                                    _v2 = false;
-                                    _m2 = "Sales Tax Agency " + settings.SalesTaxVendor.fullname + " does not exist or cannot be verified";
+                                    vendorVerified = false;
+                                    vendorMsg = "Sales Tax Agency " + settings.SalesTaxVendor.fullname + " does not exist or cannot be verified";
                                 }
                                 else
                                 {
-                                    _v2 = true;
-                                    _m2 = "";
+                                    vendorVerified = true;
+                                    vendorMsg = "";
                                 }
                             }
                             else
                             {
-                                _v2 = true;
-                                _m2 = "";
+                                vendorVerified = true;
+                                vendorMsg = "";
                             }
 
-                            _res.SetObjectVerification(_res.SalesTaxVendor, _v2, settings.SalesTaxVendor.id, _m2);
+                            _res.SetObjectVerification(_res.SalesTaxVendor, vendorVerified, settings.SalesTaxVendor.id, vendorMsg);
                         }
                     }
                 }
