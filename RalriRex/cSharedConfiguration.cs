@@ -196,7 +196,7 @@ namespace RalriRex
             SlimCDXML += cSharedUtilities.xml("ChargeInvoices_SendCC", (ChargeInvoices_SendCC) ? "Y" : "N", tab, 0) + "\r\n";
             SlimCDXML += cSharedUtilities.xml("ChargeInvoices_CC_Address", ChargeInvoices_CC_Address.ToString(), tab, 0) + "\r\n";
 
-            String QuickBooks = "\r\n" +
+            String QuickBooksXML = "\r\n" +
                 cSharedUtilities.xml("CompanyFilename", CompanyFilename, tab, 0) + "\r\n" +
                 cSharedUtilities.xml("CompanyName", CompanyName, tab, 0) + "\r\n" +
                 cSharedUtilities.xml("CompanyFileClientId", CompanyFileClientId, tab, 0) + "\r\n" +
@@ -226,7 +226,7 @@ namespace RalriRex
             xml += cSharedUtilities.xml("Client", ClientXML, 1, 1) + "\r\n";
             xml += cSharedUtilities.xml("SlimCD", SlimCDXML, 1, 1) + "\r\n";
             xml += cSharedUtilities.xml("ReceiptPrinter", ReceiptPrinterXML, 1, 1) + "\r\n";
-            xml += cSharedUtilities.xml("QuickBooks", QuickBooks, 1, 1) + "\r\n";
+            xml += cSharedUtilities.xml("QuickBooks", QuickBooksXML, 1, 1) + "\r\n";
             xml = "\r\n" + xml;
             xml = cSharedUtilities.xml("Settings", xml, 0, 0);
             return xml;
