@@ -30,7 +30,7 @@ namespace DocumentSessionsLibrary
                 //---          - sendsession
                 //--- 
                 reply.PaidLabelText = "PAID";
-                reply.VPOSSessionButton = reply.VPOSPaySourceButton = reply.VPOSPaySourceButton = reply.SendSessionButton = false;
+                reply.VPOSSessionButton = reply.VPOSPaySourceButton = reply.SendSessionButton = false;
                 // A session still in Created status and not completed can be cancelled even while
                 // the document shows as paid; otherwise the receipt is shown.
                 if ((docsession != null) && (docsession.Completed == false) && (docsession.sessionIdStatus == SessionIdStatus.Created))
