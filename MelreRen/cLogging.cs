@@ -105,12 +105,12 @@ namespace MelreRen
                         // same file.
                         pid_part = " [P:" + Process.GetCurrentProcess().Id.ToString("X8") + " S:" + Process.GetCurrentProcess().SessionId.ToString("X4") + " M:" + Environment.MachineName.PadRight(15) + "]";
                     }
-                    catch (Exception e1) { pid_part = " : ! " + e1.Message; }
+                    catch (Exception ex) { pid_part = " : ! " + ex.Message; }
 
                     SafeFileAppendAllText(filename, DateTime.Now.ToString("MM/dd/yyyy hh:mm:ss.fff tt") + pid_part + " : " + msg + "\r\n");
                     retry = false;
                 }
-                catch (Exception e4)
+                catch (Exception ex)
                 {
                     // Waits 501 to 999 ms with random jitter so competing processes do not retry
                     // in lockstep. After 5 failed attempts the last exception is rethrown.
@@ -121,7 +121,7 @@ namespace MelreRen
                     retry = (retry_count < 5);
                     if (!retry)
                     {
-                        throw e4;
+                        throw ex;
                     }
                 }
             }
@@ -154,9 +154,9 @@ namespace MelreRen
                         System.IO.File.AppendAllText(filename, message + msg_ex);
                         written = true;
                     }
-                    catch (Exception ge1)
+                    catch (Exception ex)
                     {
-                        msg = ge1.Message;
+                        msg = ex.Message;
                         retries++;
                         Thread.Sleep(50);
                     }

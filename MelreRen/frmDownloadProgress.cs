@@ -464,8 +464,8 @@ namespace MelreRen
                                 logging.Add2Log("Processing Files To Delete List");
 
                                 string line;
-                                System.IO.StreamReader file2 = new System.IO.StreamReader(fullFilename);
-                                while ((line = file2.ReadLine()) != null)
+                                System.IO.StreamReader reader = new System.IO.StreamReader(fullFilename);
+                                while ((line = reader.ReadLine()) != null)
                                 {
                                     if (!string.IsNullOrWhiteSpace(line))
                                     {
@@ -481,15 +481,15 @@ namespace MelreRen
                                     }
                                 }
 
-                                file2.Close();
+                                reader.Close();
                             }
                             else if (String.Compare(entry.FullName, "_TaldeTo_FilesToInstall.txt", true) == 0)    // special case of the file that has a list of files to be installed
                             {
                                 logging.Add2Log("Processing Files To Install List");
 
                                 string line;
-                                System.IO.StreamReader file2 = new System.IO.StreamReader(fullFilename);
-                                while ((line = file2.ReadLine()) != null)
+                                System.IO.StreamReader reader = new System.IO.StreamReader(fullFilename);
+                                while ((line = reader.ReadLine()) != null)
                                 {
                                     if ((!string.IsNullOrWhiteSpace(line)) && (line.Length > 1) && (line.Substring(0, 1) != "*") && (line.Substring(0, 1) != "-")) // some are commented out with a * or -
                                     {
@@ -497,7 +497,7 @@ namespace MelreRen
                                     }
                                 }
 
-                                file2.Close();
+                                reader.Close();
                             }
                             else
                             {
