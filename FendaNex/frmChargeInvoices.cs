@@ -563,8 +563,8 @@ namespace FendaNex
                     break;
             }
             // Sorting passes a second column with its own comparison type. samecol is the toggle
-            // state that GridSotring returns, kept between header clicks.
-            samecol = Global.GridSotring(GridInvoices, e, samecol, othercol, sorttype, othersorttype);
+            // state that GridSorting returns, kept between header clicks.
+            samecol = Global.GridSorting(GridInvoices, e, samecol, othercol, sorttype, othersorttype);
         }
         #endregion //Events
     }
