@@ -371,23 +371,7 @@ namespace PelveTor
                             // the loop after this pass.
                             results.success = false;
                             results.errorMsg = itr.errorMsg;
-                            if (conn.iteratorActive && !string.IsNullOrEmpty(conn.iteratorId))
-                            {
-                                try
-                                {
-                                    msgSetRequest.ClearRequests();
-                                    ICustomerQuery ciStopQ = msgSetRequest.AppendCustomerQueryRq();
-                                    ciStopQ.iterator.SetValue(ENiterator.itStop);
-                                    ciStopQ.iteratorID.SetValue(conn.iteratorId);
-                                    Add2Log(enumLogLevel.DEBUG, "Load_Customer_List() - Stopping Iterator", false);
-                                    conn.SlimCDXMLDoRequests(msgSetRequest.ToXMLString());
-                                }
-                                catch { }
-                                finally
-                                {
-                                    conn.iteratorActive = false;
-                                }
-                            }
+                            StopCustomerIterator(conn, msgSetRequest);
                             conn.iteratorDone = true;//get out
                             conn.CloseConnection();
                         }
@@ -398,25 +382,7 @@ namespace PelveTor
                         results.errorMsg = e.Message;
                         Add2Log(enumLogLevel.ERROR, "Load_Customer_List() - Exception : " + e.Message, false);
 
-                        if (conn.iteratorActive && !string.IsNullOrEmpty(conn.iteratorId))
-                        {
-                            try
-                            {
-                                msgSetRequest.ClearRequests();
-                                ICustomerQuery ciCustomerQ = msgSetRequest.AppendCustomerQueryRq();
-                                ciCustomerQ.iterator.SetValue(ENiterator.itStop);
-                                ciCustomerQ.iteratorID.SetValue(conn.iteratorId);
-                                Add2Log(enumLogLevel.DEBUG, "Load_Customer_List() - Stopping Iterator", false);
-                                // Best-effort stop sent through the same XML channel. Its result
-                                // is ignored.
-                                conn.SlimCDXMLDoRequests(msgSetRequest.ToXMLString());
-                            }
-                            catch { }
-                            finally
-                            {
-                                conn.iteratorActive = false;
-                            }
-                        }
+                        StopCustomerIterator(conn, msgSetRequest);
                         conn.iteratorDone = true;//get out
                         conn.CloseConnection();
 
@@ -468,23 +434,7 @@ namespace PelveTor
                         }
                         else
                         {
-                            if (conn.iteratorActive && !string.IsNullOrEmpty(conn.iteratorId))
-                            {
-                                try
-                                {
-                                    msgSetRequest.ClearRequests();
-                                    ICustomerQuery ciCustomerQ = msgSetRequest.AppendCustomerQueryRq();
-                                    ciCustomerQ.iterator.SetValue(ENiterator.itStop);
-                                    ciCustomerQ.iteratorID.SetValue(conn.iteratorId);
-                                    Add2Log(enumLogLevel.DEBUG, "Load_Customer_List() - Stopping Iterator", false);
-                                    conn.SlimCDXMLDoRequests(msgSetRequest.ToXMLString());
-                                }
-                                catch { }
-                                finally
-                                {
-                                    conn.iteratorActive = false;
-                                }
-                            }
+                            StopCustomerIterator(conn, msgSetRequest);
                             conn.iteratorDone = true;//get out
                             // On a parse failure the connection is closed here, because this pass
                             // never reaches the close at the end of paging.
@@ -511,6 +461,30 @@ namespace PelveTor
             }
 
             return results;
+        }
+
+        /// <summary>
+        /// Best-effort stop of an active customer iterator, sent through the XML channel. Its
+        /// result and any error are ignored; iteratorActive is cleared either way.
+        /// </summary>
+        void StopCustomerIterator(QBXMLConnection conn, QBFC16Lib.IMsgSetRequest msgSetRequest)
+        {
+            if (!conn.iteratorActive || string.IsNullOrEmpty(conn.iteratorId))
+                return;
+            try
+            {
+                msgSetRequest.ClearRequests();
+                ICustomerQuery ciCustomerQ = msgSetRequest.AppendCustomerQueryRq();
+                ciCustomerQ.iterator.SetValue(ENiterator.itStop);
+                ciCustomerQ.iteratorID.SetValue(conn.iteratorId);
+                Add2Log(enumLogLevel.DEBUG, "Load_Customer_List() - Stopping Iterator", false);
+                conn.SlimCDXMLDoRequests(msgSetRequest.ToXMLString());
+            }
+            catch { }
+            finally
+            {
+                conn.iteratorActive = false;
+            }
         }
 
         #endregion
