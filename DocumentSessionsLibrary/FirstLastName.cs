@@ -15,7 +15,7 @@ namespace DocumentSessionsLibrary
         }
 
         /// <summary>
-        /// Splits at the first space of the untrimmed name; "Mary Ann Smith" gives first "Mary" and
+        /// Splits at the first space of the trimmed name; "Mary Ann Smith" gives first "Mary" and
         /// last "Ann Smith".
         /// </summary>
         public bool ParseName(string Name)
@@ -26,9 +26,8 @@ namespace DocumentSessionsLibrary
 
             if (String.IsNullOrWhiteSpace(Name) == false)
             {
-                // A name with a leading space finds that space first, so " Mary Smith" gives an
-                // empty first name and returns false.
-                if (Name.Trim().Contains(" "))
+                Name = Name.Trim();
+                if (Name.Contains(" "))
                 {
                     int pos = Name.IndexOf(" ");
                     first_name = Name.Substring(0, pos).Trim();
