@@ -290,8 +290,8 @@ namespace FendaNex
             this.BackColor = Color.White;
             this.CancelButton = this.btnClose;
             this.ClientSize = new Size(856, 572);
-            this.Controls.Add(this.pnlRightBottom);
             this.Controls.Add(this.dgvCustomerInvoices);
+            this.Controls.Add(this.pnlRightBottom);
             this.Controls.Add(this.pnlSearchInvoices);
             this.Controls.Add(this.pnlHeader);
             this.FormBorderStyle = FormBorderStyle.None;
