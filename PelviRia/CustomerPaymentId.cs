@@ -153,7 +153,7 @@ namespace PelviRia {
          return SlimCD.Utility.xml( "SiteName",
             SlimCD.Utility.xml( "ClientId", clientid.ToString(), true ) +
             SlimCD.Utility.xml( "SiteId", siteid.ToString(), true ) +
-            SlimCD.Utility.xml( "SiteName", sname, true )
+            SlimCD.Utility.xml( "sname", sname, true )
             , false );
       }
 

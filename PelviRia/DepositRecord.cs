@@ -85,6 +85,7 @@ namespace PelviRia
                 Utility.xml("DepositToAccountRef", DepositToAccountRef.Serialize(), false) +
                 Utility.xml("Date", Date.ToString(), true) +
                 Utility.xml("Amount", Amount.ToString("0.00"), true) +
+                Utility.xml("Description", Description, true) +
                 Utility.xml("SalesArea", salesXml, false) +
                 Utility.xml("RefundsArea", refundsXml, false) +
                 Utility.xml("TotalsArea", totalsXml, false) +

@@ -772,7 +772,7 @@ namespace PelviRia
             {
                 GateIds += Utility.xml("int", Key.ToString(), true);
             }
-            return Utility.xml("PutDepositedTransactionListRequest",
+            return Utility.xml("UpdateDepositedGateIdListRequest",
              Utility.xml("Username", username, true) +
              Utility.xml("Password", password, true) +
              Utility.xml("SiteId", siteid.ToString(), true) +
