@@ -223,6 +223,18 @@ namespace MelreRen
             else
             {
                 lastError = (e.Error != null) ? e.Error.Message : "Download Cancelled By User";
+                try
+                {
+                    if (File.Exists(this.downloaded_filename))
+                    {
+                        File.Delete(this.downloaded_filename);
+                        logging.Add2Log("The partly downloaded zip file [" + downloaded_filename + "] has been deleted");
+                    }
+                }
+                catch (Exception ex)
+                {
+                    logging.Add2Log("Exception during the Zip File Deletion process : " + ex.Message);
+                }
                 logging.Add2Log("Error during the Download: " + lastError);
                 ShowError("Error During Download", lastError);
             }
@@ -442,6 +454,8 @@ namespace MelreRen
                     foreach (ZipArchiveEntry entry in archive.Entries)
                     {
                         if (
+                            (entry.Name.Length > 0) // a folder entry: its folder is made with the files in it
+                            &&
                             (!entry.FullName.EndsWith("slimcdforquickbooks.cfg",
                                     StringComparison.OrdinalIgnoreCase))  // don't copy the config file over since we don't want to lose the current information that's in it for the user - api key, computer name and location
                             &&
@@ -579,13 +593,21 @@ namespace MelreRen
             if (File.Exists(this.QBInstaller_filename))
             {
                 logging.Add2Log("Launching " + this.QBInstaller_filename);
-                var installer = Process.Start(new ProcessStartInfo(this.QBInstaller_filename)
+                try
                 {
-                    Verb = "runas" // looks like they did this so the exe could be called in the Program Files folder 
-                });
+                    var installer = Process.Start(new ProcessStartInfo(this.QBInstaller_filename)
+                    {
+                        Verb = "runas" // looks like they did this so the exe could be called in the Program Files folder 
+                    });
 
-                this.WaitForAllToExit(installer);
-                logging.Add2Log(QBInstaller_filename + " Completed");
+                    this.WaitForAllToExit(installer);
+                    logging.Add2Log(QBInstaller_filename + " Completed");
+                }
+                catch (Exception ex) // e.g. the user declined the elevation prompt
+                {
+                    lastError = ex.Message;
+                    logging.Add2Log("Exception launching " + QBInstaller_filename + " : " + lastError);
+                }
             }
             else // if the previous copy didnt exist then there was an error
             {
