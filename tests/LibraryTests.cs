@@ -43,6 +43,18 @@ namespace Tests
         }
 
         [Fact]
+        public void RecordsAndRequests_SerializeWhatTheirDeserializeReads()
+        {
+            var site = new SiteName();
+            site.Deserialize(new SiteName { clientid = 1001, siteid = 2001, sname = "Demo Store" }.Serialize());
+            Assert.Equal("Demo Store", site.sname);
+            var deposit = new DepositRecord();
+            deposit.Deserialize(new DepositRecord { Description = "Batch 7" }.Serialize());
+            Assert.Equal("Batch 7", deposit.Description);
+            Assert.StartsWith("<UpdateDepositedGateIdListRequest>", new UpdateDepositedGateIdListRequest().Serialize());
+        }
+
+        [Fact]
         public void DocumentRecordRequest_AsParams_EncodesValuesThatWouldSplitTheForm()
         {
             var req = new GetDocumentRecordRequest("merchant", "p&ss=1", "QBD", "R 1", DocumentType.Invoice, "A&B");
@@ -61,6 +73,8 @@ namespace Tests
             var reply = new Document(url, url, url).GetDocumentRecord(req, 10);
             Assert.Equal("Error", reply.response);
             Assert.NotEqual("", reply.description);
+            Assert.False(new GetDocumentSession(url, url, url).GetDocumentRecord(new GetDocumentSessionIdRequest("demo", "wrong", 1001, 2001, 74, "QBD", "R-1",
+                DocumentType.Invoice, "TX-1", 10, "C-1", "Acme", "1001", "", "TaldeTo_QuickBooks", 0, false, false)).success);
         }
 
         [Fact]
@@ -70,6 +84,9 @@ namespace Tests
             Assert.True(n.ParseName("Mary Ann Smith"));
             Assert.Equal("Mary", n.first_name);
             Assert.Equal("Ann Smith", n.last_name);
+            Assert.True(n.ParseName(" Mary Smith"));
+            Assert.Equal("Mary", n.first_name);
+            Assert.Equal("Smith", n.last_name);
             Assert.True(n.ParseName("Cher"));
             Assert.Equal("", n.last_name);
             Assert.False(n.ParseName("   "));

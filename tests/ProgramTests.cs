@@ -67,6 +67,16 @@ namespace Tests
         }
 
         [Fact]
+        public void CustomerInvoiceList_GridEndsAboveTheCloseButtonsPanel()
+        {
+            using (var f = new frmCustomerInvoiceList())
+            {
+                f.Show();
+                Assert.Equal(Get<Panel>(f, "pnlRightBottom").Top, Get<DataGridView>(f, "dgvCustomerInvoices").Bottom);
+            }
+        }
+
+        [Fact]
         public void Login_GoodPassword_RemembersUserAndOpensCompanyList()
         {
             Assert.NotNull(LogIn("demo123"));

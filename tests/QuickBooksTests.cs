@@ -21,6 +21,7 @@ namespace Tests
   <PaymentMethodRet><ListID>P1</ListID><TimeCreated>2024-05-01T09:00:00</TimeCreated><TimeModified>2024-05-01T09:00:00</TimeModified><EditSequence>1</EditSequence><Name>Visa</Name><PaymentMethodType>Visa</PaymentMethodType></PaymentMethodRet>
   <ItemServiceRet><ListID>I1</ListID><TimeCreated>2024-05-01T09:00:00</TimeCreated><TimeModified>2024-05-01T09:00:00</TimeModified><EditSequence>1</EditSequence><Name>Design</Name><FullName>Design</FullName></ItemServiceRet>
   <ItemOtherChargeRet><ListID>I2</ListID><TimeCreated>2024-05-01T09:00:00</TimeCreated><TimeModified>2024-05-01T09:00:00</TimeModified><EditSequence>1</EditSequence><Name>Fee</Name><FullName>Fee</FullName><SalesOrPurchase><Desc>Card fee</Desc></SalesOrPurchase></ItemOtherChargeRet>
+  <ItemSalesTaxRet><ListID>X1</ListID><TimeCreated>2024-05-01T09:00:00</TimeCreated><TimeModified>2024-05-01T09:00:00</TimeModified><EditSequence>1</EditSequence><Name>State Tax</Name><IsActive>true</IsActive></ItemSalesTaxRet>
   <CustomerRet><ListID>C1</ListID><EditSequence>1</EditSequence><Name>Acme</Name><FullName>Acme</FullName><IsActive>true</IsActive><Balance>1000.00</Balance><TotalBalance>1500.00</TotalBalance></CustomerRet>
   <CustomerRet><ListID>C2</ListID><EditSequence>1</EditSequence><Name>Job</Name><FullName>Acme:Job</FullName><IsActive>true</IsActive><ParentRef><ListID>C1</ListID><FullName>Acme</FullName></ParentRef><Balance>500.00</Balance><TotalBalance>500.00</TotalBalance></CustomerRet>
   <CustomerRet><ListID>C3</ListID><EditSequence>1</EditSequence><Name>Old Co</Name><FullName>Old Co</FullName><IsActive>false</IsActive></CustomerRet>
@@ -175,6 +176,13 @@ namespace Tests
             Assert.True(qb.Load_All_Items().success);
             Assert.Equal("Fee", qb.Items["I2"].FullName);
             Assert.Equal("Card fee", qb.Items["I2"].Description);
+        }
+
+        [Fact]
+        public void SalesTaxItemsLoad()
+        {
+            Assert.True(qb.Load_All_SalesTaxCode_Items().success);
+            Assert.Equal("State Tax", qb.SalesTaxItems["X1"].Name);
         }
 
         [Fact]

@@ -1,6 +1,9 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.IO.Compression;
+using System.Net;
+using System.Net.Sockets;
 using System.Linq;
 using System.Threading;
 using Xunit;
@@ -23,9 +26,9 @@ namespace Tests
             downloads = server.Url + "/downloads/NorleLin/";
         }
 
-        Process StartUpdater(string zip)
+        Process StartUpdater(string zip, string from = null)
         {
-            var psi = new ProcessStartInfo("mono", "\"" + Path.Combine(dir, "TaldeToForQBUpdater.EXE") + "\" " + downloads + zip) { UseShellExecute = false, WorkingDirectory = dir };
+            var psi = new ProcessStartInfo("mono", "\"" + Path.Combine(dir, "TaldeToForQBUpdater.EXE") + "\" " + (from ?? downloads) + zip) { UseShellExecute = false, WorkingDirectory = dir };
             psi.EnvironmentVariables["MONO_IOMAP"] = "all";
             return Process.Start(psi);
         }
@@ -48,6 +51,7 @@ namespace Tests
             }
 
             Assert.Contains("4.2.0.0", File.ReadAllText(Path.Combine(dir, "TaldeToUpdateMarker.txt")));
+            Assert.True(File.Exists(Path.Combine(dir, "docs", "TaldeToUpdateNotes.txt"))); // an entry in a folder of the zip
             Assert.False(File.Exists(Path.Combine(dir, "TaldeToForQuickBooks_4.2.0.0.zip")));
             Assert.False(Directory.Exists(Path.Combine(dir, "temp")));
         }
@@ -70,6 +74,34 @@ namespace Tests
                 Assert.False(exited); // it waits on its error screen, without installing or relaunching
             }
             Assert.False(File.Exists(Path.Combine(dir, "TaldeToUpdateMarker.txt")));
+            Assert.False(File.Exists(Path.Combine(dir, "TaldeToForQuickBooks_4.1.0.0.zip")));
+        }
+
+        [Fact]
+        public void Installer_that_cannot_start_is_logged_and_the_update_finishes()
+        {
+            // The install list names a file that is no program: Process.Start refuses it, as when elevation is declined.
+            var zip = new MemoryStream();
+            using (var archive = new ZipArchive(zip, ZipArchiveMode.Create, true))
+                foreach (string name in new[] { "_TaldeTo_FilesToInstall.txt", "setup.txt" })
+                    using (var w = new StreamWriter(archive.CreateEntry(name).Open())) w.Write(name == "setup.txt" ? "" : "setup.txt");
+            var l = new TcpListener(IPAddress.Loopback, 0);
+            l.Start();
+            string url = "http://127.0.0.1:" + ((IPEndPoint)l.LocalEndpoint).Port + "/";
+            l.Stop();
+            using (var listener = new HttpListener())
+            {
+                listener.Prefixes.Add(url);
+                listener.Start();
+                listener.BeginGetContext(ar => { var ctx = listener.EndGetContext(ar); ctx.Response.OutputStream.Write(zip.ToArray(), 0, (int)zip.Length); ctx.Response.Close(); }, null);
+                using (var p = StartUpdater("TaldeToForQuickBooks_4.2.1.0.zip", url))
+                {
+                    bool finished = p.WaitForExit(60000);
+                    if (!finished) p.Kill();
+                    Assert.True(finished, "the updater did not finish");
+                    Assert.Contains(UpdaterLogLines(), l2 => l2.Contains("[P:" + p.Id.ToString("X8")) && l2.Contains("Exception launching " + Path.Combine(dir, "setup.txt")));
+                }
+            }
         }
 
         public void Dispose()
