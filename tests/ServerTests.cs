@@ -22,10 +22,7 @@ namespace Tests
             string server = Path.Combine(root, "stubs", "Server");
             Directory.CreateDirectory(dir);
             File.Copy(Path.Combine(server, "data.xml"), Path.Combine(dir, "data.xml"));
-            var l = new TcpListener(IPAddress.Loopback, 0);
-            l.Start();
-            int port = ((IPEndPoint)l.LocalEndpoint).Port;
-            l.Stop();
+            int port = FreePort();
             Url = "http://127.0.0.1:" + port;
             process = Process.Start(new ProcessStartInfo("mono", "\"" + Path.Combine(server, "bin", "StandInServer.exe") + "\" " + port + " \"" + Path.Combine(dir, "data.xml") + "\"")
             { UseShellExecute = false, RedirectStandardOutput = true });
@@ -34,6 +31,15 @@ namespace Tests
             for (int i = 0; ; i++)
                 try { using (new TcpClient("127.0.0.1", port)) break; }
                 catch (SocketException) { if (i > 300 || process.HasExited) throw; Thread.Sleep(100); }
+        }
+
+        public static int FreePort()
+        {
+            var l = new TcpListener(IPAddress.Loopback, 0);
+            l.Start();
+            int port = ((IPEndPoint)l.LocalEndpoint).Port;
+            l.Stop();
+            return port;
         }
 
         public void Dispose()

@@ -3,7 +3,6 @@ using System.Diagnostics;
 using System.IO;
 using System.IO.Compression;
 using System.Net;
-using System.Net.Sockets;
 using System.Linq;
 using System.Threading;
 using Xunit;
@@ -85,10 +84,7 @@ namespace Tests
             using (var archive = new ZipArchive(zip, ZipArchiveMode.Create, true))
                 foreach (string name in new[] { "_TaldeTo_FilesToInstall.txt", "setup.txt" })
                     using (var w = new StreamWriter(archive.CreateEntry(name).Open())) w.Write(name == "setup.txt" ? "" : "setup.txt");
-            var l = new TcpListener(IPAddress.Loopback, 0);
-            l.Start();
-            string url = "http://127.0.0.1:" + ((IPEndPoint)l.LocalEndpoint).Port + "/";
-            l.Stop();
+            string url = "http://127.0.0.1:" + StandInServerFixture.FreePort() + "/";
             using (var listener = new HttpListener())
             {
                 listener.Prefixes.Add(url);
@@ -99,7 +95,7 @@ namespace Tests
                     bool finished = p.WaitForExit(60000);
                     if (!finished) p.Kill();
                     Assert.True(finished, "the updater did not finish");
-                    Assert.Contains(UpdaterLogLines(), l2 => l2.Contains("[P:" + p.Id.ToString("X8")) && l2.Contains("Exception launching " + Path.Combine(dir, "setup.txt")));
+                    Assert.Contains(UpdaterLogLines(), line => line.Contains("[P:" + p.Id.ToString("X8")) && line.Contains("Exception launching " + Path.Combine(dir, "setup.txt")));
                 }
             }
         }
